@@ -1,0 +1,4 @@
+namespace BriraRa.Common.Options
+{
+	public delegate void EnsurePanelVisibleDelegate(BaseOptionsPanel panel);
+}

@@ -1,0 +1,16 @@
+namespace BriraRa.Controls.Grid
+{
+    partial class GraphColumnDrawFilter
+    {
+        private System.ComponentModel.IContainer components;
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+
+        #endregion
+    }
+}

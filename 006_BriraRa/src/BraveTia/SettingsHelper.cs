@@ -1,0 +1,27 @@
+/*
+ * Saves or upgrades the pump-curve and wizard default settings in one call.
+ * ApplicationSettingsBase Save persists the current values, and Upgrade carries forward previously
+ * stored user values.
+ */
+using BriraRa.DevicesConfigurator.PumpCurvesUI;
+using BriraRa.BraveTia.Configurator;
+
+namespace BriraRa.BraveTia
+{
+    public static class SettingsHelper
+    {
+        public static void SaveDefaultSettings()
+        {
+            PumpCurvesSettings.Default.Save();
+            TelveTiaSettings.Default.Save();
+            PumpCurvesSettings.Default.Save();
+        }
+
+        public static void UpgradeDefaultSettings()
+        {
+            PumpCurvesSettings.Default.Upgrade();
+            TelveTiaSettings.Default.Upgrade();
+            PumpCurvesSettings.Default.Upgrade();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using BriraRa.BraveTia.Resources;
+using System.Drawing.Drawing2D;
+using Wizard.UI;
+
+namespace Wizard.Controls
+{
+   public enum EtchEdge
+   {
+      Top,
+      Bottom
+   }
+
+}

@@ -1,0 +1,14 @@
+namespace BriraRa.Project.Events.Decoder
+{
+  public class ChargeSwitchOffHelper : DigitalHelper
+  {
+    public ChargeSwitchOffHelper() :
+      base("Charge Switch", MermaidEventType.ChargeSwitchOn, false)
+    { }
+
+    public override void Apply(ApplyCallback callback)
+    {
+      callback.GetDigitalCallback(this)?.HandleChargeSwitchOff(this);
+    }
+  }
+}

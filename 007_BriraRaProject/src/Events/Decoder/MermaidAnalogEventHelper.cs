@@ -1,0 +1,7 @@
+namespace BriraRa.Project.Events.Decoder
+{
+	public abstract class MermaidAnalogEventHelper : BaseHelper
+	{
+		public abstract double GetValue();
+	}
+}

@@ -1,0 +1,102 @@
+using System;
+
+namespace BriraRa.Project.Events.Decoder
+{
+	public abstract class MotorReadingHelper : BaseHelper
+	{
+		public struct Amplitudes
+		{
+			public int Motor;
+			public ushort Phase1;
+			public ushort Phase2;
+			public ushort Phase3;
+		}
+
+		public enum SimulateOptions
+		{
+			ZeroReading
+		}
+
+		public const ushort MaxRawReading = 1023;
+
+		public const int MotorCount = 3;
+
+		public const int PhaseCount = 3;
+
+		private byte motorForSimulated0;
+
+		public bool IsSimulatedEvent
+		{
+			get
+			{
+				return this.motorForSimulated0 != 0;
+			}
+		}
+
+		protected MotorReadingHelper()
+		{
+			this.motorForSimulated0 = 0;
+		}
+
+		protected MotorReadingHelper(MotorReadingHelper.SimulateOptions options, byte motorForSimulated0_)
+		{
+			this.motorForSimulated0 = motorForSimulated0_;
+		}
+
+		public static ushort ConvertRatioToRaw(double ratio)
+		{
+			return (ushort)Math.Round(ratio * 1023.0);
+		}
+
+		public void DecodeAmplitude(out MotorReadingHelper.Amplitudes amplitudes)
+		{
+			if (this.motorForSimulated0 != 0)
+			{
+				amplitudes.Motor = (int)this.motorForSimulated0;
+				amplitudes.Phase3 = (ushort)(amplitudes.Phase1 = (amplitudes.Phase2 = 0));
+				return;
+			}
+			uint value = base.GetUIntAt(0);
+			int num = ((int)value & 134217728) >> 27;
+			amplitudes.Phase1 = (ushort)((value >> 18 & 511u) << num);
+			amplitudes.Phase2 = (ushort)((value >> 9 & 511u) << num);
+			amplitudes.Phase3 = (ushort)((value & 511u) << num);
+			amplitudes.Motor = (int)(byte)(1u + ((value & 805306368u) >> 28));
+		}
+
+		public void DecodeAmplitude(out int motor, ushort[] amplitudes)
+		{
+			MotorReadingHelper.Amplitudes amplitudes2 = default(MotorReadingHelper.Amplitudes);
+			this.DecodeAmplitude(out amplitudes2);
+			motor = amplitudes2.Motor;
+			amplitudes[0] = amplitudes2.Phase1;
+			amplitudes[1] = amplitudes2.Phase2;
+			amplitudes[2] = amplitudes2.Phase3;
+		}
+
+		public void GetRawValues(out int motor, out ushort v1, out ushort v2, out ushort v3)
+		{
+			MotorReadingHelper.Amplitudes amplitudes = default(MotorReadingHelper.Amplitudes);
+			this.DecodeAmplitude(out amplitudes);
+			motor = amplitudes.Motor;
+			v1 = amplitudes.Phase1;
+			v2 = amplitudes.Phase2;
+			v3 = amplitudes.Phase3;
+		}
+
+		public override void GetValues(ref string v1, ref string v2, ref string v3, ref string v4)
+		{
+			MotorReadingHelper.Amplitudes amplitudes = default(MotorReadingHelper.Amplitudes);
+			this.DecodeAmplitude(out amplitudes);
+			v1 = string.Format("Ph1: {0}", amplitudes.Phase1);
+			v2 = string.Format("Ph2: {0}", amplitudes.Phase2);
+			v3 = string.Format("Ph3: {0}", amplitudes.Phase3);
+			if (this.IsSimulatedEvent)
+			{
+				v4 = string.Format("M{0} simulated", amplitudes.Motor);
+				return;
+			}
+			v4 = string.Format("M{0} reading", amplitudes.Motor);
+		}
+	}
+}

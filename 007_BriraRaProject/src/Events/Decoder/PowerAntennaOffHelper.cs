@@ -1,0 +1,18 @@
+namespace BriraRa.Project.Events.Decoder
+{
+	public class PowerAntennaOffHelper : DigitalHelper
+	{
+		public PowerAntennaOffHelper() : base("Power Antenna", MermaidEventType.PowerAntennaOn, false)
+		{
+		}
+
+		public override void Apply(ApplyCallback callback)
+		{
+			HandleDigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
+			if (getDigitalCallback != null)
+			{
+				getDigitalCallback.HandlePowerAntennaOff(this);
+			}
+		}
+	}
+}

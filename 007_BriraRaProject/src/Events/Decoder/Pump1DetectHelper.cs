@@ -1,0 +1,18 @@
+namespace BriraRa.Project.Events.Decoder
+{
+	public class Pump1DetectHelper : DigitalHelper
+	{
+		public Pump1DetectHelper() : base("Motor 1", MermaidEventType.Pump1Detect, true)
+		{
+		}
+
+		public override void Apply(ApplyCallback callback)
+		{
+			HandleDigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
+			if (getDigitalCallback != null)
+			{
+				getDigitalCallback.HandlePump1Detect(this);
+			}
+		}
+	}
+}

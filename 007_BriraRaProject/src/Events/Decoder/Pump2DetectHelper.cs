@@ -1,0 +1,18 @@
+namespace BriraRa.Project.Events.Decoder
+{
+	public class Pump2DetectHelper : DigitalHelper
+	{
+		public Pump2DetectHelper() : base("Motor 2", MermaidEventType.Pump2Detect, true)
+		{
+		}
+
+		public override void Apply(ApplyCallback callback)
+		{
+			HandleDigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
+			if (getDigitalCallback != null)
+			{
+				getDigitalCallback.HandlePump2Detect(this);
+			}
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace BriraRa.Project.Events.Decoder
+{
+	public class Pump2OffHelper : DigitalHelper
+	{
+		public Pump2OffHelper() : base("Motor 2", MermaidEventType.Pump2Detect, false)
+		{
+		}
+
+		public override void Apply(ApplyCallback callback)
+		{
+			HandleDigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
+			if (getDigitalCallback != null)
+			{
+				getDigitalCallback.HandlePump2Off(this);
+			}
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace BriraRa.Project.Events.Decoder
+{
+	public class Pump3DetectHelper : DigitalHelper
+	{
+		public Pump3DetectHelper() : base("Motor 3", MermaidEventType.Pump3Detect, true)
+		{
+		}
+
+		public override void Apply(ApplyCallback callback)
+		{
+			HandleDigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
+			if (getDigitalCallback != null)
+			{
+				getDigitalCallback.HandlePump3Detect(this);
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using BriraRa.Project.EventsData;
+using BriraRa.Project.Common.Processing;
+
+
+namespace BriraRa.Project.Events.Processing
+{
+    internal class EmptyEventInfo : CurrentEventInfo
+    {
+        public override ushort EventDataSize
+        {
+            get { return 0; }
+        }
+
+        public override string EventDefaultName
+        {
+            get { return string.Empty; }
+        }
+
+        public override bool MoveNext()
+        {
+            return false;
+        }
+    }
+}

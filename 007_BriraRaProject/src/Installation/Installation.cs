@@ -1,0 +1,20 @@
+using BriraRa.Project.General;
+using BriraRa.Project.Scripting;
+using BriraRa.Project.Sensors;
+
+namespace BriraRa.Project.Installation
+{
+    public enum TimingInfoReason
+    {
+        None = 0,
+        UserPeriod = 1,
+        TimeChangeEvent = 2
+    }
+
+    public enum TimingInfoAction
+    {
+        None,
+        UserPeriodStart,
+        UserPeriodStop
+    }
+}

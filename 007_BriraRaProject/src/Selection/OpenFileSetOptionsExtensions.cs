@@ -1,0 +1,18 @@
+namespace BriraRa.Project.Selection
+{
+    public static class OpenFileSetOptionsExtensions
+    {
+        public static bool HasOption(this OpenFileSetOptions self, OpenFileSetOptions test)
+        {
+            return ((self & test) == test);
+        }
+
+        public static void SetOption(this OpenFileSetOptions self, OpenFileSetOptions option, bool newValue)
+        {
+            if (newValue)
+                self = self | option;
+            else
+                self = self & (~option);
+        }
+    }
+}
