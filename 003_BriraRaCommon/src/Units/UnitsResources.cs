@@ -84,6 +84,15 @@ namespace BriraRa.Common.Units {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Greenhouse Gas.
+        /// </summary>
+        public static string StringMeasureGreenhouseGas {
+            get {
+                return ResourceManager.GetString("StringMeasureGreenhouseGas", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Length.
         /// </summary>
         public static string StringMeasureLength {

@@ -123,4 +123,33 @@ namespace BriraRa.Common.Utilities
         }
 		#endregion
 	}
+
+	/// <summary>
+	/// Utility functions bound to one value type.
+	/// </summary>
+	/// <typeparam name="T">The type of the target structure.</typeparam>
+	public static class UtilityFunctionsFor<T>
+		where T : struct
+	{
+		#region Methods
+
+		/// <summary>
+		/// Returns the marshaled offset of the field selected by the expression, nested fields included.
+		/// </summary>
+		/// <typeparam name="U">The type of the field.</typeparam>
+		/// <param name="expression">The LINQ expression selecting the field.</param>
+		public static Int32 OffsetOf<U>(Expression<Func<T, U>> expression)
+		{
+			Int32 offset = 0;
+			MemberExpression member = expression.Body as MemberExpression;
+
+			while (member != null) {
+				offset += Marshal.OffsetOf(member.Member.DeclaringType, member.Member.Name).ToInt32();
+				member = member.Expression as MemberExpression;
+			}
+
+			return offset;
+		}
+		#endregion
+	}
 }

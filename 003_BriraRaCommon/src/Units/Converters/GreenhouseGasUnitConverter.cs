@@ -34,13 +34,14 @@ namespace BriraRa.Common.Units.Converters {
 
         public bool IsUnitSet => userUnit != GreenhouseGasUnit.None;
 
-        public string MeasureName => UnitsResources.StringMeasureRain;
+        public string MeasureName => UnitsResources.StringMeasureGreenhouseGas;
 
-        public MeasureType MeasureType => MeasureType.Rain;
+        public MeasureType MeasureType => MeasureType.GreenhouseGas;
 
         public void SetCustomFactor(double factor_, string unitName = null, string unitSymbol = null) {
             userUnit = GreenhouseGasUnit.Custom;
             factor = factor_;
+            invFactor = 1.0 / factor;
 
             customUnitName = unitName;
             customUnitSymbol = unitSymbol;

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using BriraRa.Common.Serialization;
+using Xunit;
+
+namespace BriraRa.Tests.Common
+{
+    public class XmlSerializationHelperTests
+    {
+        public class Sample
+        {
+            public string Name { get; set; }
+            public double Value { get; set; }
+        }
+
+        [Fact]
+        public void SavesToAFileAndLoadsItBack()
+        {
+            string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "sample.xml");
+
+            XmlSerializationHelper<Sample>.Save(fileName, new Sample { Name = "Station 4", Value = 12.5 });
+            Sample loaded = XmlSerializationHelper<Sample>.Load(fileName);
+
+            Assert.Equal("Station 4", loaded.Name);
+            Assert.Equal(12.5, loaded.Value);
+        }
+
+        [Fact]
+        public void ADamagedFileGivesTheDefaultOrThrows()
+        {
+            string fileName = Path.GetTempFileName();
+            File.WriteAllText(fileName, "<Sample><Name>");
+
+            Assert.Null(XmlSerializationHelper<Sample>.Load(fileName).Name);
+            Assert.ThrowsAny<InvalidOperationException>(() => XmlSerializationHelper<Sample>.Load(fileName, false));
+        }
+    }
+}
