@@ -1,4 +1,3 @@
-using BriraRa.Project.Mathematics;
 using PolyLib;
 using System;
 using System.Collections.Generic;

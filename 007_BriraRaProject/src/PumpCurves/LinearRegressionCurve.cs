@@ -1,5 +1,3 @@
-using BriraRa.Project.Mathematics;
-
 namespace BriraRa.Project.PumpCurves
 {
     internal class LinearRegressionCurve : RegressionCurveBase

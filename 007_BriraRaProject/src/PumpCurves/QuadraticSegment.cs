@@ -60,8 +60,8 @@ namespace BriraRa.Project.PumpCurves
             double xMin = roots[0].Real;
 
             // Gather extreme values for the beginning/end of the flow range
-            Complex head1 = polynomial.Evaluate(new Complex(fromFlow, 0.0));
-            Complex head2 = polynomial.Evaluate(new Complex(toFlow, 0.0));
+            Complex head1 = polynomial.Evaluate(new Complex(fromFlow - referenceFlow, 0.0));
+            Complex head2 = polynomial.Evaluate(new Complex(toFlow - referenceFlow, 0.0));
             if (head2.Real < head1.Real)
             {
                 this.maxHead = head1.Real;
@@ -119,11 +119,11 @@ namespace BriraRa.Project.PumpCurves
                         root2 = quad1;
                     }
 
-                    if (root2 >= this.fromFlow && root2 <= this.toFlow)
+                    if (root2 + this.referenceFlow >= this.fromFlow && root2 + this.referenceFlow <= this.toFlow)
                     {
                         flow = root2 + this.referenceFlow;
                     }
-                    else if (root1 >= this.fromFlow && root1 <= this.toFlow)
+                    else if (root1 + this.referenceFlow >= this.fromFlow && root1 + this.referenceFlow <= this.toFlow)
                     {
                         flow = root1 + this.referenceFlow;
                     }
