@@ -44,17 +44,17 @@ namespace BriraRa.DevicesConfigurator
 
             var item = configuration.SelectedProduct;
 
-            if (item.SupportFeatures(DeviceFeatures.VolumetricFlowWithFlume))
+            if (item.SupportFeatures(DeviceFeatures.LiftStationFlow))
             {
                 wizard.AddPage(() => new LiftStationMainPage(this.model));
                 wizard.AddPage(() => new WattNodeSetup(this.model));
             }
-            else if (item.SupportFeatures(DeviceFeatures.Electricity))
+            else if (item.SupportFeatures(DeviceFeatures.CurrentOrVoltageInputs))
             {
                 wizard.AddPage(() => new ElectricityPage(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.DigitalIO) || IsCommandEnabled(CommandGroups.IO))
+            if (item.SupportFeatures(DeviceFeatures.ConfigurableIO) || IsCommandEnabled(CommandGroups.IO))
             {
                 wizard.AddPage(() => new HardwareIO(this.model));
             }
@@ -65,38 +65,38 @@ namespace BriraRa.DevicesConfigurator
                 wizard.AddPage(() => new BriraRa.BraveTia.Configurator.OpenChannelFlow.LevelInputFlowComputation(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.VolumetricFlowWithFlume))
+            if (item.SupportFeatures(DeviceFeatures.LiftStationFlow))
             {
                 wizard.AddPage(() => new CombinationsFlowsPage(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.FlowTable))
+            if (item.SupportFeatures(DeviceFeatures.PumpCurves))
             {
                 wizard.AddPage(() => new PumpCurveSelection(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.PumpVolumetric) || item.SupportFeatures(DeviceFeatures.VolumetricFlowWithFlume))
+            if (item.SupportFeatures(DeviceFeatures.VolumetricFlow) || item.SupportFeatures(DeviceFeatures.LiftStationFlow))
             {
                 wizard.AddPage(() => new WellDimensionsPage(this.model));
                 wizard.AddPage(() => new WellVolumeFormulaPage(this.model));
                 wizard.AddPage(() => new OperatingModeLevels(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.PumpVolumetric))
+            if (item.SupportFeatures(DeviceFeatures.VolumetricFlow))
             {
              wizard.AddPage(() => new AdvancedTechnicianOptionsPage(this.model));
             }
-            if (item.SupportPowerSources(Project.Configuration.PowerSources.External))
+            if (item.SupportPowerSources(Project.Configuration.PowerSources.ExternalBattery))
             {
                 wizard.AddPage(() => new ExternalBatterySetup(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.Alarms))
+            if (item.SupportFeatures(DeviceFeatures.ConfigurableAlarms))
             {
                 wizard.AddPage(() => new AlarmsPage(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.Communication))
+            if (item.SupportFeatures(DeviceFeatures.Ethernet))
             {
                 wizard.AddPage(() => new Communication(this.model));
               wizard.AddPage(() => new IPAddressPage(this.model));

@@ -52,7 +52,7 @@ namespace BriraRa.Project.Configuration
 						defaultPowerSource = SupportPowerSource(PowerSources.ExternalBattery) ? PowerSources.ExternalBattery : PowerSources.InternalBatteries;
 					break;
 				case GeneralFlags.ACPower | GeneralFlags.ExternalBattery:
-					defaultPowerSource = lithiumBattery ? PowerSources.ACAdaptorOrBatteryBackup : PowerSources.ACWithBatteryBackup;
+					defaultPowerSource = lithiumBattery ? PowerSources.ACWithLithiumBatteryBackup : PowerSources.ACWithBatteryBackup;
 					break;
 				case GeneralFlags.ACPower:
 					defaultPowerSource = PowerSources.ACAdaptor;

@@ -47,6 +47,12 @@ namespace BriraRa.Project.Products
         USBKey                      = 0x2000,
     };
 
+    [Flags]
+    public enum ProjectInformationFlags
+    {
+        None                        = 0x00,
+    }
+
     public interface IProductVisitor
     {
         void Visit(MermaidFeatures element);

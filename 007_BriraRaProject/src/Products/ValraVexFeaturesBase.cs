@@ -1,9 +1,4 @@
-using BriraRa.Common.Configuration;
-using BriraRa.Common.Configuration.Attributes.PropertyContainer;
-using BriraRa.Common.Configuration.Attributes.Sensor;
 using BriraRa.Project.Configuration;
-using BriraRa.Project.Configuration.Dtos;
-using BriraRa.Project.Configuration.Views.Sections;
 
 namespace BriraRa.Project.Products
 {
@@ -12,7 +7,7 @@ namespace BriraRa.Project.Products
         protected override PowerSources? DefaultPowerSource => 
             SupportPowerSources(PowerSources.ACWithBatteryBackup) 
             ? PowerSources.ACWithBatteryBackup 
-            : PowerSources.DCOrPulsed;
+            : PowerSources.ExternalBattery;
 
         public override int MaxPumps => 0;
 
