@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Infragistics.Win;
 using System.ComponentModel;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.DataVisualization;
 using Infragistics.Shared;
 
 namespace BriraRa.Controls.Grid

@@ -82,7 +82,7 @@ namespace BriraRa.Common.Units.Panels
                 case AreaUnit.SquaredMeters:
                     radioButtonToCheck = this.radioButtonAreaSquaredMeters;
                     break;
-                case AreaUnit.Unknown:
+                case AreaUnit.None:
                     break;
                 default:
                     break;

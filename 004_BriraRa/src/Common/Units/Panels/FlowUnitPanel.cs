@@ -101,13 +101,13 @@ namespace BriraRa.Common.Units.Panels
                 case FlowUnit.CubicMetersPerHour:
                     radioButtonToCheck = this.radioButtonCubicMetersPerHour;
                     break;
-                case FlowUnit.UKGallonsPerMinute:
+                case FlowUnit.ImperialGallonsPerMinute:
                     radioButtonToCheck = this.radioButtonUKGallonsPerMinute;
                     break;
                 case FlowUnit.LitersPerSecond:
                     radioButtonToCheck = this.radioButtonLitersPerSecond;
                     break;
-                case FlowUnit.MillionsOfUKGallonsPerDay:
+                case FlowUnit.MillionsOfImperialGallonsPerDay:
                     radioButtonToCheck = this.radioButtonMillionsOfUKGallonsPerDay;
                     break;
                 case FlowUnit.MillionsOfUSGallonsPerDay:
@@ -116,7 +116,7 @@ namespace BriraRa.Common.Units.Panels
                 case FlowUnit.USGallonsPerMinute:
                     radioButtonToCheck = this.radioButtonUSGallonsPerMinute;
                     break;
-                case FlowUnit.Unknown:
+                case FlowUnit.None:
                     break;
                 default:
                     break;
@@ -166,12 +166,12 @@ namespace BriraRa.Common.Units.Panels
 
         private void radioButtonUKGallonsPerMinute_CheckedChanged(object sender, EventArgs e)
         {
-            this.SetUnitImpl(this.radioButtonUKGallonsPerMinute, FlowUnit.UKGallonsPerMinute);
+            this.SetUnitImpl(this.radioButtonUKGallonsPerMinute, FlowUnit.ImperialGallonsPerMinute);
         }
 
         private void radioButtonMillionsOfUKGallonsPerDay_CheckedChanged(object sender, EventArgs e)
         {
-            this.SetUnitImpl(this.radioButtonMillionsOfUKGallonsPerDay, FlowUnit.MillionsOfUKGallonsPerDay);
+            this.SetUnitImpl(this.radioButtonMillionsOfUKGallonsPerDay, FlowUnit.MillionsOfImperialGallonsPerDay);
         }
 
         /// <summary>

@@ -77,14 +77,14 @@ namespace BriraRa.Common.Units.Panels
             // areaUnitPanel
             // 
             resources.ApplyResources(this.areaUnitPanel, "areaUnitPanel");
-            this.areaUnitPanel.CurrentAreaUnit = BriraRa.Common.Units.Converters.AreaUnit.SquareMeter;
+            this.areaUnitPanel.CurrentAreaUnit = BriraRa.Common.Units.Converters.AreaUnit.SquaredMeters;
             this.areaUnitPanel.Name = "areaUnitPanel";
             this.areaUnitPanel.AreaUnitChanged += new System.EventHandler(this.Panel_UnitChanged);
             // 
             // lengthUnitPanel
             // 
             resources.ApplyResources(this.lengthUnitPanel, "lengthUnitPanel");
-            this.lengthUnitPanel.CurrentLengthUnit = BriraRa.Common.Units.Converters.LengthUnit.Millimeter;
+            this.lengthUnitPanel.CurrentLengthUnit = BriraRa.Common.Units.Converters.LengthUnit.Meters;
             this.lengthUnitPanel.Name = "lengthUnitPanel";
             this.lengthUnitPanel.LengthUnitChanged += new System.EventHandler(this.Panel_UnitChanged);
             // 
@@ -112,7 +112,7 @@ namespace BriraRa.Common.Units.Panels
             // flowUnitPanel
             // 
             resources.ApplyResources(this.flowUnitPanel, "flowUnitPanel");
-            this.flowUnitPanel.CurrentFlowUnit = BriraRa.Common.Units.Converters.FlowUnit.CubicMeterPerHour;
+            this.flowUnitPanel.CurrentFlowUnit = BriraRa.Common.Units.Converters.FlowUnit.CubicMetersPerHour;
             this.flowUnitPanel.Name = "flowUnitPanel";
             this.flowUnitPanel.FlowUnitChanged += new System.EventHandler(this.Panel_UnitChanged);
             // 
@@ -126,14 +126,14 @@ namespace BriraRa.Common.Units.Panels
             // volumeEfficiencyUnitPanel
             // 
             resources.ApplyResources(this.volumeEfficiencyUnitPanel, "volumeEfficiencyUnitPanel");
-            this.volumeEfficiencyUnitPanel.CurrentVolumeEfficiencyUnit = BriraRa.Common.Units.Converters.VolumeEfficiencyUnit.LiterPerJoule;
+            this.volumeEfficiencyUnitPanel.CurrentVolumeEfficiencyUnit = BriraRa.Common.Units.Converters.VolumeEfficiencyUnit.LitersPerWattHour;
             this.volumeEfficiencyUnitPanel.Name = "volumeEfficiencyUnitPanel";
             this.volumeEfficiencyUnitPanel.VolumeEfficiencyUnitChanged += new System.EventHandler(this.Panel_UnitChanged);
             // 
             // greenhouseGasUnitPanel
             // 
             resources.ApplyResources(this.greenhouseGasUnitPanel, "greenhouseGasUnitPanel");
-            this.greenhouseGasUnitPanel.CurrentGreenhouseGasUnit = BriraRa.Common.Units.Converters.GreenhouseGasUnit.KilogramCarbonDioxide;
+            this.greenhouseGasUnitPanel.CurrentGreenhouseGasUnit = BriraRa.Common.Units.Converters.GreenhouseGasUnit.Kilograms;
             this.greenhouseGasUnitPanel.Name = "greenhouseGasUnitPanel";
             this.greenhouseGasUnitPanel.GreenhouseUnitChanged += new System.EventHandler(this.Panel_UnitChanged);
             // 

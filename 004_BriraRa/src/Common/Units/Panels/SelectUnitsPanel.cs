@@ -206,30 +206,30 @@ namespace BriraRa.Common.Units.Panels
 
         private void linkLabelInternational_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.areaUnitPanel.CurrentAreaUnit = AreaUnit.Hectare;
-            this.flowUnitPanel.CurrentFlowUnit = FlowUnit.CubicMeterPerSecond;
-            this.greenhouseGasUnitPanel.CurrentGreenhouseGasUnit = GreenhouseGasUnit.Ton;
-            this.lengthUnitPanel.CurrentLengthUnit = LengthUnit.Meter;
-            this.pressureUnitPanel.CurrentPressureUnit = PressureUnit.Kilopascal;
-            this.rainUnitPanel.CurrentRainUnit = RainUnit.Millimeter;
+            this.areaUnitPanel.CurrentAreaUnit = AreaUnit.SquaredMeters;
+            this.flowUnitPanel.CurrentFlowUnit = FlowUnit.CubicMetersPerHour;
+            this.greenhouseGasUnitPanel.CurrentGreenhouseGasUnit = GreenhouseGasUnit.Tons;
+            this.lengthUnitPanel.CurrentLengthUnit = LengthUnit.Meters;
+            this.pressureUnitPanel.CurrentPressureUnit = PressureUnit.KiloPascal;
+            this.rainUnitPanel.CurrentRainUnit = RainUnit.Millimeters;
             this.temperatureUnitPanel.CurrentTemperatureUnit = TemperatureUnit.Celsius;
-            this.volumeUnitPanel.CurrentVolumeUnit = VolumeUnit.CubicMeter;
-            this.volumeEfficiencyUnitPanel.CurrentVolumeEfficiencyUnit = VolumeEfficiencyUnit.LiterPerMillionBTU;
+            this.volumeUnitPanel.CurrentVolumeUnit = VolumeUnit.CubicMeters;
+            this.volumeEfficiencyUnitPanel.CurrentVolumeEfficiencyUnit = VolumeEfficiencyUnit.LitersPerKiloWattHour;
 
             this.linkLabelInternational.LinkVisited = true;
         }
 
         private void linkLabelUnitedStates_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.areaUnitPanel.CurrentAreaUnit = AreaUnit.Acre;
-            this.flowUnitPanel.CurrentFlowUnit = FlowUnit.CubicFootPerMinute;
-            this.greenhouseGasUnitPanel.CurrentGreenhouseGasUnit = GreenhouseGasUnit.ShortTonTCO2e;
-            this.lengthUnitPanel.CurrentLengthUnit = LengthUnit.Foot;
-            this.pressureUnitPanel.CurrentPressureUnit = PressureUnit.Psi;
-            this.rainUnitPanel.CurrentRainUnit = RainUnit.Inch;
+            this.areaUnitPanel.CurrentAreaUnit = AreaUnit.SquaredFeet;
+            this.flowUnitPanel.CurrentFlowUnit = FlowUnit.CubicFeetPerSecond;
+            this.greenhouseGasUnitPanel.CurrentGreenhouseGasUnit = GreenhouseGasUnit.USTons;
+            this.lengthUnitPanel.CurrentLengthUnit = LengthUnit.Feet;
+            this.pressureUnitPanel.CurrentPressureUnit = PressureUnit.PSI;
+            this.rainUnitPanel.CurrentRainUnit = RainUnit.Inches;
             this.temperatureUnitPanel.CurrentTemperatureUnit = TemperatureUnit.Fahrenheit;
-            this.volumeUnitPanel.CurrentVolumeUnit = VolumeUnit.Gallon;
-            this.volumeEfficiencyUnitPanel.CurrentVolumeEfficiencyUnit = VolumeEfficiencyUnit.GallonPerKiloWattHour;
+            this.volumeUnitPanel.CurrentVolumeUnit = VolumeUnit.USGallons;
+            this.volumeEfficiencyUnitPanel.CurrentVolumeEfficiencyUnit = VolumeEfficiencyUnit.USGallonsPerKiloWattHour;
 
             this.linkLabelUnitedStates.LinkVisited = true;
         }

@@ -81,7 +81,7 @@ namespace BriraRa.Common.Units.Panels
 			RadioButton radioButtonToChecked	=	null;
 			switch(temperatureUnitToCheck)
 			{
-				case TemperatureUnit.Celcius:
+				case TemperatureUnit.Celsius:
 					radioButtonToChecked	=	radioButtonCelsius;
 					break;
 				case TemperatureUnit.Fahrenheit:
@@ -115,7 +115,7 @@ namespace BriraRa.Common.Units.Panels
 
 		private void radioButtonCelsius_CheckedChanged(object sender, System.EventArgs e)
 		{
-			SetUnitImpl(radioButtonCelsius, TemperatureUnit.Celcius);
+			SetUnitImpl(radioButtonCelsius, TemperatureUnit.Celsius);
 		}
 
 		private void radioButtonFahrenheit_CheckedChanged(object sender, System.EventArgs e)

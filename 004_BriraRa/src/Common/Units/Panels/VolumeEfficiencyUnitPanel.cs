@@ -75,22 +75,22 @@ namespace BriraRa.Common.Units.Panels
 
             switch (volumeEfficiencyUnitToCheck)
             {
-                case VolumeEfficiencyUnit.ImperialGallonsPerkWh:
+                case VolumeEfficiencyUnit.ImperialGallonsPerKiloWattHour:
                     selectedRadioButton = radioButtonImperialGallonsPerkWh;
                     break;
-                case VolumeEfficiencyUnit.ImperialGallonsPerWh:
+                case VolumeEfficiencyUnit.ImperialGallonsPerWattHour:
                     selectedRadioButton = radioButtonImperialGallonsPerWh;
                     break;
-                case VolumeEfficiencyUnit.LitersPerkWh:
+                case VolumeEfficiencyUnit.LitersPerKiloWattHour:
                     selectedRadioButton = radioButtonLitersPerkWh;
                     break;
-                case VolumeEfficiencyUnit.LitersPerWh:
+                case VolumeEfficiencyUnit.LitersPerWattHour:
                     selectedRadioButton = radioButtonLitersPerWh;
                     break;
-                case VolumeEfficiencyUnit.USGallonsPerkWh:
+                case VolumeEfficiencyUnit.USGallonsPerKiloWattHour:
                     selectedRadioButton = radioButtonUSGallonsPerkWh;
                     break;
-                case VolumeEfficiencyUnit.USGallonsPerWh:
+                case VolumeEfficiencyUnit.USGallonsPerWattHour:
                     selectedRadioButton = radioButtonUSGallonsPerWh;
                     break;
             }
@@ -133,32 +133,32 @@ namespace BriraRa.Common.Units.Panels
         /// </summary>
         private void radioButtonLitersPerWh_CheckedChanged(object sender, EventArgs e)
         {
-            SetUnitImpl(radioButtonLitersPerWh, VolumeEfficiencyUnit.LitersPerWh);
+            SetUnitImpl(radioButtonLitersPerWh, VolumeEfficiencyUnit.LitersPerWattHour);
         }
 
         private void radioButtonLitersPerkWh_CheckedChanged(object sender, EventArgs e)
         {
-            SetUnitImpl(radioButtonLitersPerkWh, VolumeEfficiencyUnit.LitersPerkWh);
+            SetUnitImpl(radioButtonLitersPerkWh, VolumeEfficiencyUnit.LitersPerKiloWattHour);
         }
 
         private void radioButtonUSGallonsPerWh_CheckedChanged(object sender, EventArgs e)
         {
-            SetUnitImpl(radioButtonUSGallonsPerWh, VolumeEfficiencyUnit.USGallonsPerWh);
+            SetUnitImpl(radioButtonUSGallonsPerWh, VolumeEfficiencyUnit.USGallonsPerWattHour);
         }
 
         private void radioButtonUSGallonsPerkWh_CheckedChanged(object sender, EventArgs e)
         {
-            SetUnitImpl(radioButtonUSGallonsPerkWh, VolumeEfficiencyUnit.USGallonsPerkWh);
+            SetUnitImpl(radioButtonUSGallonsPerkWh, VolumeEfficiencyUnit.USGallonsPerKiloWattHour);
         }
 
         private void radioButtonImperialGallonsPerWh_CheckedChanged(object sender, EventArgs e)
         {
-            SetUnitImpl(radioButtonImperialGallonsPerWh, VolumeEfficiencyUnit.ImperialGallonsPerWh);
+            SetUnitImpl(radioButtonImperialGallonsPerWh, VolumeEfficiencyUnit.ImperialGallonsPerWattHour);
         }
 
         private void radioButtonImperialGallonsPerkWh_CheckedChanged(object sender, EventArgs e)
         {
-            SetUnitImpl(radioButtonImperialGallonsPerkWh, VolumeEfficiencyUnit.ImperialGallonsPerkWh);
+            SetUnitImpl(radioButtonImperialGallonsPerkWh, VolumeEfficiencyUnit.ImperialGallonsPerKiloWattHour);
         }
     }
 }
