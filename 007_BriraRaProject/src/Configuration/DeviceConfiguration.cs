@@ -317,7 +317,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.ALARM, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.Alarm_Obsolete, new ConfigurationBlockInfo
             {
                 Serialize = () => null,
                 ShouldSave = () => false,
@@ -328,7 +328,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.Alarm, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.Alarms, new ConfigurationBlockInfo
             {
                 Serialize = () => this.AlarmsConfiguration.GetRawData(),
                 ShouldSave = () => this.AlarmsConfiguration.HasData,
@@ -338,7 +338,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.FlowTableData, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.Overflow_Table, new ConfigurationBlockInfo
             {
                 Serialize = () => this.FlowLookUpData.GetRawData(),
                 ShouldSave = () =>
@@ -351,7 +351,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.PumpCurveParameters, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.PumpCurve, new ConfigurationBlockInfo
             {
                 Serialize = () => this.PumpCurvesSetup.GetPumpCurvesRawData(),
                 ShouldSave = () =>
@@ -366,7 +366,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.PROJECT_CONFIG, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.Strings, new ConfigurationBlockInfo
             {
                 Serialize = () => this.StringsManager.GetRawData(),
                 ShouldSave = () => this.StringsManager.HasData,
@@ -392,7 +392,7 @@ namespace BriraRa.Project.Configuration
                     }
             });
 
-            serializationHelper.Add(BLOCK_ID.Advanced_Technician_Options, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.AdvancedTechnicianOptions, new ConfigurationBlockInfo
             {
                 Serialize = () => this.TechnicianOptions.GetRawData(),
                 ShouldSave = () => this.TechnicianOptions != null && this.TechnicianOptions.ShouldSave(this.SelectedProduct, this.VolucalcConfiguration),
@@ -402,7 +402,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.FIXED_IP, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.FixedIP, new ConfigurationBlockInfo
             {
                 Serialize = () => { return this.FixedIPConfiguration.GetRawData(); },
                 ShouldSave = () => { return this.FixedIPConfiguration.HasData; },
@@ -412,7 +412,7 @@ namespace BriraRa.Project.Configuration
                 }
             });
 
-            serializationHelper.Add(BLOCK_ID.MODBUS, new ConfigurationBlockInfo
+            serializationHelper.Add(BLOCK_ID.Modbus, new ConfigurationBlockInfo
             {
                 Serialize = () => { return this.ModbusConfiguration.GetRawData(); },
                 ShouldSave = () => { return this.ModbusConfiguration.HasData; },

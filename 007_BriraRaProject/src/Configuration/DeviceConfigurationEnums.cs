@@ -12,12 +12,14 @@
       Alarms = 0x0006,
       AdvancedTechnicianOptions = 0x0007,
       FixedIP = 0x0008,
-      Modbus = 0x0009
+      Modbus = 0x0009,
+      CustomNames = 0x000A
     }
 
     public enum ModbusClientMode : byte {
       SerialTCP = 0,
       Serial485 = 1,
+      None = 0xFF,
     }
 
     [Flags]

@@ -3,8 +3,6 @@ namespace BriraRa.Project.Configuration {
   using BriraRa.Project.Events;
   using BriraRa.Project.Functions;
   using BriraRa.Project.Hardware;
-  using BriraRa.Project.ProductLabels;
-  using BriraRa.Project.Properties;
   using BriraRa.Project.Sensors;
   using BriraRa.Project.VolumetricFlow;
 

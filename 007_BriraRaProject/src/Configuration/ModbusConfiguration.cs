@@ -107,7 +107,7 @@ namespace BriraRa.Project.Configuration
             // store it, so each pump can be edited separately.
             get { return new WattNodeConfiguration {
                 CurrentTransformerSize = 100,
-                PhaseOffsetMode = WattNodePhaseOffsetMode.Zero
+                PhaseOffsetMode = WattNodePhaseOffsetMode.SinglePhase
             };}
         }
 

@@ -27,7 +27,7 @@ namespace BriraRa.Project.Flow
 					var b = 1 / this.PipeDiameter.Value;
 					var d = 1.88;
 
-					return new FlowFormulaStandard(a, 0, b, d, LengthUnit.Foot, FlowUnit.Foot3_per_min);
+					return new FlowFormulaStandard(a, 0, b, d, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
 				}
 			}
 

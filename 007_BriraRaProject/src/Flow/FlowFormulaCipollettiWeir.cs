@@ -18,7 +18,7 @@ namespace BriraRa.Project.Flow
 		{
 			if (this.Width.HasValue)
 			{
-				return new FlowFormulaStandard(1859 * this.Width.Value, 0, 1.0, 1.50, LengthUnit.Foot, FlowUnit.Foot3_per_min);
+				return new FlowFormulaStandard(1859 * this.Width.Value, 0, 1.0, 1.50, LengthUnit.Meters, FlowUnit.LitersPerSecond);
 			}
 
 			return FlowFormulaBase.NotImplementedFlowFormula;

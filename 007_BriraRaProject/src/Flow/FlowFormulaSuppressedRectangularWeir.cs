@@ -20,7 +20,7 @@ namespace BriraRa.Project.Flow
         {
             if (Width != null)
             {
-                return new FlowFormulaStandard(1838 * Width.Value, 0, 1, 1.5, LengthUnit.Meter, FlowUnit.m3perSec);
+                return new FlowFormulaStandard(1838 * Width.Value, 0, 1, 1.5, LengthUnit.Meters, FlowUnit.LitersPerSecond);
             }
             else
             {

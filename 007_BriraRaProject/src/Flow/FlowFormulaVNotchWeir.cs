@@ -24,7 +24,7 @@ namespace BriraRa.Project.Flow
             if (AngleInDegrees.HasValue)
             {
                 double angleInRadians = AngleInDegrees.Value * Math.PI / 180.0;
-                return new FlowFormulaStandard(1380 * Math.Tan(angleInRadians / 2), 0, 1, 2.5, LengthUnit.Meter, FlowUnit.m3perSec);
+                return new FlowFormulaStandard(1380 * Math.Tan(angleInRadians / 2), 0, 1, 2.5, LengthUnit.Meters, FlowUnit.LitersPerSecond);
             }
             else
             {

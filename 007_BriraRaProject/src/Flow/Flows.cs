@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Data.Odbc;
-using BriraRa.Common.Support;
 
 namespace BriraRa.Project.Flow {
     /// <summary>

@@ -60,7 +60,7 @@ namespace BriraRa.Project.Flow
 
         public void ClearChannelWidth()
         {
-            DoSetChannelWidth(null, LengthUnit._);
+            DoSetChannelWidth(null, LengthUnit.None);
         }
 
         public int LookUpTableSize
@@ -203,7 +203,7 @@ namespace BriraRa.Project.Flow
 
         private double? LengthInSIUnit(double? length, LengthUnit unit)
         {
-            if (length.HasValue && unit != LengthUnit._ && unit != LengthUnit.percentSlope)
+            if (length.HasValue && unit != LengthUnit.None && unit != LengthUnit.Custom)
             {
                 if (unit != LengthUnitConverter.SIUnit)
                 {

@@ -70,7 +70,7 @@ namespace BriraRa.Project.Flow
                 new StandardFlumeData(30f, 5.7640f, 0f, 1.0f, 1.547f),
             };
 
-            this.SetPredefinedFlumes(element, standardFlumes, LengthUnit.Inch, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
+            this.SetPredefinedFlumes(element, standardFlumes, LengthUnit.Inches, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
         }
 
         public void Visit(FlowFormulaLookUpTable element)
@@ -119,7 +119,7 @@ namespace BriraRa.Project.Flow
             };
 
             this.SetPredefinedFlumes(element, standardFlumes,
-                LengthUnit.Inch, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
+                LengthUnit.Inches, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
         }
 
         public void Visit(FlowFormulaParshall element)
@@ -150,7 +150,7 @@ namespace BriraRa.Project.Flow
             };
 
             this.SetPredefinedFlumes(element, standardFlumes,
-                LengthUnit.Inch, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
+                LengthUnit.Inches, LengthUnit.Feet, FlowUnit.USGallonsPerMinute);
         }
 
         public void Visit(FlowFormulaPolynomial element)

@@ -11,12 +11,12 @@ namespace BriraRa.Project.Hardware
         private AbstractDeviceIO deviceIO;
         private bool saved;
 
-        public ConnectorPositionInfo(int connectorId, int position, IOSettingsZenviLia settingsPosition, bool saved)
+        public ConnectorPositionInfo(int connectorId, int position, IOSettingsZenviLia settingsPosition, bool saved = false)
             : this(connectorId, position, IOSettingsPosition.From(settingsPosition), saved)
         {
         }
 
-        public ConnectorPositionInfo(int connectorId, int position, IOSettingsMerzenviLia settingsPosition, bool saved)
+        public ConnectorPositionInfo(int connectorId, int position, IOSettingsMerzenviLia settingsPosition, bool saved = false)
             : this(connectorId, position, IOSettingsPosition.From(settingsPosition), saved)
         {
         }

@@ -17,6 +17,8 @@ namespace BriraRa.Project.Hardware
 		};
 
         private FunctionCode defaultFunction;
+
+        public FunctionCode GenericFunction2 { get; set; }
         
 
         public DigitalInputSensorMaid(int id, FunctionCode defaultFunction, FunctionCode genericFunction, FunctionCode genericFunction2)

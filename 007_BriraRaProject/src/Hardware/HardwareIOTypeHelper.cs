@@ -6,12 +6,12 @@ namespace BriraRa.Project.Hardware
     {
         static HardwareIOTypeHelper() { }
 
-        public static HardwareIOType ConvertFromDevice(HARDWARE_INPUT_TYPE inputType)
+        public static HardwareIOType ConvertFromDevice(this HARDWARE_INPUT_TYPE inputType)
         {
             return (HardwareIOType)(inputType);
         }
 
-        public static HARDWARE_INPUT_TYPE Convert(HardwareIOType hwIO)
+        public static HARDWARE_INPUT_TYPE Convert(this HardwareIOType hwIO)
         {
             HARDWARE_INPUT_TYPE t = (HARDWARE_INPUT_TYPE)((byte)hwIO);
             if (Enum.IsDefined(typeof(HARDWARE_INPUT_TYPE), t))

@@ -2,10 +2,7 @@ using BriraRa.Project.Device;
 using BriraRa.Project.General;
 using System.Linq;
 using BriraRa.Project.LiftStation;
-using BriraRa.Project.Location;
-using BriraRa.Project.Installation;
 using BriraRa.Project.Sensors;
-using BriraRa.Project.Scripting;
 
 namespace BriraRa.Project.LiftStation
 {

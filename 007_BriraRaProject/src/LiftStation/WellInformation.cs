@@ -135,13 +135,13 @@ namespace BriraRa.Project.LiftStation
 			switch (geometry)
 			{
 				case WellGeometryType.Area:
-					return MeasureType.SquareArea;
+					return MeasureType.Area;
 				case WellGeometryType.Formulas:
 					return MeasureType.Volume;
 				case WellGeometryType.VolumeBetweenLevels:
-					return MeasureType.EngineeringLiquidVolume;
+					return MeasureType.Volume;
 				default:
-					return MeasureType.PositiveLength;
+					return MeasureType.Length;
 			}
 		}
 

@@ -28,17 +28,17 @@ namespace BriraRa.Project.Sensors
         {
             MeasureType.Current,
             MeasureType.Flow,
-            MeasureType.Level,
-            MeasureType.Generic,
+            MeasureType.Length,
+            MeasureType.None,
             MeasureType.Pressure,
-            MeasureType.Rpm,
-            MeasureType.VoltageAC,
-            MeasureType.VoltageDC
+            MeasureType.RotationSpeed,
+            MeasureType.Voltage,
+            MeasureType.Voltage
         };
 
         private static SortedSet<MeasureType> genericPulseMeasureTypes = new SortedSet<MeasureType>()
         {
-            MeasureType.Generic,
+            MeasureType.None,
             MeasureType.Rain,
             MeasureType.Volume
         };
@@ -101,7 +101,7 @@ namespace BriraRa.Project.Sensors
                 FunctionGroup.AnalogInputGeneric
             };
             AddSensor(
-                SensorCode.AnalogInCustom, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.AnalogInCustom, functionGroups, 0, 1, MeasureType.None, 0,
                 true, genericAnalogMeasureTypes, analogInputTypes, HardwareIOType.Input_4_20mA,
                 configurableDirection: true);
             SetDefaultSensor(FunctionGroup.AnalogInputGeneric, SensorCode.AnalogInCustom);
@@ -113,7 +113,7 @@ namespace BriraRa.Project.Sensors
                 FunctionGroup.AnalogOutputGeneric
             };
             AddSensor(
-                SensorCode.AnalogOutCustom, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.AnalogOutCustom, functionGroups, 0, 1, MeasureType.None, 0,
                 true, genericAnalogMeasureTypes, analogOutputTypes, HardwareIOType.Output_4_20mA);
             SetDefaultSensor(FunctionGroup.AnalogOutputGeneric, SensorCode.AnalogOutCustom);
         }
@@ -125,26 +125,26 @@ namespace BriraRa.Project.Sensors
             };
 
             AddSensor(
-                SensorCode.Current_15A, functionGroups, 0, 15, MeasureType.Current, 0,
+                SensorCode.Current_CT_15, functionGroups, 0, 15, MeasureType.Current, 0,
                 false, HardwareIOType.Input_15A);
 
             AddSensor(
-                SensorCode.Current_150A, functionGroups, 0, 150, MeasureType.Current, 0,
+                SensorCode.Current_CT_150, functionGroups, 0, 150, MeasureType.Current, 0,
                 false, HardwareIOType.Input_Alt);
 
             AddSensor(
-                SensorCode.Current_300A, functionGroups, 0, 300, MeasureType.Current, 0,
+                SensorCode.Current_CT_300, functionGroups, 0, 300, MeasureType.Current, 0,
                 false, HardwareIOType.Input_Alt);
 
             AddSensor(
-                SensorCode.Current_75A, functionGroups, 0, 75, MeasureType.Current, 0,
+                SensorCode.Current_CT_75, functionGroups, 0, 75, MeasureType.Current, 0,
                 false, HardwareIOType.Input_75A);
 
             AddSensor(
-                SensorCode.Current_CT_75, functionGroups, 0, 100, MeasureType.Current, 0,
+                SensorCode.CurrentCustom, functionGroups, 0, 100, MeasureType.Current, 0,
                 true, HardwareIOType.Input_Alt);
 
-            SetDefaultSensor(FunctionGroup.PumpCurrent, SensorCode.Current_CT_75);
+            SetDefaultSensor(FunctionGroup.PumpCurrent, SensorCode.CurrentCustom);
         }
 
         private static void AddDigitalInputSensors()
@@ -154,10 +154,10 @@ namespace BriraRa.Project.Sensors
                 FunctionGroup.DigitalInputGeneric
             };
             AddSensor(
-                SensorCode.DigitalInput, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.DigitalInput, functionGroups, 0, 1, MeasureType.None, 0,
                 false, HardwareIOType.InputDigital);
             AddSensor(
-                SensorCode.DigitalInputCustom, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.DigitalInputReversed, functionGroups, 0, 1, MeasureType.None, 0,
                 false, HardwareIOType.InputDigital,
                 reverseDirection: true);
             SetDefaultSensor(FunctionGroup.DigitalInputGeneric, SensorCode.DigitalInput);
@@ -170,7 +170,7 @@ namespace BriraRa.Project.Sensors
                 FunctionGroup.ExpansionPort
             };
             AddSensor(
-                SensorCode.WattNodeModules, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.WattNodeModules, functionGroups, 0, 1, MeasureType.None, 0,
                 false, HardwareIOType.ExpansionPort_RS485);
             SetDefaultSensor(FunctionGroup.ExpansionPort, SensorCode.WattNodeModules);
         }
@@ -182,7 +182,7 @@ namespace BriraRa.Project.Sensors
                 FunctionGroup.AnalogBatteryStatus
             };
             AddSensor(
-                SensorCode.ExternalBatteryVoltage, functionGroups, 0, 24, MeasureType.VoltageDC, 0,
+                SensorCode.ExternalBatteryVoltage, functionGroups, 0, 24, MeasureType.Voltage, 0,
                 false, HardwareIOType.Input_24V);
             SetDefaultSensor(FunctionGroup.AnalogBatteryStatus, SensorCode.ExternalBatteryVoltage);
         }
@@ -213,42 +213,42 @@ namespace BriraRa.Project.Sensors
             var liftyConverter = new LengthUnitConverter() { UserUnit = LengthUnit.Meters };
 
             AddSensor(
-                SensorCode.Level_LiftyLST_1_m, functionGroups, 0, 10, MeasureType.Level, (byte)LengthUnit.Feet,
+                SensorCode.Level_0_10_m, functionGroups, 0, 10, MeasureType.Length, (byte)LengthUnit.Feet,
                 false, HardwareIOType.Input_4_20mA,
                 isObsolete: true);
 
             AddSensor(
-                SensorCode.Level_LiftyLST_3_m, functionGroups, 0, liftyConverter.ConvertFrom(20), MeasureType.Level, (byte)LengthUnit.Meters,
+                SensorCode.Level_0_20_ft, functionGroups, 0, liftyConverter.ConvertFrom(20), MeasureType.Length, (byte)LengthUnit.Meters,
                 false, HardwareIOType.Input_4_20mA,
                 isObsolete: true);
 
             AddSensor(
-                SensorCode.Level_LiftyLST_3_m_Custom, functionGroupsLevelOnly, 0, 1, MeasureType.Level, 0,
+                SensorCode.LevelCustom, functionGroupsLevelOnly, 0, 1, MeasureType.Length, 0,
                 true, null, analogInputTypes, HardwareIOType.Input_4_20mA,
                 configurableDirection: true, configurableFieldCalibrate: true);
 
             AddSensor(
-                SensorCode.Level_UltrasonicPac_2m, functionGroups, 0.6, 6, MeasureType.Level, (byte)LengthUnit.Feet,
+                SensorCode.Level_PepperlAndFusch_2_m, functionGroups, 0.6, 6, MeasureType.Length, (byte)LengthUnit.Feet,
                 false, HardwareIOType.Input_4_20mA,
                 reverseDirection: true);
 
             AddSensor(
-                SensorCode.Level_VeganeVE30_0_4_m, functionGroups, 0.2, 1.3, MeasureType.Level, (byte)LengthUnit.Feet,
+                SensorCode.Level_Sick_130_cm, functionGroups, 0.2, 1.3, MeasureType.Length, (byte)LengthUnit.Feet,
                 false, HardwareIOType.Input_4_20mA,
                 reverseDirection: true);
 
             AddSensor(
-                SensorCode.Level_Custom, functionGroups, double.NaN, double.NaN, MeasureType.Level, 0,
+                SensorCode.LevelAutoCalibrate, functionGroups, double.NaN, double.NaN, MeasureType.Length, 0,
                 false, null, analogInputTypes, HardwareIOType.Input_4_20mA,
                 fieldCalibrate: true);
 
             AddSensor(
-                SensorCode.Level_Sick_6_m, functionGroups, 0.12, 2, MeasureType.Level, (byte)LengthUnit.Feet,
+                SensorCode.Level_Sick_6_m, functionGroups, 0.12, 2, MeasureType.Length, (byte)LengthUnit.Feet,
                 false, HardwareIOType.Input_4_20mA,
                 reverseDirection: true);
 
             AddSensor(
-                SensorCode.Level_Sick_15_m, functionGroups, 0.4, 6, MeasureType.Level, (byte)LengthUnit.Meters,
+                SensorCode.Level_PepperlAndFusch_6_m, functionGroups, 0.4, 6, MeasureType.Length, (byte)LengthUnit.Meters,
                 false, HardwareIOType.Input_4_20mA,
                 reverseDirection: true);
 
@@ -273,7 +273,7 @@ namespace BriraRa.Project.Sensors
             {
                 FunctionGroup.None
             };
-            AddSensor(SensorCode.None, functionGroups, 0, 1, MeasureType.Generic, 0,
+            AddSensor(SensorCode.None, functionGroups, 0, 1, MeasureType.None, 0,
                 false, HardwareIOType.Disabled);
             SetDefaultSensor(FunctionGroup.None, SensorCode.None);
         }
@@ -289,7 +289,7 @@ namespace BriraRa.Project.Sensors
                 HardwareIOType.PowerOutput_12VDC_SemiControlled
             };
             AddSensor(
-                SensorCode.PowerControlOutput, functionGroups, 12, 12, MeasureType.VoltageDC, 0,
+                SensorCode.PowerControlOutput, functionGroups, 12, 12, MeasureType.Voltage, 0,
                 false, null, avalaibleIoTypes,
                 HardwareIOType.PowerOutput_12VDC_SemiControlled,
                 SensorCodeResources.PowerControlOutput).RestrictToFunction = FunctionCode.PowerControlOutput;
@@ -309,16 +309,16 @@ namespace BriraRa.Project.Sensors
                 HardwareIOType.BatteryWithCharge_12VDC
             };
             AddSensor(
-                SensorCode.PowerSourceACAdapter, functionGroups, 12, 24, MeasureType.VoltageDC, 0,
+                SensorCode.PowerSourceACAdapter, functionGroups, 12, 24, MeasureType.Voltage, 0,
                 false, null, avalaibleIoTypes,
                 HardwareIOType.PowerSupply_12_24VDC).RestrictToFunction = FunctionCode.PowerSourceAC;
             AddSensor(
-                SensorCode.PowerSourceExternalBattery, functionGroups, 12, 24, MeasureType.VoltageDC, 0,
+                SensorCode.PowerSourceExternalBattery, functionGroups, 12, 24, MeasureType.Voltage, 0,
                 false, null, avalaibleIoTypes,
                 HardwareIOType.PowerSupply_12_24VDC,
                 SensorCodeResources.ExternalBatteryVoltage).RestrictToFunction = FunctionCode.PowerSourceExternalBattery;
             AddSensor(
-                SensorCode.ExternalLithiumBatteryVoltage, functionGroups, 12, 24, MeasureType.VoltageDC, 0,
+                SensorCode.PowerSourceExternalLithiumBattery, functionGroups, 12, 24, MeasureType.Voltage, 0,
                 false, null, avalaibleIoTypes,
                 HardwareIOType.PowerSupply_12_24VDC,
                 SensorCodeResources.ExternalLithiumBatteryVoltage).RestrictToFunction = FunctionCode.PowerSourceExternalLithiumBattery;
@@ -338,7 +338,7 @@ namespace BriraRa.Project.Sensors
                 HardwareIOType.InputPulse
             };
             AddSensor(
-                SensorCode.PulseCustom, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.PulseCustom, functionGroups, 0, 1, MeasureType.None, 0,
                 true, genericPulseMeasureTypes,
                 avalaibleIoTypes, HardwareIOType.InputPulse);
             SetDefaultSensor(FunctionGroup.PulseInputGeneric, SensorCode.PulseCustom);
@@ -394,7 +394,7 @@ namespace BriraRa.Project.Sensors
                 false, HardwareIOType.Input_4_20mA);
 
             AddSensor(
-                SensorCode.Pressure_Custom, functionGroupsPressureOnly, 0, 100, MeasureType.Pressure, 0,
+                SensorCode.PressureCustom, functionGroupsPressureOnly, 0, 100, MeasureType.Pressure, 0,
                 true, null, analogInputTypes, HardwareIOType.Input_4_20mA);
 
             SetDefaultSensor(FunctionGroup.Pressure, SensorCode.Pressure_0_100_PSI);
@@ -421,11 +421,11 @@ namespace BriraRa.Project.Sensors
                 false, HardwareIOType.InputPulse, String.Format(SensorCodeResources.RainInchesFormat, 0.01));
 
             AddSensor(
-                SensorCode.Rain_05_MM, functionGroups, 0, 0.1, MeasureType.Rain, (byte)RainUnit.Millimeters,
+                SensorCode.Rain_1_TenthMillimeter, functionGroups, 0, 0.1, MeasureType.Rain, (byte)RainUnit.Millimeters,
                 false, HardwareIOType.InputPulse, String.Format(SensorCodeResources.RainMillimetersFormat, 0.1));
 
             AddSensor(
-                SensorCode.Rain_1_MM, functionGroups, 0, 0.2, MeasureType.Rain, (byte)RainUnit.Millimeters,
+                SensorCode.Rain_2_TenthMillimeter, functionGroups, 0, 0.2, MeasureType.Rain, (byte)RainUnit.Millimeters,
                 false, HardwareIOType.InputPulse, String.Format(SensorCodeResources.RainMillimetersFormat, 0.2));
 
             SetDefaultSensor(FunctionGroup.Rain, SensorCode.Rain_1_HundredthInche);
@@ -442,7 +442,7 @@ namespace BriraRa.Project.Sensors
                 HardwareIOType.OutputDigital
             };
             AddSensor(
-                SensorCode.DigitalOutput, functionGroups, 0, 1, MeasureType.Generic, 0,
+                SensorCode.DigitalOutput, functionGroups, 0, 1, MeasureType.None, 0,
                 true, genericAnalogMeasureTypes,
                 avalaibleIoTypes, HardwareIOType.OutputDigital);
             SetDefaultSensor(FunctionGroup.DigitalOutputGeneric, SensorCode.DigitalOutput);
@@ -498,15 +498,15 @@ namespace BriraRa.Project.Sensors
                 FunctionGroup.RotationSpeed
             };
             AddSensor(
-                SensorCode.Speed_0_1000_Rpm, functionGroups, 0, 1000, MeasureType.Rpm, 0,
+                SensorCode.Speed_0_1000_Rpm, functionGroups, 0, 1000, MeasureType.RotationSpeed, 0,
                 false, HardwareIOType.Input_4_20mA);
 
             AddSensor(
-                SensorCode.Speed_0_2000_Rpm, functionGroups, 0, 2000, MeasureType.Rpm, 0,
+                SensorCode.Speed_0_2000_Rpm, functionGroups, 0, 2000, MeasureType.RotationSpeed, 0,
                 false,HardwareIOType.Input_4_20mA);
 
             AddSensor(
-                SensorCode.Speed_VFD_Custom, functionGroupsSpeedOnly, 0, 100, MeasureType.Rpm, 0,
+                SensorCode.SpeedCustom, functionGroupsSpeedOnly, 0, 100, MeasureType.RotationSpeed, 0,
                 true, null, analogInputTypes, HardwareIOType.Input_4_20mA);
 
             SetDefaultSensor(FunctionGroup.RotationSpeed, SensorCode.Speed_0_2000_Rpm);
@@ -520,11 +520,11 @@ namespace BriraRa.Project.Sensors
             };
 
             AddSensor(
-                SensorCode.VoltageMLPT_600, functionGroups, 0, 600, MeasureType.VoltageDC, 0,
+                SensorCode.VoltageMLPT_600, functionGroups, 0, 600, MeasureType.Voltage, 0,
                 false, HardwareIOType.Input_Alt);
 
             AddSensor(
-                SensorCode.VoltageMLPT_600_Custom, functionGroups, 0, 600, MeasureType.VoltageDC, 0,
+                SensorCode.VoltageCustom, functionGroups, 0, 600, MeasureType.Voltage, 0,
                 true, HardwareIOType.Input_Alt);
 
             SetDefaultSensor(FunctionGroup.PumpVoltage, SensorCode.VoltageMLPT_600);

@@ -6,7 +6,6 @@ using System.Linq;
 using BriraRa.Common.Units;
 using BriraRa.Common.Units.Converters;
 using BriraRa.Project.Configuration;
-using BriraRa.Project.LevelSensor;
 using BriraRa.Project.LiftStation;
 
 namespace BriraRa.Project.VolumetricFlow {
@@ -56,7 +55,7 @@ namespace BriraRa.Project.VolumetricFlow {
                 lastPumpCount = unknownPumpCountValue,
                 lastWellDepth = float.NaN,
                 measurementMode = LevelMeasurementMode.TotalFromBottom,
-                measureType = MeasureType.U_M2
+                measureType = MeasureType.Length
             };
 
             this.DataMeasurementMode = sectionHeaderData.measurementMode;
@@ -103,7 +102,7 @@ namespace BriraRa.Project.VolumetricFlow {
                 //
 
                 DataMeasurementMode = LevelMeasurementMode.TotalFromBottom,
-                DataMeasureType = MeasureType.U_M2,
+                DataMeasureType = MeasureType.Length,
             };
 
             int deserializeSize;
@@ -178,7 +177,7 @@ namespace BriraRa.Project.VolumetricFlow {
             // by DataMeasurementMode and DataMeasureType properties
 
             if (this.DataMeasurementMode != LevelMeasurementMode.TotalFromBottom ||
-                this.DataMeasureType != MeasureType.U_M2) {
+                this.DataMeasureType != MeasureType.Length) {
                 
                 // user values are using a different format than file ones ...
                 // convert all measures ...
@@ -187,7 +186,7 @@ namespace BriraRa.Project.VolumetricFlow {
                     
                                         this,
                                         LevelMeasurementMode.TotalFromBottom,
-                                        MeasureType.U_M2,
+                                        MeasureType.Length,
                                         this.LastWellDepth??0.0,
                                         this.LastGeometryArea??1.0);
 

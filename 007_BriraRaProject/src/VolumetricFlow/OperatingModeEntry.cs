@@ -5,8 +5,6 @@ using System.Text;
 
 using BriraRa.Common.Attributes;
 using BriraRa.Project.Configuration;
-using BriraRa.Project.LevelSensor;
-using BriraRa.Common.Globalization;
 namespace BriraRa.Project.VolumetricFlow {
     public class OperatingModeEntry : ICloneable {
 

@@ -271,15 +271,15 @@ namespace BriraRa.Project.VolumetricFlow
 
 				switch (currentMeasureType)
 				{
-					case MeasureType.Meter:
-						if (this.operatingMode.DataMeasureType == MeasureType.CubicMeter)
+					case MeasureType.Length:
+						if (this.operatingMode.DataMeasureType == MeasureType.Volume)
 						{
 							double scaleFactorNum = 0.001;
 							scaleFactor = surfaceArea / scaleFactorNum;
 						}
 						break;
-					case MeasureType.CubicMeter:
-						if (this.operatingMode.DataMeasureType == MeasureType.Meter)
+					case MeasureType.Volume:
+						if (this.operatingMode.DataMeasureType == MeasureType.Length)
 						{
 							double scaleFactorNum = 0.001;
 							scaleFactor = scaleFactorNum / surfaceArea;
@@ -348,13 +348,13 @@ namespace BriraRa.Project.VolumetricFlow
 		{
 			LiftStationOperatingModeId id = forcedOperatingMode ?? LiftStationOperatingModeId.CommonStopLevel;
 			LevelMeasurementMode measurementMode = forcedMeasurementMode ?? LevelMeasurementMode.TotalFromBottom;
-			MeasureType measureType = forcedMeasureType ?? MeasureType.Meter;
+			MeasureType measureType = forcedMeasureType ?? MeasureType.Length;
 
 			switch (dimensions.Geometry)
 			{
 				case WellGeometryType.VolumeBetweenLevels:
 					measurementMode = LevelMeasurementMode.BetweenLevels;
-					measureType = MeasureType.CubicMeter;
+					measureType = MeasureType.Volume;
 					break;
 			}
 
@@ -571,12 +571,12 @@ namespace BriraRa.Project.VolumetricFlow
 
 			double? referenceNum;
 
-			if (oldMeasureType == MeasureType.Meter)
+			if (oldMeasureType == MeasureType.Length)
 			{
 				//Already in meters, nothing to do
 				referenceNum = wellDepth;
 			}
-			else if (oldMeasureType == MeasureType.CubicMeter)
+			else if (oldMeasureType == MeasureType.Volume)
 			{
 				const double scaleFactor = 0.001;
 				referenceNum = (surfaceArea * wellDepth / scaleFactor);
@@ -611,10 +611,10 @@ namespace BriraRa.Project.VolumetricFlow
 			bool copyVolumes = false;
 			switch (converter.operatingMode.DataMeasureType)
 			{
-				case MeasureType.Meter:
+				case MeasureType.Length:
 					copyLevels = (wellDimensions.Levels != null);
 					break;
-				case MeasureType.CubicMeter:
+				case MeasureType.Volume:
 					copyVolumes = (wellDimensions.Volumes != null);
 					break;
 			}

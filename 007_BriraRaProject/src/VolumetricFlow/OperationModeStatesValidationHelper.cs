@@ -196,7 +196,7 @@ namespace BriraRa.Project.VolumetricFlow
 
 			switch(measureType)
 			{
-				case BriraRa.Common.Units.Converters.MeasureType.Distance:
+				case BriraRa.Common.Units.Converters.MeasureType.Length:
 					isSupported = true;
 					break;
 				case BriraRa.Common.Units.Converters.MeasureType.Volume:
