@@ -122,7 +122,7 @@ namespace BriraRa.DevicesConfigurator {
         private Boolean HasAlarmsUsingMileTec() {
             Boolean hasAlarms = false;
             if (configuration.AlarmsConfiguration != null) {
-                AlarmFlags mileTecFlags = AlarmFlags.SendMileTecData | AlarmFlags.SendMileTecDataAndReportEvent | AlarmFlags.SendMileTecPictures;
+                AlarmFlags mileTecFlags = AlarmFlags.MileTec;
                 foreach (AlarmItem alarm in configuration.AlarmsConfiguration.All) {
                     if ((alarm.Flags & mileTecFlags) != 0) {
                         hasAlarms = true;

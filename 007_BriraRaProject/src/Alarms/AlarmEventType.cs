@@ -173,7 +173,7 @@ namespace BriraRa.Project.Alarms
                 return Categories.None;
             }
 
-            if (eventType.IsExtendedFloatEvent || (eventType.IsStandardEvent && eventType.Standard >= ValraVexEvent.Level && eventType.Standard <= ValraVexEvent.Rainfall))
+            if (eventType.IsExtendedFloatEvent || (eventType.IsStandardEvent && eventType.Standard >= ValraVexEventRanges.FirstFloatEvent && eventType.Standard <= ValraVexEventRanges.LastFloatEvent))
             {
                 return Categories.Numeric;
             }

@@ -168,7 +168,7 @@ namespace BriraRa.Project.Alarms
 
         private void AddWattNodeCurrentAlarm(int motor, int phase, bool enable)
         {
-            var eventType = RelativeEvent(ValraVexEvent.WattNode_CurrentPhase1_R1, motor, phase);
+            var eventType = RelativeEvent(ValraVexEvent.CurrentP1Ph1, motor, phase);
             if (availableEvents.Remove(eventType))
             {
                 var currentTransformerSize = GetWattNodeMaxCurrent(motor);
@@ -200,7 +200,7 @@ namespace BriraRa.Project.Alarms
 
         private void AddWattNodePowerAlarm(int motor, int phase, bool enable)
         {
-            var eventType = RelativeEvent(MaidExtendedAnalogEvent.WattNode_ActivePowerPhase1_P1, motor, phase);
+            var eventType = RelativeEvent(MaidExtendedAnalogEvent.PowerP1Ph1, motor, phase);
             if (availableEvents.Remove(eventType))
             {
                 var nominalPower = GetWattNodeMaxCurrent(motor) * 1000.0;
@@ -216,12 +216,12 @@ namespace BriraRa.Project.Alarms
 
         private void AddWattNodePowerFactorAlarm(int motor, int phase, bool enable)
         {
-            var eventType = RelativeEvent(MaidExtendedAnalogEvent.WattNode_PowerFactorPhase1_PF1, motor, phase);
+            var eventType = RelativeEvent(MaidExtendedAnalogEvent.PowerFactorP1Ph1, motor, phase);
             if (availableEvents.Remove(eventType))
             {
                 var type = new NumericAlarmEventType(eventType,
                                                      eventNameHelper,
-                                                     MeasureType.Ratio,
+                                                     MeasureType.PowerFactor,
                                                      0,
                                                      1,
                                                      enable);
@@ -231,7 +231,7 @@ namespace BriraRa.Project.Alarms
 
         private void AddWattNodeVoltageAlarm(int motor, int phase, bool enable)
         {
-            var eventType = RelativeEvent(MaidExtendedAnalogEvent.WattNode_VoltageLNPhase1_UL1N, motor, phase);
+            var eventType = RelativeEvent(MaidExtendedAnalogEvent.VoltageP1Ph1, motor, phase);
             if (availableEvents.Remove(eventType))
             {
                 var type = new NumericAlarmEventType(eventType,
@@ -395,7 +395,7 @@ namespace BriraRa.Project.Alarms
         private void FillWithComputedValues()
         {
             var computedFlowAlgorithm = context.VolucalcConfiguration is not null ? context.VolucalcConfiguration.MainAlgorithm : FlowAlgorithm.None;
-            var eventType = ValraVexExtendedEvent.From(ValraVexEvent.ComputedFlow);
+            var eventType = ValraVexExtendedEvent.From(ValraVexEvent.GenericFlow);
 
             if (availableEvents.Remove(eventType) && product.SupportFeatures(DeviceFeatures.OpenChannelFlow))
             {
@@ -403,7 +403,7 @@ namespace BriraRa.Project.Alarms
                 AddFlowAlarmEvent(eventType, enable);
             }
 
-            eventType = ValraVexExtendedEvent.From(ValraVexEvent.ComputedVolumetricFlow);
+            eventType = ValraVexExtendedEvent.From(ValraVexEvent.Inflow);
             if (availableEvents.Remove(eventType) && product.SupportFeatures(DeviceFeatures.VolumetricFlow))
             {
                 var enable = computedFlowAlgorithm == FlowAlgorithm.Volumetric ||
@@ -415,7 +415,7 @@ namespace BriraRa.Project.Alarms
             {
                 var totalPumps = context.VolucalcConfiguration is not null ? context.VolucalcConfiguration.TotalPumps : 0;
 
-                eventType = ValraVexExtendedEvent.From(ValraVexEvent.ComputedLiftStationFlow);
+                eventType = ValraVexExtendedEvent.From(ValraVexEvent.OutflowTotal);
                 if (availableEvents.Remove(eventType))
                     AddFlowAlarmEvent(eventType, totalPumps > 0);
 
@@ -436,13 +436,13 @@ namespace BriraRa.Project.Alarms
                         AddFlowAlarmEvent(eventType, i <= totalPumps);
                 }
 
-                eventType = ValraVexExtendedEvent.From(ValraVexEvent.Resistance);
+                eventType = ValraVexExtendedEvent.From(ValraVexEvent.ComputedHead);
                 if (availableEvents.Remove(eventType))
                 {
                     var enable = computedFlowAlgorithm == FlowAlgorithm.PumpCurves;
-                    var type = new NumericAlarmEventType(ValraVexExtendedEvent.From(ValraVexEvent.Resistance),
+                    var type = new NumericAlarmEventType(ValraVexExtendedEvent.From(ValraVexEvent.ComputedHead),
                                                          eventNameHelper,
-                                                         MeasureType.PumpResistance,
+                                                         MeasureType.Length,
                                                          -1000,
                                                          10000,
                                                          enable);
@@ -474,7 +474,7 @@ namespace BriraRa.Project.Alarms
             var availablePowerSources = product.SupportedPowerSources;
             var hasInternalBatteries = (availablePowerSources & PowerSources.InternalBatteries) == PowerSources.InternalBatteries;
 
-            var eventType = ValraVexExtendedEvent.From(ValraVexEvent.BoardLevelBatteryCurrentLevel);
+            var eventType = ValraVexExtendedEvent.From(ValraVexEvent.VoltBatteryInternal);
             if (availableEvents.Remove(eventType) & hasInternalBatteries)
             {
                 var enable = product.SelectedPowerSource == PowerSources.InternalBatteries;
@@ -493,7 +493,7 @@ namespace BriraRa.Project.Alarms
                                         PowerSources.ACWithLithiumBatteryBackup;
             var hasExternalBatteries = (availablePowerSources & externalPowersSources) != 0;
 
-            eventType = ValraVexExtendedEvent.From(ValraVexEvent.BoardLevelBatteryCurrentVoltage);
+            eventType = ValraVexExtendedEvent.From(ValraVexEvent.VoltBatteryExternal);
             if (availableEvents.Remove(eventType) & hasExternalBatteries)
             {
                 var enable = (product.SelectedPowerSource & externalPowersSources) != PowerSources.None;
@@ -518,17 +518,17 @@ namespace BriraRa.Project.Alarms
                 AddAlarmEvent(type);
             }
 
-            eventType = ValraVexExtendedEvent.From(ValraVexEvent.AnalogOut1);
+            eventType = ValraVexExtendedEvent.From(ValraVexEvent.AnalogOutCurrent);
             if (availableEvents.Remove(eventType))
             {
                 var index = IOSettingsPosition.From(IOSettingsZenviLia.AnalogOut1);
                 var deviceIO = product.AllDeviceIOs[index.Index];
                 if (deviceIO.Visible)
                 {
-                    var enable = deviceIO.CurrentFunctionCode != FunctionCode.Unused;
+                    var enable = deviceIO.CurrentFunctionCode != FunctionCode.None;
                     var type = new NumericAlarmEventType(eventType,
                                                          eventNameHelper,
-                                                         MeasureType.AnalogOutput,
+                                                         MeasureType.SmallCurrent,
                                                          4,
                                                          20,
                                                          enable);
@@ -625,7 +625,7 @@ namespace BriraRa.Project.Alarms
                             var ioType = sensor.CurrentIOInfo.Code;
 
                             return
-                                ioType != Hardware.HardwareIOType.ExpansionPort_None &&
+                                ioType != Hardware.HardwareIOType.Disabled &&
                                 ioType != Hardware.HardwareIOType.ExpansionPort_CAN;
 
                         default:

@@ -102,7 +102,7 @@ namespace BriraRa.Project.Alarms
             this.EventType = ValraVexExtendedEvent.FromAlarmDataBytes(data.dataType, data.extendedEventType, ref valid);
 
             this.AlarmType = (AlarmType)data.type;
-            if (this.AlarmType == AlarmType.None)
+            if (this.AlarmType == AlarmType.Invalid)
             {
                 valid = false;
             }
@@ -320,7 +320,7 @@ namespace BriraRa.Project.Alarms
             {
                 // Mirrors the range check in SaveTo, so items that pass this test do not hit that
                 // OverflowException.
-                return this.AlarmType != AlarmType.None && (int)this.AlarmType <= Byte.MaxValue;
+                return this.AlarmType != AlarmType.Invalid && (int)this.AlarmType <= Byte.MaxValue;
             }
         }
 

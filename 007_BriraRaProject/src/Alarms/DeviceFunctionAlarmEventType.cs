@@ -80,8 +80,8 @@ namespace BriraRa.Project.Alarms
                     var t = deviceIOFunction.CurrentSensor.CurrentMeasureType;
                     if (HasValuePerPulse)
                     {
-                        measureType = t == MeasureType.Mass ? MeasureType.MassPulses :
-                                      t == MeasureType.Imperial ? MeasureType.ImperialPulses :
+                        measureType = t == MeasureType.Volume ? MeasureType.Volume :
+                                      t == MeasureType.Rain ? MeasureType.Rain :
                                       MeasureType.None;
                     }
                     else

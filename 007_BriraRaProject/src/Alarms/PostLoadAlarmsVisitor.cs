@@ -85,7 +85,7 @@ namespace BriraRa.Project.Alarms {
       var lowAdded = false;
       var highAdded = false;
       var oldAlarm = configuration.OldAlarm;
-      if (oldAlarm != null && eventType != ValraVexEvent.NotMeasured) {
+      if (oldAlarm != null && eventType != ValraVexEvent.InvalidEvent) {
         switch (oldAlarm.MainAlarmType) {
           case OldBlockAlarmType.ALARM_OFF:
           break;
@@ -115,7 +115,7 @@ namespace BriraRa.Project.Alarms {
 
     private void ConvertFastReading(ValraVexEvent eventCode) {
       var externalBattery = configuration.ExternalBatteryConfiguration;
-      if (externalBattery != null && externalBattery.IsThresholdSet && eventCode != ValraVexEvent.NotMeasured) {
+      if (externalBattery != null && externalBattery.IsThresholdSet && eventCode != ValraVexEvent.InvalidEvent) {
         var itemToAdd = new AlarmItem {
           AlarmType = AlarmType.High,
           EventType = ValraVexExtendedEvent.From(eventCode),
@@ -132,7 +132,7 @@ namespace BriraRa.Project.Alarms {
         var function = io.CurrentFunction.Function;
         if (function.Group == FunctionGroup.Pressure) {
           ValraVexEvent eventType = ValraVexEventHelper.From(function.Code);
-          if (eventType != ValraVexEvent.NotMeasured) {
+          if (eventType != ValraVexEvent.InvalidEvent) {
             return eventType;
           }
         }

@@ -398,7 +398,7 @@ namespace BriraRa.Project.Hardware
             InputOutputSetupUpgradeHelper ioSetupUpgradeHelper = new InputOutputSetupUpgradeHelper(configuration, index);
             ioSetupUpgradeHelper.Upgrade(productId, SupportedHardwareIO, ref ioSetup);
 
-            if (ioSetup.eventType != EventType.Disabled || AllowsDisabledIO)
+            if (ioSetup.eventType != Events.ValraVexEvent.InvalidEvent || AllowsDisabledIO)
             {
                 CurrentFunctionCode = ioSetup.FunctionCode;
 

@@ -70,9 +70,9 @@ namespace BriraRa.BraveTia.Configurator.Alarms
             // Hay que agregar la alarma virtual
             AlarmItem item = new AlarmItem()
             {
-               AlarmType = AlarmType.LocalOverflowAnalogAlarm,
-               EventType = ValraVexExtendedEvent.From(ValraVexEvent.OverflowAnalogAlarm),
-               Flags = AlarmFlags.Active | AlarmFlags.NotificationFastReading,
+               AlarmType = AlarmType.FastReadingBeforeOverflow,
+               EventType = ValraVexExtendedEvent.From(ValraVexEvent.OverflowAnalogStart),
+               Flags = AlarmFlags.Active | AlarmFlags.FastRead,
                Threshold1 = configuration.ExternalBatteryConfiguration.ThresholdMargin,
             };
             alarms.Add(item);
@@ -86,7 +86,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
          foreach (var alarmInfo in list.AvailableAlarmType)
          {
-            if (alarmInfo.Enabled == false || alarmInfo.IsPredefinedAlarm == false || alarmInfo.AlarmType == AlarmType.None || hashSet.Contains(alarmInfo.AlarmType) == true)
+            if (alarmInfo.Enabled == false || alarmInfo.IsPredefinedAlarm == false || alarmInfo.AlarmType == AlarmType.Invalid || hashSet.Contains(alarmInfo.AlarmType) == true)
                continue;
 
             var item = new AlarmItem()
@@ -94,7 +94,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
                AlarmType = alarmInfo.AlarmType,
                EventType = alarmInfo.ForcedEventType ?? ValraVexExtendedEvent.Invalid,
                EndDelay = new TimeSpan(0, 1, 0),
-               Flags = AlarmFlags.NotificationAlert | AlarmFlags.AcknowledgeRequired,
+               Flags = AlarmFlags.Displayed | AlarmFlags.Acknowledge,
                StartDelay = new TimeSpan(0, 0, 10),
             };
 
@@ -139,10 +139,10 @@ namespace BriraRa.BraveTia.Configurator.Alarms
          {
             AlarmItem battery = new AlarmItem
             {
-               AlarmType = AlarmType.BatteryLevelLow,
+               AlarmType = AlarmType.Low,
                EndDelay = TimeSpan.FromHours(23.5),
-               EventType = ValraVexExtendedEvent.From(ValraVexEvent.LowLevelAlarm),
-               Flags = AlarmFlags.Active | AlarmFlags.NotificationAlert | AlarmFlags.AcknowledgeRequired | AlarmFlags.MileTec | AlarmFlags.MileTecAudio,
+               EventType = ValraVexExtendedEvent.From(ValraVexEvent.VoltBatteryExternal),
+               Flags = AlarmFlags.Active | AlarmFlags.Displayed | AlarmFlags.Acknowledge | AlarmFlags.MileTec | AlarmFlags.StartAlert,
                StartDelay = TimeSpan.FromSeconds(1800.0),
                Threshold1 = 11.5,
             };
@@ -326,13 +326,13 @@ namespace BriraRa.BraveTia.Configurator.Alarms
       private static SortedSet<AlarmType> CreateAlarmSetFrom(List<AlarmItem> alarmList)
       {
          return new SortedSet<AlarmType>(
-            alarmList.Where(x => x.AlarmType != AlarmType.None).Select(x => x.AlarmType)
+            alarmList.Where(x => x.AlarmType != AlarmType.Invalid).Select(x => x.AlarmType)
             );
       }
 
       private void DeleteAlarmAtIndex(int index)
       {
-         if (localList[index].AlarmType == AlarmType.LocalOverflowAnalogAlarm)
+         if (localList[index].AlarmType == AlarmType.FastReadingBeforeOverflow)
          {
             isOverflowAlarmDeleted = true;
          }
@@ -470,8 +470,8 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
                   if (overrideAlarmType == true)
                   {
-                     item.AlarmType = AlarmType.None;
-                     item.EventType = ValraVexExtendedEvent.From(ValraVexEvent.None);
+                     item.AlarmType = AlarmType.Invalid;
+                     item.EventType = ValraVexExtendedEvent.From(ValraVexEvent.InvalidEvent);
                   }
                }
             }
@@ -637,7 +637,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
       private bool HasExternalBatteryAlarm(List<AlarmItem> localList)
       {
-         var eventType = ValraVexExtendedEvent.From(ValraVexEvent.LowLevelAlarm);
+         var eventType = ValraVexExtendedEvent.From(ValraVexEvent.VoltBatteryExternal);
          return localList.Where((AlarmItem x) => x.EventType == eventType).Any();
       }
 
@@ -873,7 +873,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
       private void SaveOverflowThreshold()
       {
-         var overflowAlarm = this.localList.Where(x => x.AlarmType == AlarmType.LocalOverflowAnalogAlarm).SingleOrDefault();
+         var overflowAlarm = this.localList.Where(x => x.AlarmType == AlarmType.FastReadingBeforeOverflow).SingleOrDefault();
 
          if (configuration.dSettings.openChannelFlowSettings.AnalogOverflow == true
             && (overflowAlarm != null || isOverflowAlarmDeleted == true))
@@ -1086,16 +1086,16 @@ namespace BriraRa.BraveTia.Configurator.Alarms
             switch (e.Column.Key)
             {
                case keyColumnAcknowledge:
-                  SetImageData(item, AlarmFlags.AcknowledgeRequired, e);
+                  SetImageData(item, AlarmFlags.Acknowledge, e);
                   break;
                case keyColumnActive:
                   e.Data = item.IsActive;
                   break;
                case keyColumnAlert:
-                  SetImageData(item, AlarmFlags.NotificationAlert, e);
+                  SetImageData(item, AlarmFlags.Displayed, e);
                   break;
                case keyColumnCritical:
-                  SetImageData(item, AlarmFlags.NotificationCritical, e);
+                  SetImageData(item, AlarmFlags.Critical, e);
                   break;
                case keyColumnDelays:
                   e.Data = BuildDelaysText(item);
@@ -1104,7 +1104,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
                   e.Data = BuildDisplayName(item);
                   break;
                case keyColumnFastReading:
-                  SetImageData(item, AlarmFlags.NotificationFastReading, e);
+                  SetImageData(item, AlarmFlags.FastRead, e);
                   break;
                case keyColumnMileTec:
                   e.Data = Project.Alarms.AlarmsResourcesHelper.GetMileTecImage(item.Flags);
@@ -1259,19 +1259,19 @@ namespace BriraRa.BraveTia.Configurator.Alarms
             switch (cell.Column.Key)
             {
                case keyColumnAcknowledge:
-                  if (IsFlagSet(item, AlarmFlags.AcknowledgeRequired) == true)
+                  if (IsFlagSet(item, AlarmFlags.Acknowledge) == true)
                   {
                      tooltip = Project.Alarms.AlarmsResources.ColumnAcknowledgeTooltip;
                   }
                   break;
                case keyColumnAlert:
-                  if (IsFlagSet(item, AlarmFlags.NotificationAlert) == true)
+                  if (IsFlagSet(item, AlarmFlags.Displayed) == true)
                   {
                      tooltip = Project.Alarms.AlarmsResources.ColumnAlertTooltip;
                   }
                   break;
                case keyColumnCritical:
-                  if (IsFlagSet(item, AlarmFlags.NotificationCritical) == true)
+                  if (IsFlagSet(item, AlarmFlags.Critical) == true)
                   {
                      tooltip = Project.Alarms.AlarmsResources.ColumnCriticalTooltip;
                   }
@@ -1280,7 +1280,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
                   tooltip = DelaysDescriptionHelper.GetDescription(item.StartDelay, item.EndDelay, item.InactiveDelay, true);
                   break;
                case keyColumnFastReading:
-                  if (IsFlagSet(item, AlarmFlags.NotificationFastReading) == true)
+                  if (IsFlagSet(item, AlarmFlags.FastRead) == true)
                   {
                      tooltip = Project.Alarms.AlarmsResources.ColumnFastReadingTooltip;
                   }

@@ -25,17 +25,17 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 		#region Constantes
 
 		private const AlarmFlags defaultAlarmFlags =
-			AlarmFlags.AlertIfInactive |
-			AlarmFlags.DisplayAlert |
-			AlarmFlags.AcknowledgeByUser |
-			AlarmFlags.SendToMileTec |
-			AlarmFlags.NotifyBeginning |
-			AlarmFlags.NotifyEnd;
+			AlarmFlags.Active |
+			AlarmFlags.Displayed |
+			AlarmFlags.Acknowledge |
+			AlarmFlags.MileTec |
+			AlarmFlags.StartAlert |
+			AlarmFlags.StopAlert;
 
 		private const AlarmFlags flagsThatRequireEthernet =
-			AlarmFlags.SendToMileTec |
-			AlarmFlags.NotifyBeginning |
-			AlarmFlags.NotifyEnd;
+			AlarmFlags.MileTec |
+			AlarmFlags.StartAlert |
+			AlarmFlags.StopAlert;
 
 		private const string keyConfiguratorPage = "Configurator";
 
@@ -251,7 +251,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 				return false;
 			}
 
-			if ((newAlarm.Flags & AlarmFlags.AcknowledgeByUser) == AlarmFlags.AcknowledgeByUser)
+			if ((newAlarm.Flags & AlarmFlags.Acknowledge) == AlarmFlags.Acknowledge)
 			{
 				return false;
 			}
@@ -405,22 +405,22 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 				this.relayMappingHelper = new RelayMappingHelper();
 
 				this.relaysCheckBoxes = new Dictionary<AlarmRelays, CheckBox>();
-				this.relaysCheckBoxes.Add(AlarmRelays.Relay1Triggered, this.checkBoxRelay1);
-				this.relaysCheckBoxes.Add(AlarmRelays.Relay2Triggered, this.checkBoxRelay2);
-				this.relaysCheckBoxes.Add(AlarmRelays.Relay3Triggered, this.checkBoxRelay3);
-				this.relaysCheckBoxes.Add(AlarmRelays.Relay4Triggered, this.checkBoxRelay4);
-				this.relaysCheckBoxes.Add(AlarmRelays.Relay5Triggered, this.checkBoxRelay5);
-				this.relaysCheckBoxes.Add(AlarmRelays.Relay6Triggered, this.checkBoxRelay6);
+				this.relaysCheckBoxes.Add(AlarmRelays.Relay1, this.checkBoxRelay1);
+				this.relaysCheckBoxes.Add(AlarmRelays.Relay2, this.checkBoxRelay2);
+				this.relaysCheckBoxes.Add(AlarmRelays.Relay3, this.checkBoxRelay3);
+				this.relaysCheckBoxes.Add(AlarmRelays.Relay4, this.checkBoxRelay4);
+				this.relaysCheckBoxes.Add(AlarmRelays.Relay5, this.checkBoxRelay5);
+				this.relaysCheckBoxes.Add(AlarmRelays.Relay6, this.checkBoxRelay6);
 
 				this.optionsCheckBoxes = new Dictionary<AlarmFlags, CheckBox>();
-				this.optionsCheckBoxes.Add(AlarmFlags.AcknowledgeByUser, this.checkBoxMustAcknowledge);
-				this.optionsCheckBoxes.Add(AlarmFlags.AlertIfInactive, this.checkBoxActive);
-				this.optionsCheckBoxes.Add(AlarmFlags.CriticalAlert, this.checkBoxCritical);
-				this.optionsCheckBoxes.Add(AlarmFlags.DisplayAlert, this.checkBoxDisplayAlert);
-				this.optionsCheckBoxes.Add(AlarmFlags.ReadAnalogInputsFaster, this.checkBoxReadAnalogInputsFaster);
-				this.optionsCheckBoxes.Add(AlarmFlags.SendToMileTec, this.checkBoxSendToMileTec);
-				this.optionsCheckBoxes.Add(AlarmFlags.NotifyBeginning, this.checkBoxNotifyUserAtStart);
-				this.optionsCheckBoxes.Add(AlarmFlags.NotifyEnd, this.checkBoxNotifyUserAtEnd);
+				this.optionsCheckBoxes.Add(AlarmFlags.Acknowledge, this.checkBoxMustAcknowledge);
+				this.optionsCheckBoxes.Add(AlarmFlags.Active, this.checkBoxActive);
+				this.optionsCheckBoxes.Add(AlarmFlags.Critical, this.checkBoxCritical);
+				this.optionsCheckBoxes.Add(AlarmFlags.Displayed, this.checkBoxDisplayAlert);
+				this.optionsCheckBoxes.Add(AlarmFlags.FastRead, this.checkBoxReadAnalogInputsFaster);
+				this.optionsCheckBoxes.Add(AlarmFlags.MileTec, this.checkBoxSendToMileTec);
+				this.optionsCheckBoxes.Add(AlarmFlags.StartAlert, this.checkBoxNotifyUserAtStart);
+				this.optionsCheckBoxes.Add(AlarmFlags.StopAlert, this.checkBoxNotifyUserAtEnd);
 
 				if (!this.editMode)
 				{
@@ -518,7 +518,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 		private void SelectAlarmType(AlarmType alarmType)
 		{
 			bool lockSelection = true;
-			if (alarmType == AlarmType.None)
+			if (alarmType == AlarmType.Invalid)
 			{
 				// Pas d'alarme (nouvelle alarme), on ne sélectionne rien.
 				this.comboBoxAlarmType.SelectedIndex = -1;
@@ -849,7 +849,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 			var alarmInfo = this.GetSelectedAlarmInfo();
 			var alarmEvent = this.GetSelectedEvent();
 			bool isState = false;
-			if (alarmEvent != null && alarmEvent.Category == AlarmEventType.Categories.State)
+			if (alarmEvent != null && alarmEvent.Category == AlarmEventType.Categories.Boolean)
 			{
 				isState = true;
 			}
@@ -929,7 +929,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 			// Convertir les seuils
 			if (alarmEvent != null)
 			{
-				if (alarmEvent.Category == AlarmEventType.Categories.State)
+				if (alarmEvent.Category == AlarmEventType.Categories.Boolean)
 				{
 					// Valeurs pour tout/rien, quiet/high, quiet/low
 					maxValue = new decimal(0.5f);
@@ -1264,8 +1264,8 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
 		private bool ValidateDisplayedIfAcknowledge(AlarmItem newAlarm)
 		{
-			if ((newAlarm.Flags & AlarmFlags.AcknowledgeByUser) == AlarmFlags.AcknowledgeByUser &&
-				(newAlarm.Flags & AlarmFlags.DisplayAlert) != AlarmFlags.DisplayAlert)
+			if ((newAlarm.Flags & AlarmFlags.Acknowledge) == AlarmFlags.Acknowledge &&
+				(newAlarm.Flags & AlarmFlags.Displayed) != AlarmFlags.Displayed)
 			{
 				var result = MessageBox.Show(this.ParentForm,
 					TelveTiaResources.ConfirmAcknowledgeUndisplayedAlarm,
@@ -1278,7 +1278,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 						break;
 					case DialogResult.Yes:
 						// Forcer l'affichage
-						newAlarm.Flags |= AlarmFlags.DisplayAlert;
+						newAlarm.Flags |= AlarmFlags.Displayed;
 						this.checkBoxDisplayAlert.Checked = true;
 						break;
 					default:
@@ -1291,7 +1291,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 		private bool ValidateHasActions(AlarmItem newAlarm)
 		{
 			var alarmFlags = newAlarm.Flags;
-			var flagsWithoutActive = alarmFlags & ~AlarmFlags.AlertIfInactive;
+			var flagsWithoutActive = alarmFlags & ~AlarmFlags.Active;
 			if (newAlarm.Relays == AlarmRelays.None && flagsWithoutActive == AlarmFlags.None)
 			{
 				DialogResult result = MessageBox.Show(this.ParentForm,
@@ -1311,7 +1311,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 			if (IsInstantaneous(newAlarm))
 			{
 				var relaysEnabled = newAlarm.Relays != AlarmRelays.None;
-				var faster = (newAlarm.Flags & AlarmFlags.ReadAnalogInputsFaster) == AlarmFlags.ReadAnalogInputsFaster;
+				var faster = (newAlarm.Flags & AlarmFlags.FastRead) == AlarmFlags.FastRead;
 				if (relaysEnabled || faster)
 				{
 					var result = MessageBox.Show(this.ParentForm, TelveTiaResources.ConfirmInstantaneousAlarmOptions,
@@ -1330,7 +1330,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 		private bool ValidateIsActiveAlarm(AlarmItem newAlarm)
 		{
 			var alarmFlags = newAlarm.Flags;
-			if ((alarmFlags & AlarmFlags.AlertIfInactive) != AlarmFlags.AlertIfInactive)
+			if ((alarmFlags & AlarmFlags.Active) != AlarmFlags.Active)
 			{
 				var result = MessageBox.Show(this.ParentForm,
 					TelveTiaResources.ConfirmInactiveAlarm,
@@ -1343,7 +1343,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 						break;
 					case DialogResult.Yes:
 						// Forcer la détection normale
-						newAlarm.Flags |= AlarmFlags.AlertIfInactive;
+						newAlarm.Flags |= AlarmFlags.Active;
 						this.checkBoxActive.Checked = true;
 						break;
 					case DialogResult.Cancel:

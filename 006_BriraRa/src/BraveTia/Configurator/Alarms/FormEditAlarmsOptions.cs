@@ -238,14 +238,14 @@ namespace BriraRa.BraveTia.Configurator.Alarms
             {
                 this.optionsCheckBoxes = new Dictionary<AlarmFlags, CheckBox>();
 
-                this.optionsCheckBoxes.Add(AlarmFlags.MustAcknowledge, this.checkBoxMustAcknowledge);
+                this.optionsCheckBoxes.Add(AlarmFlags.Acknowledge, this.checkBoxMustAcknowledge);
                 this.optionsCheckBoxes.Add(AlarmFlags.Active, this.checkBoxActive);
                 this.optionsCheckBoxes.Add(AlarmFlags.Critical, this.checkBoxCritical);
-                this.optionsCheckBoxes.Add(AlarmFlags.DisplayAlert, this.checkBoxDisplayAlert);
-                this.optionsCheckBoxes.Add(AlarmFlags.ReadAnalogInputsFaster, this.checkBoxReadAnalogInputsFaster);
-                this.optionsCheckBoxes.Add(AlarmFlags.SendToMileTec, this.checkBoxSendToMileTec);
-                this.optionsCheckBoxes.Add(AlarmFlags.SystemInform0, this.checkBoxNotifyUserAtStart);
-                this.optionsCheckBoxes.Add(AlarmFlags.SystemInform1, this.checkBoxNotifyUserAtEnd);
+                this.optionsCheckBoxes.Add(AlarmFlags.Displayed, this.checkBoxDisplayAlert);
+                this.optionsCheckBoxes.Add(AlarmFlags.FastRead, this.checkBoxReadAnalogInputsFaster);
+                this.optionsCheckBoxes.Add(AlarmFlags.MileTec, this.checkBoxSendToMileTec);
+                this.optionsCheckBoxes.Add(AlarmFlags.StartAlert, this.checkBoxNotifyUserAtStart);
+                this.optionsCheckBoxes.Add(AlarmFlags.StopAlert, this.checkBoxNotifyUserAtEnd);
 
                 this.labelSelectedAlarmsFormat      = this.labelSelectedAlarms.Text;
                 this.labelAlarmsUsingRelaysFormat   = this.labelAlarmsUsingRelays.Text;

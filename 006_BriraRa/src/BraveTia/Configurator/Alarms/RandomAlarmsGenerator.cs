@@ -141,12 +141,12 @@ namespace BriraRa.BraveTia.Configurator.Alarms
             return new TimeSpan(0, 0, val);
          });
 
-         if (alarmTypeInfo.SupportDelay(AlarmTypeInfo.DelaysKinds.Delay))
+         if (alarmTypeInfo.SupportDelay(AlarmTypeInfo.DelaysKinds.Initial))
          {
             item.StartDelay = RandomDelay();
          }
 
-         if (alarmTypeInfo.SupportDelay(AlarmTypeInfo.DelaysKinds.Hysteresis))
+         if (alarmTypeInfo.SupportDelay(AlarmTypeInfo.DelaysKinds.End))
          {
             item.EndDelay = RandomDelay();
          }
@@ -169,7 +169,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
             baseFlags = baseFlags | flag;
          }
 
-         baseFlags = baseFlags & ~AlarmFlags.Ack;
+         baseFlags = baseFlags & ~AlarmFlags.Acknowledge;
 
          // Application previous
          if (!features.SupportFeatures(DeviceFeatures.Application))
@@ -230,12 +230,12 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
          switch (alarmTypeInfo.ThresholdType)
          {
-            case AlarmTypeInfo.ThresholdKind.Absolute:
-            case AlarmTypeInfo.ThresholdKind.Variation:
-            case AlarmTypeInfo.ThresholdKind.Variation2Rate:
+            case AlarmTypeInfo.ThresholdKind.MustBeHigh:
+            case AlarmTypeInfo.ThresholdKind.MustBeLow:
+            case AlarmTypeInfo.ThresholdKind.AutomaticOverflow:
                thresolRequired = true;
                break;
-            case AlarmTypeInfo.ThresholdKind.Window:
+            case AlarmTypeInfo.ThresholdKind.OneOrTwoLevel:
                thresolRequired = thresholdUpRequired = true;
                thresholdDownLessThenThresholdUp = true;
                break;
@@ -245,7 +245,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
          switch (eventTypeInfo.Category)
          {
-            case AlarmEventType.Categories.Quality:
+            case AlarmEventType.Categories.Boolean:
                // Force 
                if (thresolRequired)
                {
