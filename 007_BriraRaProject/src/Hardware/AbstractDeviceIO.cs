@@ -682,15 +682,14 @@ namespace BriraRa.Project.Hardware
                                           ioSetup.MeasureType,
                                           ioSetup.unit,
                                           ioSetup.IsReverseDirection,
-                                          canBeReverseDirection: false,
-                                          allowsTemperatureCompensation: false,
-                                          fieldCalibrateAvailable: false,
-                                          hasConfigurableDirection: false,
-                                          hasConfigurableFieldCalibrate: false,
-                                          hasAssociatedUnit: false,
-                                          availableMeasureTypes: measureTypes,
-                                          availableIOTypes: ioTypes,
-                                          currentIOType: ioType), ioTypes);
+                                          fieldCalibrate: false,
+                                          configurableDirection: false,
+                                          configurableFieldCalibrate: false,
+                                          isCustom: false,
+                                          isObsolete: false,
+                                          supportedMeasureTypes: measureTypes,
+                                          supportedHardwareIOs: ioTypes,
+                                          defaultIOType: ioType), ioTypes);
         }
 
         private static bool IsDuplicatesAllowed(FunctionCode code)
