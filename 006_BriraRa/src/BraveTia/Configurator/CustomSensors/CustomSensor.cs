@@ -126,11 +126,11 @@ namespace BriraRa.BraveTia.Configurator.CustomSensors
                 SortedSet<HardwareIOType> supportedHardwareIos = this.model.SensorIOInfo.Info.SupportedHardwareIOs;
 
                 // Search if supports current
-                bool hasCurrentInputHardwareIO = ContainsMeasureType(availableIOTypes, MeasureType.CurrentMiliamperes);                    
+                bool hasCurrentInputHardwareIO = ContainsMeasureType(availableIOTypes, MeasureType.SmallCurrent);                    
 
                 // Search if sensor supports drive[Current]
                 bool hardwareSupportsDriveCurrent = ContainsMeasureType(supportedHardwareIos,
-                    MeasureType.DriveCurrentMilliamperes);
+                    MeasureType.SmallCurrent);
 
                 return hasCurrentInputHardwareIO && hardwareSupportsDriveCurrent;
             }
