@@ -1,4 +1,3 @@
-using BriraRa.BraveTia.Resources;
 using System.Drawing.Drawing2D;
 using Wizard.UI;
 
