@@ -68,5 +68,15 @@ namespace BriraRa.Common.Commands
 		///		Unlocks ability to send advance commands
 		/// </summary>
 		PowerUserMode = 0x2000,
+
+		NorveFen = 0x4000,
+		Premium = 0x8000,
+		SystemDesigner = 0x10000,
+		ValraVex = 0x20000,
+
+		/// <summary>
+		///		Opens password protected configuration files without asking for the password
+		/// </summary>
+		Unlock = 0x40000,
 		}
 	}

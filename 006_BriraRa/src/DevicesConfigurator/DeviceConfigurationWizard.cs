@@ -91,7 +91,7 @@ namespace BriraRa.DevicesConfigurator
         private void UpdateInspectorVisibility()
         {
             bool showInspector = 
-                FormAppBase.ApplicationContext.IsCommandEnabled(BriraRa.Common.Commands.CommandGroups.ApplicationInspector);
+                FormAppBase.ApplicationContext.IsCommandEnabled(BriraRa.Common.Commands.CommandGroups.Debug);
 
 
             linkLabelInspector.Visible = showInspector;

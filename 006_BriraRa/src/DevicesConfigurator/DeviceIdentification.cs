@@ -54,7 +54,7 @@ namespace BriraRa.DevicesConfigurator
                 wizard.AddPage(() => new ElectricityPage(this.model));
             }
 
-            if (item.SupportFeatures(DeviceFeatures.ConfigurableIO) || IsCommandEnabled(CommandGroups.IO))
+            if (item.SupportFeatures(DeviceFeatures.ConfigurableIO) || IsCommandEnabled(CommandGroups.Technician))
             {
                 wizard.AddPage(() => new HardwareIO(this.model));
             }
@@ -212,7 +212,7 @@ namespace BriraRa.DevicesConfigurator
             foreach (AbstractDevicesFeatures item in ProductsFeaturesList.All.OrderBy(x => x.ProductName))
             {
                 if (item.OfficiallySupported
-                    || IsCommandEnabled(CommandGroups.Experiment))
+                    || IsCommandEnabled(CommandGroups.Prototype))
                 {
                     var listViewItem = new ListViewItem();
                     listViewItem.Tag = item;
@@ -339,7 +339,7 @@ namespace BriraRa.DevicesConfigurator
             }
             else if (serialValid)
             {
-                if (IsCommandEnabled(CommandGroups.Experiment))
+                if (IsCommandEnabled(CommandGroups.Prototype))
                 {
                     try
                     {

@@ -44,7 +44,7 @@ namespace BriraRa.DevicesConfigurator
 
         #region Private Properties
 
-        private bool CanAdjustPhaseMode => FormAppBase.ApplicationContext.IsCommandEnabled(SystemConfigurationCommands.DeviceMetersSetup);
+        private bool CanAdjustPhaseMode => FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.PowerUserMode);
 
         #endregion
 

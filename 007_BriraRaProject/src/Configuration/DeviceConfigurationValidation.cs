@@ -11,6 +11,7 @@ namespace BriraRa.Project.Configuration {
     Strict = 1,
     Log   = 2,
     Confirm = 3,
+    WithUserConfirmationNotAllowCancelOpening = 4,
   }
 
   public interface IDeviceConfigurationValidation {

@@ -191,7 +191,7 @@ namespace BriraRa.BraveTia.Configurator
         }
         private void UpdateTechnicianColumnsVisibilities()
         {
-            bool showTechnician = ApplicationContext.IsCommandEnabled(CommandGroups.Technical);
+            bool showTechnician = ApplicationContext.IsCommandEnabled(CommandGroups.Technician);
 
             foreach (var column in this.technicianColumns)
             {

@@ -69,20 +69,20 @@ namespace BriraRa.BraveTia.Options
 
                 if (radioButtonValidationDefault.Checked)
                 {
-                    dcvmode = DeviceConfigurationValidationMode.Automatic;
+                    dcvmode = DeviceConfigurationValidationMode.Default;
                 }
 				else if (radioButtonValidationConfirm.Checked)
 				{
-                    dcvmode = DeviceConfigurationValidationMode.AskToSave;
+                    dcvmode = DeviceConfigurationValidationMode.Confirm;
 				}
 				else if (radioButtonValidationLog.Checked)
 				{
                     if(this.LogOptionEnabled)
-					    dcvmode = DeviceConfigurationValidationMode.WriteLog;
+					    dcvmode = DeviceConfigurationValidationMode.Log;
 				}
 				else if (radioButtonValidationStrict.Checked)
 				{
-                    dcvmode = DeviceConfigurationValidationMode.RejectUnmatch;
+                    dcvmode = DeviceConfigurationValidationMode.Strict;
 				}
 
                 if (dcvmode.HasValue)
@@ -102,7 +102,7 @@ namespace BriraRa.BraveTia.Options
 
         private bool LogOptionEnabled
         {
-            get { return FormAppBase.ApplicationContext.IsCommandEnabled(Common.Commands.CommandGroups.ValidationLog); }
+            get { return FormAppBase.ApplicationContext.IsCommandEnabled(Common.Commands.CommandGroups.Debug); }
         }
 
         #endregion
@@ -131,16 +131,16 @@ namespace BriraRa.BraveTia.Options
 
             switch (config.ValidationMode)
             {
-                case DeviceConfigurationValidationMode.Automatic:
+                case DeviceConfigurationValidationMode.Default:
                     radioButtonValidationDefault.Checked = true;
                     break;
-                case DeviceConfigurationValidationMode.AskToSave:
+                case DeviceConfigurationValidationMode.Confirm:
                     radioButtonValidationConfirm.Checked = true;
                     break;
-                case DeviceConfigurationValidationMode.WriteLog:
+                case DeviceConfigurationValidationMode.Log:
                     radioButtonValidationLog.Checked = true;
                     break;
-                case DeviceConfigurationValidationMode.RejectUnmatch:
+                case DeviceConfigurationValidationMode.Strict:
                     radioButtonValidationStrict.Checked = true;
                     break;
             }

@@ -13,7 +13,7 @@ namespace BriraRa.BraveTia.Validation
 
             switch (ConfiguratorSettings.Default.ValidationMode)
             {
-                case DeviceConfigurationValidationMode.WithUserConfirmation:
+                case DeviceConfigurationValidationMode.Confirm:
                     if (owner != null)
                     {
                         return new ConfirmDeviceConfiguration(owner, true);
@@ -28,8 +28,8 @@ namespace BriraRa.BraveTia.Validation
                     allowsCancelOpening = false;
                     break;
 
-                case DeviceConfigurationValidationMode.WithLogging:
-                    bool packageEnabled = FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.ToolsLogFileProcessing);
+                case DeviceConfigurationValidationMode.Log:
+                    bool packageEnabled = FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.Debug);
                     if (packageEnabled)
                         return new LogDeviceConfiguration();
                     if (owner != null)

@@ -484,7 +484,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
       private void GenerateRandomAlarms()
       {
-         if (ApplicationContext.IsCommandEnabled(CommandGroups.AllowGenerateAlarms) && this.localList.Count < 250)
+         if (ApplicationContext.IsCommandEnabled(CommandGroups.Debug) && this.localList.Count < 250)
          {
             var allShouldSaveAlarms = CreateAlarmSetFrom(this.localList);
 
@@ -957,13 +957,13 @@ namespace BriraRa.BraveTia.Configurator.Alarms
       {
          var columns = this.gridAlarms.DisplayLayout.Bands[0].Columns;
 
-         columns[keyColumnSlotIndex].Hidden = !ApplicationContext.IsCommandEnabled(CommandGroups.EditAlarmsSlotIndex);
+         columns[keyColumnSlotIndex].Hidden = !ApplicationContext.IsCommandEnabled(CommandGroups.Technician);
          columns[keyColumnPredefined].Hidden = !ConfiguratorSettings.Default.PredefinedAlarms;
       }
 
       private void UpdateCommandsVisibility()
       {
-         Boolean isEnabled = ApplicationContext.IsCommandEnabled(CommandGroups.AllowGenerateAlarms);
+         Boolean isEnabled = ApplicationContext.IsCommandEnabled(CommandGroups.Debug);
          this.linkLabelAutomaticGenerator.Enabled = isEnabled;
          this.linkLabelAutomaticGenerator.Visible = isEnabled;
       }

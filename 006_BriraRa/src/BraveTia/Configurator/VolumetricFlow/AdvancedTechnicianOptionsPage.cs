@@ -24,7 +24,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
         private bool ShouldDisplayPage()
         {
-            bool result = FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.Develop);
+            bool result = FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.Debug);
             if  (result)  {
                 FlowAlgorithm algorithm = configuration.VolucalcConfiguration.MainAlgorithm;
                 if (algorithm != FlowAlgorithm.VolumetricFlow && algorithm != FlowAlgorithm.VolumetricFlow_Seepage)  {

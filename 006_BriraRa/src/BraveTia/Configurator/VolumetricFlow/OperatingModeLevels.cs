@@ -207,7 +207,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                 if (validationInfo != null)
                     if (!validationInfo.OnlyForMermaid || !validationInfo.ForcedOperatingMode.HasValue)
                         return true;
-                if (FormAppBase.ApplicationContext.IsCommandEnabled(Commands.CommandGroups.Service))
+                if (FormAppBase.ApplicationContext.IsCommandEnabled(Commands.CommandGroups.Technician))
                     return true;
                 return false;
             }
@@ -442,7 +442,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
             comboBoxOperatingMode.Items.Clear();
 
-            var useAllModes = FormAppBase.ApplicationContext.IsCommandEnabled(Commands.CommandGroups.Service);
+            var useAllModes = FormAppBase.ApplicationContext.IsCommandEnabled(Commands.CommandGroups.Technician);
             var available = GetAvailableModes(useAllModes);
             if (!keepComboSelection)
                 if (configuration.VolucalcConfiguration.OperationMode != null)
@@ -742,7 +742,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             if (newCustomMode)
                 comboBoxOperatingMode.SelectedIndex = -1;
             var showCustomColumns = newCustomMode;
-            var hideServiceColumns = (!newCustomMode && !FormAppBase.ApplicationContext.IsCommandEnabled(Commands.CommandGroups.CustomState));
+            var hideServiceColumns = (!newCustomMode && !FormAppBase.ApplicationContext.IsCommandEnabled(Commands.CommandGroups.Technician));
 
             GetColumn(keyColumnState).Hidden = hideServiceColumns;
             GetColumn(keyColumnFromStates).Hidden = hideServiceColumns;

@@ -180,7 +180,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
         }
         private bool SupportInputPipeInfo
         {
-            get { return FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.Advanced); }
+            get { return FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.PowerUserMode); }
         }
         private void UnitManager_OnUnitChanging(object sender, EventArgs e)
         {

@@ -219,7 +219,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
 
             if (displayMessage && 
                 this.numericUpDownPhases.Value == 2 &&
-                !FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.Control2Phases) &&
+                !FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.PowerUserMode) &&
                 MessageBox.Show(this.ParentForm, TelveTiaResources.ConfirmTwoPhaseSelection, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
             {
                 this.numericUpDownPhases.Focus();
