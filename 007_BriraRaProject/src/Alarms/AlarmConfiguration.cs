@@ -42,6 +42,9 @@ namespace BriraRa.Project.Alarms {
     MileTec = 0x00000020,
     StartAlert = 0x00000040,
     StopAlert = 0x00000080,
+    ProtectTime = 0x00000100,
+    ProtectUp = 0x00000200,
+    ProtectMask = 0x00000400,
   }
 
   [Flags]

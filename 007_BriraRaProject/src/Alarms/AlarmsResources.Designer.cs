@@ -313,5 +313,41 @@ namespace BriraRa.Project.Alarms {
                 return ResourceManager.GetString("TooltipMileTecNotAvailable", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End delay: {0}.
+        /// </summary>
+        public static string DelayEnd {
+            get {
+                return ResourceManager.GetString("DelayEnd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inactive delay: {0}.
+        /// </summary>
+        public static string DelayInactive {
+            get {
+                return ResourceManager.GetString("DelayInactive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start delay: {0}.
+        /// </summary>
+        public static string DelayStart {
+            get {
+                return ResourceManager.GetString("DelayStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  / .
+        /// </summary>
+        public static string DelaysSeparator {
+            get {
+                return ResourceManager.GetString("DelaysSeparator", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,6 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using BriraRa.Common.Commands;
-using BriraRa.Common.Context.FormAppBase;
 using BriraRa.BraveTia.Models;
 using BriraRa.MileTec.Client.Models;
 using BriraRa.Project.Products;
@@ -12,10 +11,11 @@ using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
-using ApplicationContext = BriraRa.Common.Context.FormAppBase.ApplicationContext;
 
 namespace BriraRa.BraveTia.Configurator
 {
+    using static BriraRa.Common.Context.FormAppBase;
+
     public partial class MileTecConfiguration : InternalWizardPage
     {
         private const string keyColumnSerialNumber = "SerialNumber";

@@ -11,11 +11,12 @@ using BriraRa.Project.Events;
 using BriraRa.BraveTia.Models;
 using BriraRa.Project.Configuration;
 using BriraRa.Common.Commands;
-using ApplicationContext = BriraRa.Common.Context.FormAppBase.ApplicationContext;
 using ColumnHeader = Infragistics.Win.UltraWinGrid.ColumnHeader;
 
 namespace BriraRa.BraveTia.Configurator.Alarms
 {
+   using static BriraRa.Common.Context.FormAppBase;
+
    public partial class AlarmsPage : Wizard.UI.InternalWizardPage
    {
       private const string keyColumnAcknowledge = "Acknowledge";
@@ -701,10 +702,8 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
             switch (configuration.SelectedProduct.SelectedPowerSource)
             {
-               case PowerSources.ExternalSource24VDC:
-               case PowerSources.ExternalSource12_24VDC:
-               case PowerSources.ExternalBatter_1xD_Cell_12VDC:
-               case PowerSources.ExternalBatter_2xD_Cell_24VDC:
+               case PowerSources.ExternalBattery:
+               case PowerSources.ExternalLithiumBattery:
                   isUsingExternalBattery = true;
                   break;
             }

@@ -4,14 +4,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using BriraRa.Common.Context;
-using BriraRa.Common.Services;
 using BriraRa.Common.Units.Converters;
 using BriraRa.Common.WinForms;
-using BriraRa.BraveTia.Framework;
 using BriraRa.Project.Alarms;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Events;
-using BriraRa.Project.Expansions.InputTelemetry;
 using BriraRa.Project.Functions;
 using BriraRa.Project.General;
 using BriraRa.Project.Hardware;
@@ -256,7 +253,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 				return false;
 			}
 
-			if (newAlarm.AlarmType == AlarmType.ForceDisplayBoardInitialization)
+			if (newAlarm.AlarmType == AlarmType.DeviceRestart)
 			{
 				return false;
 			}
@@ -275,7 +272,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 			bool relayConfigurable = false;
 			foreach (var relay in this.context.SelectedProduct.ActualDeviceIOs)
 			{
-				if (relay.CurrentFunctionCode == FunctionCode.Alarm)
+				if (relay.CurrentFunctionCode == FunctionCode.DigitalOutAlarm)
 				{
 					if (relay.CurrentConnector.SettingsSavePosition.ZenviLia == savePosition.ZenviLia)
 					{
@@ -367,7 +364,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 			AlarmFlags flags = defaultAlarmFlags;
 
 			// Les options de notification ne sont disponibles que si l'appareil supporte le service.
-			if (!this.context.SelectedProduct.SupportFeatures(DeviceFeatures.MileTec))
+			if (!this.context.SelectedProduct.SupportFeatures(DeviceFeatures.Ethernet))
 			{
 				flags &= ~flagsThatRequireEthernet;
 			}
@@ -793,7 +790,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
 			this.groupBoxOptions.Enabled = groupOptionsVisible;
 
-			bool ethernetPresent = this.context.SelectedProduct.SupportFeatures(DeviceFeatures.MileTec);
+			bool ethernetPresent = this.context.SelectedProduct.SupportFeatures(DeviceFeatures.Ethernet);
 			this.groupBoxMileTec.Enabled = ethernetPresent && groupOptionsVisible;
 		}
 
@@ -1206,7 +1203,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 			bool forceOptions = alarmType.ReadOnlyOptions;
 			this.SaveOptions(newAlarm, forceOptions);
 
-			if (this.context.dSettings.HasGeneralFlag(GeneralFlags.BandeauEthernet) && ((newAlarm.Flags & flagsThatRequireEthernet) != 0))
+			if (this.context.dSettings.HasGeneralFlag(GeneralFlags.EthernetCommDisabled) && ((newAlarm.Flags & flagsThatRequireEthernet) != 0))
 			{
 				DialogResult result = MessageBox.Show(this.ParentForm,
 					TelveTiaResources.ConfirmSaveMileTecOptionsWithoutEthernet,

@@ -85,7 +85,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
             var result  = new List<UpdateAlarmInfo>();
             var list1   = new AlarmTypeInfoList(this.context);
-            var list2   = new AlarmEventTypeList(this.context, excludeAutoAssign: false);
+            var list2   = new AlarmEventTypeList(this.context, includeAllKnownFunctions: true);
 
             foreach (AlarmItem item in this.selectedAlarms)
             {

@@ -1,10 +1,5 @@
-using BriraRa.BraveTia.Configurator.Alarms.Wizard;
 using BriraRa.Project.Alarms;
 using BriraRa.Project.Configuration;
-using BriraRa.Project.Definition.Alarms;
-using BriraRa.Project.Electronics;
-using BriraRa.Project.Localization;
-using BriraRa.Project.Modules;
 using BriraRa.Project.Products;
 using System;
 using System.Collections.Generic;
@@ -172,9 +167,9 @@ namespace BriraRa.BraveTia.Configurator.Alarms
          baseFlags = baseFlags & ~AlarmFlags.Acknowledge;
 
          // Application previous
-         if (!features.SupportFeatures(DeviceFeatures.Application))
+         if (!features.SupportFeatures(DeviceFeatures.UserInteraction))
          {
-            baseFlags = baseFlags & ~(AlarmFlags.FlashLedState | AlarmFlags.PanelButtons);
+            baseFlags = baseFlags & ~(AlarmFlags.Displayed | AlarmFlags.Acknowledge);
          }
 
          AlarmFlags flags = ((AlarmFlags)(randomGenerator.Next() << 1));
