@@ -47,6 +47,12 @@ namespace Infragistics.Win.Misc
 		public bool WrapText { get; set; }
 		public UIElementBorderStyle BorderStyleOuter { get; set; }
 		public Size ImageSize { get; set; }
+		/// <summary>Space between the border and the text, as width (left and right) and height (top and bottom).</summary>
+		public new Size Padding
+		{
+			get { return new Size(base.Padding.Left, base.Padding.Top); }
+			set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+		}
 		public void BeginInit() { }
 		public void EndInit() { }
 	}

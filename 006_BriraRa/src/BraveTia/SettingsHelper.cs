@@ -3,7 +3,7 @@
  * ApplicationSettingsBase Save persists the current values, and Upgrade carries forward previously
  * stored user values.
  */
-using BriraRa.DevicesConfigurator.PumpCurvesUI;
+using BriraRa.BraveTia.PumpCurvesUI;
 using BriraRa.BraveTia.Configurator;
 
 namespace BriraRa.BraveTia

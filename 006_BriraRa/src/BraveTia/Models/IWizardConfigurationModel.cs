@@ -1,6 +1,5 @@
 using BriraRa.Project.Configuration;
 using BriraRa.MileTec.Client;
-using BriraRa.Project.Entitlement;
 using BriraRa.MileTec.Client.Enumerations;
 using BriraRa.MileTec.Client.Models;
 using System.Collections.Generic;
