@@ -31,7 +31,7 @@ namespace Infragistics.UltraChart.Shared.Styles
 	public enum MeasureType { Percentage, Pixels }
 	public enum PaintElementType { None, SolidFill, Gradient, Hatch, Texture, Image, CustomBrush }
 	public enum GradientStyle { None, Vertical, Horizontal, BackwardDiagonal, ForwardDiagonal, Elliptical, Circular }
-	public enum FillHatchStyle { None, Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, Cross, DiagonalCross, Percent50, Percent25, HorizontalBrick }
+	public enum FillHatchStyle { None, Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, Cross, DiagonalCross, Percent50, Percent25, HorizontalBrick, OutlinedDiamond }
 	public enum SymbolIcon { None, Circle, Square, Diamond, Triangle, UpsideDownTriangle, Cross, X, Random, Star }
 	public enum SymbolIconSize { Auto, Small, Medium, Large, XLarge, XXLarge }
 	public enum TextOrientation { Horizontal, VerticalLeftFacing, VerticalRightFacing, Custom }

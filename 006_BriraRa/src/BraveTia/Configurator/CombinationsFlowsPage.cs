@@ -73,7 +73,7 @@ namespace BriraRa.BraveTia.Configurator
 
             // Under OnePumpPerCombinationCode the auto-update box is unchecked and disabled, which
             // also makes WizardNext clear that option.
-            if (volucalcConfiguration.MainAlgorithm == FlowAlgorithm.OnePumpPerCombinationCode)
+            if (volucalcConfiguration.MainAlgorithm == FlowAlgorithm.CombinationsFlow)
             {
                 checkBoxAllowsAutoUpdate.Enabled = false;
                 checkBoxAllowsAutoUpdate.Checked = false;
@@ -82,7 +82,7 @@ namespace BriraRa.BraveTia.Configurator
             {
                 checkBoxAllowsAutoUpdate.Enabled = true;
                 checkBoxAllowsAutoUpdate.Checked =
-                    volucalcConfiguration.HasAlgorithmOption(FlowAlgorithmOptions.AllowUpdateCombinations);
+                    volucalcConfiguration.HasAlgorithmOption(FlowAlgorithmOptions.AutoUpdateSpecifiedCapacities);
             }
         }
 
@@ -124,8 +124,8 @@ namespace BriraRa.BraveTia.Configurator
             }
 
             VolucalcConfiguration volucalcConfiguration = configuration.VolucalcConfiguration;
-            if ((volucalcConfiguration.MainAlgorithm != FlowAlgorithm.OnePumpPerCombinationCode) &&
-                !volucalcConfiguration.HasAlgorithmOption(FlowAlgorithmOptions.DoNotForceLowestPump))
+            if ((volucalcConfiguration.MainAlgorithm != FlowAlgorithm.CombinationsFlow) &&
+                !volucalcConfiguration.HasAlgorithmOption(FlowAlgorithmOptions.UsesSpecifiedCapacities))
                 e.Cancel = true;
         }
 
@@ -153,7 +153,7 @@ namespace BriraRa.BraveTia.Configurator
 
             bool valid = true;
             VolucalcConfiguration volucalc = configuration.VolucalcConfiguration;
-            if (volucalc.MainAlgorithm == FlowAlgorithm.OnePumpPerCombinationCode)
+            if (volucalc.MainAlgorithm == FlowAlgorithm.CombinationsFlow)
             {
                 // Checks codes 1, 2, 4 and so on below combination, which are the single-pump
                 // codes; with 3 pumps that is 1, 2 and 4. A NaN flow in any of them fails the
@@ -171,9 +171,9 @@ namespace BriraRa.BraveTia.Configurator
             // The option is cleared and then set again from the checkbox. It is stored before the
             // validity result is acted on, so it is kept even when leaving is refused.
             FlowAlgorithmOptions algorithmOptions = volucalc.AlgorithmOptions &
-                                                    ~FlowAlgorithmOptions.AllowUpdateCombinations;
+                                                    ~FlowAlgorithmOptions.AutoUpdateSpecifiedCapacities;
             if (checkBoxAllowsAutoUpdate.Enabled && checkBoxAllowsAutoUpdate.Checked)
-                algorithmOptions |= FlowAlgorithmOptions.AllowUpdateCombinations;
+                algorithmOptions |= FlowAlgorithmOptions.AutoUpdateSpecifiedCapacities;
             volucalc.AlgorithmOptions = algorithmOptions;
 
             if (!valid)

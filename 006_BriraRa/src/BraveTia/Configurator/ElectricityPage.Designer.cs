@@ -48,7 +48,7 @@ namespace BriraRa.BraveTia.Configurator
             this.Controls.Add(this.electricityPanel);
             this.Name = "ElectricityPage";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.ElectricityPage_SetActive);
-            this.WizardNext += new BriraRa.Wizard.UI.WizardPageEventHandler(this.ElectricityPage_WizardNext);
+            this.WizardNext += new Wizard.UI.WizardPageEventHandler(this.ElectricityPage_WizardNext);
             this.Leave += new System.EventHandler(this.ElectricityPage_Leave);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.electricityPanel, 0);

@@ -31,7 +31,7 @@ namespace BriraRa.BraveTia.Configurator
         /// </summary>
         private void UpdateElectricityPanel()
         {
-            electricityPanel.SetPumps(0, 0, Project.Products.PumpMeasureMode.CurrentSensor5A, Project.Products.PumpMeasureMode.CurrentSensor5A);
+            electricityPanel.SetPumps(0, 0, Project.Products.PumpMeasureMode.None, Project.Products.PumpMeasureMode.None);
         }
 
 
@@ -48,7 +48,7 @@ namespace BriraRa.BraveTia.Configurator
 
         private void ElectricityPage_Leave(object sender, EventArgs e)
         {
-            electricityPanel.SaveToContext(configuration, Project.Products.PumpMeasureMode.CurrentSensor5A, null);
+            electricityPanel.SaveToContext(configuration, Project.Products.PumpMeasureMode.None, null);
         }
 
         private void ElectricityPage_WizardNext(object sender, Wizard.UI.WizardPageEventArgs e)

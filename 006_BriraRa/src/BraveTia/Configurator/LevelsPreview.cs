@@ -11,9 +11,9 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win;
 
-using BriraRa.Common.Database;
 using BriraRa.Common.Units;
 using BriraRa.Common.Units.Converters;
+using MeasureType = Infragistics.UltraChart.Shared.Styles.MeasureType;
 
 namespace BriraRa.BraveTia.Configurator {
   public partial class LevelsPreview : UserControl {

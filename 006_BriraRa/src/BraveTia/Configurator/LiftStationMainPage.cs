@@ -48,7 +48,7 @@ namespace BriraRa.BraveTia.Configurator
         {
             return new[] {
                 new RadioButtonInfo {
-                    algorithm = FlowAlgorithm.CombinationFromPumps,
+                    algorithm = FlowAlgorithm.CombinationsFlow,
                     radioButton = this.radioButtonCombinationFlows,
                     validForFixedSpeed = true,
                     validForVariableSpeed = false,
@@ -56,7 +56,7 @@ namespace BriraRa.BraveTia.Configurator
                     usesPumpsCapacities = true
                 },
                 new RadioButtonInfo {
-                    algorithm = FlowAlgorithm.FlowmeterTimeBased,
+                    algorithm = FlowAlgorithm.External,
                     radioButton = this.radioButtonExternalFlow,
                     validForFixedSpeed = true,
                     validForVariableSpeed = true,
@@ -80,7 +80,7 @@ namespace BriraRa.BraveTia.Configurator
                     usesPumpsCapacities = false
                 },
                new RadioButtonInfo {
-                    algorithm = FlowAlgorithm.VolumetricFlow,
+                    algorithm = FlowAlgorithm.Volumetric,
                     radioButton = this.radioButtonVolumetricFlow,
                     validForFixedSpeed = true,
                     validForVariableSpeed = false,
@@ -88,7 +88,7 @@ namespace BriraRa.BraveTia.Configurator
                     usesPumpsCapacities = null
                 },
                 new RadioButtonInfo {
-                    algorithm = FlowAlgorithm.VolumetricFlow_Seepage,
+                    algorithm = FlowAlgorithm.VolumetricWithLevel,
                     radioButton = this.radioButtonVolumetricWithLevel,
                     validForFixedSpeed = true,
                     validForVariableSpeed = false,
@@ -146,12 +146,12 @@ namespace BriraRa.BraveTia.Configurator
             bool allOptionsVisible = true;
             
             if (checkBoxUsesSpecifiedPumpsCapacities.Enabled && checkBoxUsesSpecifiedPumpsCapacities.Checked)  {
-                options |= FlowAlgorithmOptions.UseSpecifiedPumpsCapacities;
+                options |= FlowAlgorithmOptions.UsesSpecifiedCapacities;
                 allOptionsVisible = false;
             }
             
             if (allOptionsVisible) {
-                options &= ~FlowAlgorithmOptions.AllUserVisible;
+                options &= ~FlowAlgorithmOptions.UsesSpecifiedCapacities;
             }
 
             configuration.VolucalcConfiguration.AlgorithmOptions = options;
@@ -230,7 +230,7 @@ namespace BriraRa.BraveTia.Configurator
                     visible = true;
 
                     if  (loading)  {
-                        lastUsesSpecifiedPumpsCapacities = configuration.VolucalcConfiguration.HasAlgorithmOption(FlowAlgorithmOptions.UseSpecifiedPumpsCapacities);
+                        lastUsesSpecifiedPumpsCapacities = configuration.VolucalcConfiguration.HasAlgorithmOption(FlowAlgorithmOptions.UsesSpecifiedCapacities);
                     }
 
                     if (lastUsesSpecifiedPumpsCapacities != null)  {
@@ -271,10 +271,10 @@ namespace BriraRa.BraveTia.Configurator
                     return false;
                 }
 
-                measureMode = PumpMeasureMode.Instantaneous;
+                measureMode = PumpMeasureMode.None;
             }
 
-            if  (totalPumps == 4  &&  (measureMode != PumpMeasureMode.Instantaneous)  &&  actualVariableSpeedPumps > 0  &&
+            if  (totalPumps == 4  &&  (measureMode != PumpMeasureMode.None)  &&  actualVariableSpeedPumps > 0  &&
                  actualVariableSpeedPumps != totalPumps)  
             {
                 if  (MessageBox.Show(this.ParentForm, TelveTiaResources.ConfirmPartialConsumption, Application.ProductName, 

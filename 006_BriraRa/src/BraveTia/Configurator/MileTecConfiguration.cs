@@ -278,7 +278,7 @@ namespace BriraRa.BraveTia.Configurator
             if (selectedFile != null)
             {
                 var product = selectedFile.GetProductId();
-                if (product == ProductId.Unknown)
+                if (product == ProductId.None)
                 {
                     this.BannerImage = null;
                 }
@@ -401,7 +401,7 @@ namespace BriraRa.BraveTia.Configurator
         {
             var file = e.Row.ListObject as ConfigurationFileMermaid;
             var productId = file.GetProductId();
-            if (productId != ProductId.Unknown)
+            if (productId != ProductId.None)
             {
                 // set the complete product name
                 var feature = ProductsFeaturesList.GetByProductId(productId);

@@ -29,7 +29,7 @@ namespace BriraRa.BraveTia.Configurator
             get
             {
                 return configuration.dSettings.openChannelFlowSettings.AnalogOverflow ||
-                (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.post3602));
+                (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.DigitalInOverflow));
             }
         }
 
