@@ -187,6 +187,8 @@ namespace BriraRa.Project.Configuration
 
         public AlarmsConfiguration AlarmsConfiguration { get; private set; }
 
+        public CustomizationConfiguration CustomizationConfiguration { get; set; }
+
         /// <summary>
         /// Only assigned by the old unserialization function,
         /// to create new <see cref="ExpressionCondition"/> at time of save.
