@@ -7,7 +7,8 @@
  * (WizardBack); a Cancel in either keeps the page. The wizard then walks from the following
  * (preceding) page on, raising PreActivate on each: a cancelled page is skipped in that direction,
  * and the first one accepted is shown and gets SetActive. When no page is accepted the current page
- * stays. Finish raises WizardFinish and closes the window with OK unless cancelled.
+ * stays. Finish raises WizardFinish and closes the window with OK unless cancelled; Cancel closes it
+ * with Cancel.
  */
 using System;
 using System.Collections.Generic;
@@ -51,6 +52,8 @@ namespace Wizard.UI
             this.nextButton.Click += (sender, e) => PressButton(WizardButtons.Next);
             this.finishButton.Click += (sender, e) => PressButton(WizardButtons.Finish);
             this.cancelButton.DialogResult = DialogResult.Cancel;
+            // The DialogResult alone closes the window only when it is shown as a dialog.
+            this.cancelButton.Click += (sender, e) => Close();
 
             this.panelBottom.Controls.Add(this.buttonPanel);
             this.panelBottom.Controls.Add(new EtchedLine { Edge = EtchEdge.Top, Dock = DockStyle.Top });
