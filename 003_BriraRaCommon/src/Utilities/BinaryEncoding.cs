@@ -21,6 +21,15 @@ namespace BriraRa.Common.Utilities
 			return CountBitSet((ushort)value);
 		}
 
+		public static int CountBitSet(uint value)
+		{
+			int count = 0;
+			for (; value != 0; value &= value - 1) {
+				++count;
+			}
+			return count;
+		}
+
 		public static bool HasMultipleBitSet(ushort value)
 		{
 			return (value & (value - 1)) != 0;
@@ -37,6 +46,14 @@ namespace BriraRa.Common.Utilities
 		public static byte RightMostBit(byte value)
 		{
 			return (byte)(value & -value);
+		}
+
+		/// <summary>
+		/// Reverses the order of the 4 bytes of the value (big endian to little endian and back).
+		/// </summary>
+		public static void SwapEndian(ref uint value)
+		{
+			value = (value >> 24) | ((value >> 8) & 0x0000FF00) | ((value << 8) & 0x00FF0000) | (value << 24);
 		}
 
 		/// <summary>

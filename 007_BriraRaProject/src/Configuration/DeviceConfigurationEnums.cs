@@ -13,7 +13,8 @@
       AdvancedTechnicianOptions = 0x0007,
       FixedIP = 0x0008,
       Modbus = 0x0009,
-      CustomNames = 0x000A
+      CustomNames = 0x000A,
+      FRB_ID = 0x00FF
     }
 
     public enum ModbusClientMode : byte {

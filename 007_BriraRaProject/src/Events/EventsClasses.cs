@@ -94,7 +94,8 @@ namespace BriraRa.Project.Events {
     public enum MermaidAnalogInputType {
         Inactive,
         Voltage0To5V,
-        Current4To20mA
+        Current4To20mA,
+        Unknown = -1
     }
 
     /// <summary>
@@ -118,6 +119,7 @@ namespace BriraRa.Project.Events {
         IntrusionStop,
         OverflowAnalogStart,
         OverflowAnalogStop,
+        ExtraUserFlag5 = 31,
 
         // Precise Events (single byte)
         ACPower = 32
@@ -128,6 +130,7 @@ namespace BriraRa.Project.Events {
         PulseInGeneric,
         DigitalInGeneric,
         PreventFlowComputation,
+        AuxState4 = 63,
 
         // Precise Events (two bytes)
         RelayState = 64,
@@ -250,6 +253,7 @@ namespace BriraRa.Project.Events {
         PowerRMSP2Ph1_Obsolete,
         PowerRMSP2Ph2_Obsolete,
         PowerRMSP2Ph3_Obsolete,
+        AUXTemp3 = 223,
 
         // Variable events
         ExtendedEvent = 224,
@@ -257,6 +261,7 @@ namespace BriraRa.Project.Events {
         ExtendedAlarm,
         ExtendedOldEvent,
         CombinationInfo,
+        StartLog = 247,
 
         // Special Events
         Delay248s = 248,

@@ -2,6 +2,7 @@ using System;
 
 namespace BriraRa.Project.General
 {
+#if false // built from ProjectBase.cs, where DeletedObjectType stands too
     /// <summary>
     /// The type of "setting" which was deleted.
     /// </summary>
@@ -12,6 +13,7 @@ namespace BriraRa.Project.General
         Station,
         Layout
     }
+#endif
 
     /// <summary>
     /// Event args for a deletion operation.
@@ -72,6 +74,7 @@ namespace BriraRa.Project.General
         public string Value { get; private set; }
     }
 
+#if false // built from ProjectBase.cs, where SetupSaveType stands too
     /// <summary>
     /// The type of save operation which was done. This is used in the manager_OnSetupSaved
     /// events to let subscribers know more about the operation.
@@ -81,6 +84,7 @@ namespace BriraRa.Project.General
         Save,
         SaveAs,
     }
+#endif
 
     public class SetupSavedEventArgs : EventArgs
     {

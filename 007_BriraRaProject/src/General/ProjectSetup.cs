@@ -31,6 +31,10 @@ namespace BriraRa.Project.General
             {
                 return null;
             }
+            set
+            {
+                throw new System.NotSupportedException();
+            }
         }
 
         public virtual uint DeviceSerialNumber
@@ -55,6 +59,10 @@ namespace BriraRa.Project.General
             {
                 return null;
             }
+            set
+            {
+                throw new System.NotSupportedException();
+            }
         }
 
         public ProjectSelectionType SelectionType { get; private set; }
@@ -64,6 +72,10 @@ namespace BriraRa.Project.General
             get
             {
                 return null;
+            }
+            set
+            {
+                throw new System.NotSupportedException();
             }
         }
 
@@ -83,6 +95,10 @@ namespace BriraRa.Project.General
             get
             {
                 return null;
+            }
+            set
+            {
+                throw new System.NotSupportedException();
             }
         }
 

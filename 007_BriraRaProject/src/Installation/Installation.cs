@@ -1,5 +1,4 @@
 using BriraRa.Project.General;
-using BriraRa.Project.Scripting;
 using BriraRa.Project.Sensors;
 
 namespace BriraRa.Project.Installation

@@ -1,7 +1,5 @@
 namespace BriraRa.Project.Installation
 {
-    using BriraRa.Common.Extensions;
-    using BriraRa.Common.Models.Unit;
     using BriraRa.Project.General;
 
     /// <summary>

@@ -89,7 +89,7 @@ namespace BriraRa.Project.LiftStation
 
 					if (!stationLayoutWellChanged.HasValue)
 					{
-						for (var index = 0, size = originalSetup.ActualLevelCount;(index != size);++index)
+						for (int index = 0, size = originalSetup.ActualLevelCount;(index != size);++index)
 						{
 							if (!originalSetup.Level[index].Equals(testSetup.Level[index]))
 							{
@@ -101,7 +101,7 @@ namespace BriraRa.Project.LiftStation
 
 					if (!stationLayoutWellChanged.HasValue)
 					{
-						for (var index = 0, size = originalSetup.ActualVolumeCount;(index != size);++index)
+						for (int index = 0, size = originalSetup.ActualVolumeCount;(index != size);++index)
 						{
 							var originalVolumeValue = originalSetup.Volume[index];
 							var testVolumeValue = testSetup.Volume[index];

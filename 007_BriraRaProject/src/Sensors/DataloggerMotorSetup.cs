@@ -708,14 +708,14 @@ namespace BriraRa.Project.Sensors
 
         switch (this.SensorType)
         {
-          case SensorType.ACCurrent:    return MeasureType.CurrentAmpere;
+          case SensorType.ACCurrent:    return MeasureType.Current;
           // AC voltage and a DC voltage sensor map to the same measure type, while current splits
           // into ampere and milliampere; an Other sensor with custom text yields null.
-          case SensorType.ACVoltage:    return MeasureType.PulseInElectricalVoltageMeasure;
+          case SensorType.ACVoltage:    return MeasureType.Voltage;
           case SensorType.None:         return null;
           default:
-            if (this.IsDcCurrentSensor) return MeasureType.CurrentMilliAmpere;
-            if (this.IsDcVoltageSensor) return MeasureType.PulseInElectricalVoltageMeasure;
+            if (this.IsDcCurrentSensor) return MeasureType.SmallCurrent;
+            if (this.IsDcVoltageSensor) return MeasureType.Voltage;
             else return null;
         }
       }

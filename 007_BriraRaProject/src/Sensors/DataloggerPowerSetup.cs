@@ -11,13 +11,8 @@
 using System;
 using System.ComponentModel;
 using BriraRa.Project.Device;
-using BriraRa.Project.Diag;
 using BriraRa.Project.General;
 using BriraRa.Project.Installation;
-using BriraRa.Project.Logging;
-using BriraRa.Project.Motor;
-using BriraRa.Project.Types;
-using BriraRa.Project.Validation;
 using System.Xml.Serialization;
 
 namespace BriraRa.Project.Sensors

@@ -9,7 +9,6 @@
 using System;
 using System.ComponentModel;
 using BriraRa.Project.Device;
-using BriraRa.Project.Diag;
 
 namespace BriraRa.Project.Sensors
 {

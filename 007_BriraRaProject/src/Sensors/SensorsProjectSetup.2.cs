@@ -41,6 +41,7 @@ namespace BriraRa.Project.Sensors
         SingleMotor,
         Total,
         Difference,
+        None = -1,
     }
 
     public enum DetectionMethod { 

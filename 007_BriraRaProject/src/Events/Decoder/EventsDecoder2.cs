@@ -3,7 +3,6 @@ using System;
 
 using BriraRa.Project.Configuration;
 using BriraRa.Project.EventsData;
-using BriraRa.Common.Support;
 
 namespace BriraRa.Project.Events.Decoder {
     /// <summary>

@@ -4,7 +4,7 @@ namespace BriraRa.Project.Events.Decoder
     {
         public static bool IsCompleted(this MaidExtendedAlarmEventHelper.AlarmState state)
         {
-            return state == MaidExtendedAlarmEventHelper.AlarmState.Unused || state == MaidExtendedAlarmEventHelper.AlarmState.NoEnd;
+            return state == MaidExtendedAlarmEventHelper.AlarmState.End || state == MaidExtendedAlarmEventHelper.AlarmState.NoEnd;
         }
     }
 }

@@ -126,7 +126,7 @@ namespace BriraRa.Project.Events.Decoder
 			GetMethodEventInfo(out flowMethod, out combinationEvent);
 
 			if (flowMethod != null)
-				return MeasureType.VolumetricFlow;
+				return MeasureType.Flow;
 			else if (combinationEvent != null)
 			{
 				switch (combinationEvent.Value)
@@ -137,7 +137,7 @@ namespace BriraRa.Project.Events.Decoder
 
 					case CombinationEvent.Efficiency_Obsolete:
 					case CombinationEvent.Efficiency:
-						return MeasureType.Efficiency;
+						return MeasureType.VolumeEfficiency;
 				}
 			}
 
@@ -184,7 +184,7 @@ namespace BriraRa.Project.Events.Decoder
 			{
 				switch (measureType.Value)
 				{
-					case MeasureType.Efficiency:
+					case MeasureType.VolumeEfficiency:
 						efficiencyFactor /= 1000.0;  // 0.0->100.0% instead of 0.0->1.0 (%)
 						break;
 				}

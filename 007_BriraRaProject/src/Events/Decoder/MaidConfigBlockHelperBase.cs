@@ -216,7 +216,7 @@ namespace BriraRa.Project.Events.Decoder
 
             this.initialTime = helper.InitialTime;
 
-            if (helper.ProductId != ESupportedProductId.NO_DEVICE)
+            if (helper.ProductId != ProductId.None)
                 this.deviceFeatures = ProductsFeaturesList.GetByProductId(helper.ProductId);
             else
                 this.deviceFeatures = null;

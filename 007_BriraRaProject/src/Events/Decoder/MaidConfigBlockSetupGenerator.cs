@@ -495,7 +495,7 @@ namespace BriraRa.Project.Events.Decoder
                 return true;
             }
             var method = inputPipeInfo.VolumeMethod;
-            if (method == InputPipeVolumeMethod.NotUsed || method == InputPipeVolumeMethod.IgnorePipeVolume)
+            if (method == InputPipeVolumeMethod.None || method == InputPipeVolumeMethod.IgnorePipeVolume)
             {
                 return true;
             }
@@ -699,7 +699,7 @@ namespace BriraRa.Project.Events.Decoder
                     }
                     else
                     {
-                        measurementMode = LevelMeasurementMode.AtLevel;
+                        measurementMode = LevelMeasurementMode.TotalFromBottom;
                         measureType = MeasureType.Flow;
                         levelsToRemove = true;
                     }
@@ -712,7 +712,7 @@ namespace BriraRa.Project.Events.Decoder
                     }
             }
 
-            var mode = OperatingModeFactory.CreateAndAdjust(volucalcConfiguration, null, LiftStationOperatingModeId.Simple, measurementMode, measureType);
+            var mode = OperatingModeFactory.CreateAndAdjust(volucalcConfiguration, null, LiftStationOperatingModeId.CommonStopLevel, measurementMode, measureType);
             dimensionsData.MeasurementMode = mode.DataMeasurementMode;
 
             if (levelsToRemove)

@@ -241,7 +241,7 @@ namespace BriraRa.Project.Events.Decoder
          }
       }
 
-      public void HandleDeviceConfigurationChange(System.Nullable<System.DateTime> time, Configuration.DeviceConfiguration configuration, ref bool generateLegacySetup)
+      public void HandleDeviceConfigurationChange(System.Nullable<System.DateTime> time, Project.Configuration.DeviceConfiguration configuration, ref bool generateLegacySetup)
       {
       }
 

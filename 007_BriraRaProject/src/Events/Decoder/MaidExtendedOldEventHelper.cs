@@ -65,7 +65,7 @@ namespace BriraRa.Project.Events.Decoder
 
 			ValraVexEvent eventType = GetOldEventType();
 			v3 = eventType.ToString();
-			if(eventType >= ValraVexEvent.Analog_Source_00 && eventType <= ValraVexEvent.Analog_Source_5F)
+			if(eventType >= ValraVexEvent.RPM1 && eventType <= ValraVexEvent.AUXTemp3)
 				v4 = GetOldEventValue().ToString("N3");
 		}
 

@@ -1,11 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
-using BriraRa.Common.Extensions;
 using BriraRa.Common.Utilities;
 using BriraRa.Project.EventsData;
-using ErrorTypes = BriraRa.Project.Events.Decoder.Common.ErrorTypes;
-using ErrorType = BriraRa.Project.Events.Decoder.Common.ErrorType;
 
 namespace BriraRa.Project.Events.Decoder
 {

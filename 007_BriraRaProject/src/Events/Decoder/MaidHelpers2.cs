@@ -1,10 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
-using BriraRa.Common.Extensions;
 using BriraRa.Common.Utilities;
-using ErrorTypes = BriraRa.Project.Events.Decoder.Common.ErrorTypes;
-using ErrorType = BriraRa.Project.Events.Decoder.Common.ErrorType;
 
 namespace BriraRa.Project.Events.Decoder
 {

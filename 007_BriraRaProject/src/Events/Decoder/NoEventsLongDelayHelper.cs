@@ -4,7 +4,7 @@ namespace BriraRa.Project.Events.Decoder
 	{
 		public override void Apply(ApplyCallback callback)
 		{
-			HandleNoEventsLongDelayCallback getTimeCallback = callback.GetTimeCallback(this);
+			TimeCallback getTimeCallback = callback.GetTimeCallback(this);
 			if (getTimeCallback != null)
 			{
 				getTimeCallback.HandleNoEventsLongDelay(this);

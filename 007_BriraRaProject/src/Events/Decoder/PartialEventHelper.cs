@@ -17,7 +17,7 @@ namespace BriraRa.Project.Events.Decoder
 
 		public override void Apply(ApplyCallback callback)
 		{
-			HandlePartialEventCallback getProcessingCallback = callback.GetProcessingCallback(this);
+			ProcessingCallback getProcessingCallback = callback.GetProcessingCallback(this);
 			if (getProcessingCallback != null)
 			{
 				getProcessingCallback.HandlePartialEvent(this);

@@ -4,7 +4,7 @@ namespace BriraRa.Project.Events.Decoder
 	{
 		public override void Apply(ApplyCallback callback)
 		{
-			HandleWaveCallback getWaveCallback = callback.GetWaveCallback(this);
+			WaveCallback getWaveCallback = callback.GetWaveCallback(this);
 			if (getWaveCallback != null)
 			{
 				getWaveCallback.HandlePump2Frequency(this);

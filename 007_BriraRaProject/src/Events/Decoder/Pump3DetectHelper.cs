@@ -8,7 +8,7 @@ namespace BriraRa.Project.Events.Decoder
 
 		public override void Apply(ApplyCallback callback)
 		{
-			HandleDigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
+			DigitalCallback getDigitalCallback = callback.GetDigitalCallback(this);
 			if (getDigitalCallback != null)
 			{
 				getDigitalCallback.HandlePump3Detect(this);

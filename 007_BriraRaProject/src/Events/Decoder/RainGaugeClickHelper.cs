@@ -4,7 +4,7 @@ namespace BriraRa.Project.Events.Decoder
 	{
 		public override void Apply(ApplyCallback callback)
 		{
-			HandleMiscellaneousCallback getMiscellaneousCallback = callback.GetMiscellaneousCallback(this);
+			MiscellaneousCallback getMiscellaneousCallback = callback.GetMiscellaneousCallback(this);
 			if (getMiscellaneousCallback != null)
 			{
 				getMiscellaneousCallback.HandleRainGaugeClick(this);

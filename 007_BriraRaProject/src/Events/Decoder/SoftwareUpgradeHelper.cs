@@ -4,7 +4,7 @@ namespace BriraRa.Project.Events.Decoder
 	{
 		public override void Apply(ApplyCallback callback)
 		{
-			HandleDiagnosticCallback getDiagnosticCallback = callback.GetDiagnosticCallback(this);
+			DiagnosticCallback getDiagnosticCallback = callback.GetDiagnosticCallback(this);
 			if (getDiagnosticCallback != null)
 			{
 				getDiagnosticCallback.HandleSoftwareUpgrade(this);

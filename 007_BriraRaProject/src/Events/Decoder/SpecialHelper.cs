@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using BriraRa.Common.Utilities;
 using BriraRa.Common.Units;
-using BriraRa.Common.Units.Extensions;
-using BriraRa.Common.Units.Other;
 using BriraRa.Project.General;
-using BriraRa.Research;
-using BriraRa.Common.Collections.Extensions;
 using System;
 
 namespace BriraRa.Project.Events.Decoder

@@ -1,4 +1,3 @@
-using BriraRa.Research;
 
 namespace BriraRa.Project.Events.Decoder
 {

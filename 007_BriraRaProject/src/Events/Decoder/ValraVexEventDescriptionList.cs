@@ -118,7 +118,7 @@ namespace BriraRa.Project.Events.Decoder
         /// <param name="options">The options.</param>
         /// <param name="measureType">Type of the measure unit.</param>
         private void AddDescription(ValraVexEvent eventType, ushort dataSize, Action<ValraVexEventInfo> processEvent,
-            ValraVexEventOptions options = ValraVexEventOptions.None, MeasureType measureType = MeasureType.NoMeasure)
+            ValraVexEventOptions options = ValraVexEventOptions.None, MeasureType measureType = MeasureType.None)
         {
             ValraVexEventOptions localOptions = ValraVexEventOptions.None;
             if (!Enum.IsDefined(typeof(ValraVexEvent), eventType))
@@ -141,7 +141,7 @@ namespace BriraRa.Project.Events.Decoder
         /// <param name="options">The options.</param>
         /// <param name="measureType">Type of the measure unit.</param>
         private void AddDescription(MaidExtendedAnalogEvent eventType, ushort dataSize, Action<ValraVexEventInfo> processEvent,
-            ValraVexEventOptions options = ValraVexEventOptions.None, MeasureType measureType = MeasureType.NoMeasure)
+            ValraVexEventOptions options = ValraVexEventOptions.None, MeasureType measureType = MeasureType.None)
         {
             ValraVexEventOptions localOptions = ValraVexEventOptions.None;
             if (!Enum.IsDefined(typeof(MaidExtendedAnalogEvent), eventType))
@@ -204,7 +204,7 @@ namespace BriraRa.Project.Events.Decoder
         /// </summary>
         private void AddOptions()
         {
-            AddOptions(ValraVexEventOptions.CanBeOldEvent, ValraVexEvent.ALARM_OLD);
+            AddOptions(ValraVexEventOptions.CanBeOldEvent, ValraVexEvent.Alarm_Obsolete);
 
             AddOptions(ValraVexEventOptions.ValidInHeader,
                 ValraVexEvent.Alarm, ValraVexEvent.Alarm_Obsolete,
@@ -265,9 +265,9 @@ namespace BriraRa.Project.Events.Decoder
         {
             AddDescription(ValraVexEvent.TimeChangeBefore, 5, ValraVexEventInfo.ProcessTimeChangeBeforeEvent);
             AddDescription(ValraVexEvent.TimeChangeAfter, 5, ValraVexEventInfo.ProcessTimeChangeAfterEvent);
-            AddDescription(ValraVexEvent.Delay, 1, ValraVexEventInfo.ProcessDelayEvent);
-            AddDescription(ValraVexEvent.BackOnTrackEvent, 6, ValraVexEventInfo.ProcessBackOnTrackEvent, ValraVexEventOptions.ValidInHeader);
-            AddDescription(ValraVexEvent.PaddingEvent, 1, ValraVexEventInfo.ProcessPaddingEvent, ValraVexEventOptions.ValidInHeader);
+            AddDescription(ValraVexEvent.Delay248s, 1, ValraVexEventInfo.ProcessDelayEvent);
+            AddDescription(ValraVexEvent.BackOnTrack, 6, ValraVexEventInfo.ProcessBackOnTrackEvent, ValraVexEventOptions.ValidInHeader);
+            AddDescription(ValraVexEvent.Padding, 1, ValraVexEventInfo.ProcessPaddingEvent, ValraVexEventOptions.ValidInHeader);
             AddDescription(ValraVexEvent.HeaderPage, maxEventCount, ValraVexEventInfo.ProcessHeaderPageEvent, ValraVexEventOptions.ValidInHeader);
         }
 
@@ -325,13 +325,13 @@ namespace BriraRa.Project.Events.Decoder
             ValraVexEventOptions flags = ValraVexEventOptions.HasMeasure | ValraVexEventOptions.ValidInHeader;
 
             AddValueEventsDescriptions(MeasureType.Current, flags, GetCurrentMeasureEvents());
-            AddValueEventsDescriptions(MeasureType.VolumeFlow, flags | ValraVexEventOptions.Obsolete, ValraVexEvent.AnalogOutFlow_Obsolete, ValraVexEvent.AnalogOutInflow_Obsolete, ValraVexEvent.AnalogOutOverflow_Obsolete);
-            AddValueEventsDescriptions(MeasureType.VolumeFlow, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.MeasuredInflow, ValraVexEvent.MeasuredOutflow, ValraVexEvent.MeasuredFlowGeneric);
-            AddValueEventsDescriptions(MeasureType.VolumeFlow, flags | ValraVexEventOptions.CanBeOldEventLegacy, ValraVexEvent.Inflow, ValraVexEvent.OutflowTotal, ValraVexEvent.GenericFlow, ValraVexEvent.Outflow1, ValraVexEvent.Outflow2, ValraVexEvent.Outflow3, ValraVexEvent.Outflow4, ValraVexEvent.Outflow5, ValraVexEvent.Outflow6);
+            AddValueEventsDescriptions(MeasureType.Flow, flags | ValraVexEventOptions.Obsolete, ValraVexEvent.AnalogOutFlow_Obsolete, ValraVexEvent.AnalogOutInflow_Obsolete, ValraVexEvent.AnalogOutOverflow_Obsolete);
+            AddValueEventsDescriptions(MeasureType.Flow, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.MeasuredInflow, ValraVexEvent.MeasuredOutflow, ValraVexEvent.MeasuredFlowGeneric);
+            AddValueEventsDescriptions(MeasureType.Flow, flags | ValraVexEventOptions.CanBeOldEventLegacy, ValraVexEvent.Inflow, ValraVexEvent.OutflowTotal, ValraVexEvent.GenericFlow, ValraVexEvent.Outflow1, ValraVexEvent.Outflow2, ValraVexEvent.Outflow3, ValraVexEvent.Outflow4, ValraVexEvent.Outflow5, ValraVexEvent.Outflow6);
             AddValueEventsDescriptions(MeasureType.Frequency, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.Pump1Frequency, ValraVexEvent.Pump2Frequency, ValraVexEvent.Pump3Frequency, ValraVexEvent.Pump4Frequency, ValraVexEvent.Pump5Frequency, ValraVexEvent.Pump6Frequency);
-            AddValueEventsDescriptions(MeasureType.VolumetricHeight, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.Level);
-            AddValueEventsDescriptions(MeasureType.VolumetricHeight, flags, ValraVexEvent.ComputedHead);
-            AddValueEventsDescriptions(MeasureType.PowerRms, flags | ValraVexEventOptions.RequiresIO,
+            AddValueEventsDescriptions(MeasureType.Length, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.Level);
+            AddValueEventsDescriptions(MeasureType.Length, flags, ValraVexEvent.ComputedHead);
+            AddValueEventsDescriptions(MeasureType.Power, flags | ValraVexEventOptions.RequiresIO,
                 MaidExtendedAnalogEvent.PowerP1Ph1, MaidExtendedAnalogEvent.PowerP1Ph2, MaidExtendedAnalogEvent.PowerP1Ph3,
                 MaidExtendedAnalogEvent.PowerP2Ph1, MaidExtendedAnalogEvent.PowerP2Ph2, MaidExtendedAnalogEvent.PowerP2Ph3,
                 MaidExtendedAnalogEvent.PowerP3Ph1, MaidExtendedAnalogEvent.PowerP3Ph2, MaidExtendedAnalogEvent.PowerP3Ph3,
@@ -339,7 +339,7 @@ namespace BriraRa.Project.Events.Decoder
                 MaidExtendedAnalogEvent.PowerP5Ph1, MaidExtendedAnalogEvent.PowerP5Ph2, MaidExtendedAnalogEvent.PowerP5Ph3,
                 MaidExtendedAnalogEvent.PowerP6Ph1, MaidExtendedAnalogEvent.PowerP6Ph2, MaidExtendedAnalogEvent.PowerP6Ph3,
                 MaidExtendedAnalogEvent.PowerMasterPh1, MaidExtendedAnalogEvent.PowerMasterPh2, MaidExtendedAnalogEvent.PowerMasterPh3);
-            AddValueEventsDescriptions(MeasureType.PowerRms, flags | ValraVexEventOptions.RequiresIO,
+            AddValueEventsDescriptions(MeasureType.Power, flags | ValraVexEventOptions.RequiresIO,
                 ValraVexEvent.PowerRMSP1Ph1_Obsolete, ValraVexEvent.PowerRMSP1Ph2_Obsolete, ValraVexEvent.PowerRMSP1Ph3_Obsolete,
                 ValraVexEvent.PowerRMSP2Ph1_Obsolete, ValraVexEvent.PowerRMSP2Ph2_Obsolete, ValraVexEvent.PowerRMSP2Ph3_Obsolete);
             AddValueEventsDescriptions(MeasureType.PowerFactor,
@@ -355,11 +355,11 @@ namespace BriraRa.Project.Events.Decoder
             AddValueEventsDescriptions(MeasureType.PowerFactor, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.PowerFactorP2Ph2_Obsolete, ValraVexEvent.PowerFactorP2Ph3_Obsolete);
             AddValueEventsDescriptions(MeasureType.Pressure, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.PressurePumpInput, ValraVexEvent.PressurePumpOutput, ValraVexEvent.PressureTap);
             AddValueEventsDescriptions(MeasureType.Rain, flags | ValraVexEventOptions.IsPulse | ValraVexEventOptions.RequiresIO, ValraVexEvent.AnalogRainClick);
-            AddValueEventsDescriptions(MeasureType.RPM, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.RPM1, ValraVexEvent.RPM2, ValraVexEvent.RPM3, ValraVexEvent.RPM4, ValraVexEvent.RPM5, ValraVexEvent.RPM6);
-            AddValueEventsDescriptions(MeasureType.ElectricalCurrent, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.AnalogOutCurrent);
+            AddValueEventsDescriptions(MeasureType.RotationSpeed, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.RPM1, ValraVexEvent.RPM2, ValraVexEvent.RPM3, ValraVexEvent.RPM4, ValraVexEvent.RPM5, ValraVexEvent.RPM6);
+            AddValueEventsDescriptions(MeasureType.Current, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.AnalogOutCurrent);
             AddValueEventsDescriptions(MeasureType.Temperature, flags, ValraVexEvent.Temperature);
-            AddValueEventsDescriptions(MeasureType.ElectricalVoltage, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.Voltage1, ValraVexEvent.Voltage2, ValraVexEvent.Voltage3, ValraVexEvent.Voltage4, ValraVexEvent.Voltage5, ValraVexEvent.Voltage6, ValraVexEvent.Voltage7, ValraVexEvent.Voltage8);
-            AddValueEventsDescriptions(MeasureType.ElectricalVoltage, flags | ValraVexEventOptions.RequiresIO,
+            AddValueEventsDescriptions(MeasureType.Voltage, flags | ValraVexEventOptions.RequiresIO, ValraVexEvent.Voltage1, ValraVexEvent.Voltage2, ValraVexEvent.Voltage3, ValraVexEvent.Voltage4, ValraVexEvent.Voltage5, ValraVexEvent.Voltage6, ValraVexEvent.Voltage7, ValraVexEvent.Voltage8);
+            AddValueEventsDescriptions(MeasureType.Voltage, flags | ValraVexEventOptions.RequiresIO,
                 MaidExtendedAnalogEvent.VoltageP1Ph1, MaidExtendedAnalogEvent.VoltageP1Ph2, MaidExtendedAnalogEvent.VoltageP1Ph3,
                 MaidExtendedAnalogEvent.VoltageP2Ph1, MaidExtendedAnalogEvent.VoltageP2Ph2, MaidExtendedAnalogEvent.VoltageP2Ph3,
                 MaidExtendedAnalogEvent.VoltageP3Ph1, MaidExtendedAnalogEvent.VoltageP3Ph2, MaidExtendedAnalogEvent.VoltageP3Ph3,
@@ -367,12 +367,12 @@ namespace BriraRa.Project.Events.Decoder
                 MaidExtendedAnalogEvent.VoltageP5Ph1, MaidExtendedAnalogEvent.VoltageP5Ph2, MaidExtendedAnalogEvent.VoltageP5Ph3,
                 MaidExtendedAnalogEvent.VoltageP6Ph1, MaidExtendedAnalogEvent.VoltageP6Ph2, MaidExtendedAnalogEvent.VoltageP6Ph3,
                 MaidExtendedAnalogEvent.VoltageMasterPh1, MaidExtendedAnalogEvent.VoltageMasterPh2, MaidExtendedAnalogEvent.VoltageMasterPh3);
-            AddValueEventsDescriptions(MeasureType.ElectricalVoltage, flags, ValraVexEvent.VoltBatteryInternal, ValraVexEvent.VoltBatteryExternal, ValraVexEvent.VoltBattery3);
-            AddValueEventsDescriptions(MeasureType.VolumeVariation, ValraVexEventOptions.HasMeasure | ValraVexEventOptions.IsPulse | ValraVexEventOptions.RequiresIO, ValraVexEvent.MeasuredVolumeIn, ValraVexEvent.MeasuredVolumeOut, ValraVexEvent.MeasuredVolumeGeneric, ValraVexEvent.DigitalOutVolumeIn, ValraVexEvent.DigitalOutVolumeOut, ValraVexEvent.DigitalOutGenericVolume);
-            AddValueEventsDescriptions(MeasureType.NoMeasure, flags | ValraVexEventOptions.IsGeneric | ValraVexEventOptions.RequiresIO, ValraVexEvent.AnalogGeneric1, ValraVexEvent.AnalogGeneric2, ValraVexEvent.AnalogGeneric3, ValraVexEvent.AnalogGeneric4, ValraVexEvent.AnalogGeneric5, ValraVexEvent.AnalogGeneric6, ValraVexEvent.AnalogGeneric7, ValraVexEvent.AnalogGeneric8);
+            AddValueEventsDescriptions(MeasureType.Voltage, flags, ValraVexEvent.VoltBatteryInternal, ValraVexEvent.VoltBatteryExternal, ValraVexEvent.VoltBattery3);
+            AddValueEventsDescriptions(MeasureType.Volume, ValraVexEventOptions.HasMeasure | ValraVexEventOptions.IsPulse | ValraVexEventOptions.RequiresIO, ValraVexEvent.MeasuredVolumeIn, ValraVexEvent.MeasuredVolumeOut, ValraVexEvent.MeasuredVolumeGeneric, ValraVexEvent.DigitalOutVolumeIn, ValraVexEvent.DigitalOutVolumeOut, ValraVexEvent.DigitalOutGenericVolume);
+            AddValueEventsDescriptions(MeasureType.None, flags | ValraVexEventOptions.IsGeneric | ValraVexEventOptions.RequiresIO, ValraVexEvent.AnalogGeneric1, ValraVexEvent.AnalogGeneric2, ValraVexEvent.AnalogGeneric3, ValraVexEvent.AnalogGeneric4, ValraVexEvent.AnalogGeneric5, ValraVexEvent.AnalogGeneric6, ValraVexEvent.AnalogGeneric7, ValraVexEvent.AnalogGeneric8);
             for (ValraVexEvent eventType = ValraVexEvent.RPM1; eventType <= ValraVexEvent.AUXTemp3; eventType++)
                 if (eventsDescriptions[(byte)eventType] == null)
-                    AddValueEventDescription(eventType, MeasureType.NoMeasure, flags | ValraVexEventOptions.Unknown);
+                    AddValueEventDescription(eventType, MeasureType.None, flags | ValraVexEventOptions.Unknown);
         }
 
         /// <summary>

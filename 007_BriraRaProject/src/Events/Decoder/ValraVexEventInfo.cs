@@ -4,14 +4,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Text;
-using BriraRa.Common.Extensions;
-using BriraRa.Common.Interfaces;
-using BriraRa.Common.Parser;
 using BriraRa.Common.Utilities;
-using BriraRa.Project.Channels;
 using BriraRa.Project.EventsData;
-using BriraRa.Project.Managers;
-using BriraRa.Project.Processing;
 
 namespace BriraRa.Project.Events.Decoder
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using BriraRa.Common.Metadata;
 
 namespace BriraRa.Project.Events.Decoder
 {

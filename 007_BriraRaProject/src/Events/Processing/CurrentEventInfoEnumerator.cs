@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BriraRa.Project.Common.Processing;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.EventsData;
 using BriraRa.Project.Events.Decoder;
@@ -9,7 +8,6 @@ using BriraRa.Project.Sensors;
 using BriraRa.Project.Location;
 using BriraRa.Project.Device;
 using BriraRa.Project.LiftStation;
-using BriraRa.Project.StaticData;
 using BriraRa.Project.Installation;
 
 namespace BriraRa.Project.Events.Processing

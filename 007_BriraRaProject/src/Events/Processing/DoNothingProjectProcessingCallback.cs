@@ -5,18 +5,9 @@ using BriraRa.Project.Device;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.EventsData;
 using BriraRa.Project.Events.Decoder;
-using BriraRa.Project.Fields;
-using BriraRa.Project.Diagnostics;
-using BriraRa.Project.Interpretation;
 using BriraRa.Project.Sensors;
-using BriraRa.Project.Licensing;
 using BriraRa.Project.Installation;
-using BriraRa.Project.Common.Processing;
-using BriraRa.Project.GeoSpatialCoordinates;
-using BriraRa.Project.ColumnLayout;
-using BriraRa.Project.Layout;
 using System.Diagnostics.CodeAnalysis;
-using BriraRa.Project.Events.Outage;
 using System.ComponentModel.Composition;
 
 

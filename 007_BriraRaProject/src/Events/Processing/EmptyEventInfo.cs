@@ -1,5 +1,4 @@
 using BriraRa.Project.EventsData;
-using BriraRa.Project.Common.Processing;
 
 
 namespace BriraRa.Project.Events.Processing
