@@ -13,7 +13,7 @@ using MLCU = BriraRa.Common.Units;
 using MLCUC = BriraRa.Common.Units.Converters;
 using MLCWF = BriraRa.Common.WinForms;
 using MLDC = BriraRa.DevicesConfigurator;
-using MLDCU = BriraRa.DevicesConfigurator.PumpCurvesUI;
+using MLDCU = BriraRa.BraveTia.PumpCurvesUI;
 using MLDW = BriraRa.BraveTia;
 using MLDWC = BriraRa.BraveTia.Configurator;
 using MLPCU = BriraRa.BraveTia.PumpCurvesUI;
@@ -151,7 +151,7 @@ namespace BriraRa.PumpCurveEditor
 		}
 		private void AddNewSpeed()
 		{
-			FormAddPumpSpeed dlg = new FormAddPumpSpeed(this.comboBoxPumpSpeed.Items.Cast<ComboItem>().Select(m => m.Data.Speed).AsEnumerable());
+			FormAddPumpSpeed dlg = new FormAddPumpSpeed(this.comboBoxPumpSpeed.Items.Cast<ComboItem>().Select(m => m.Data.Speed).AsEnumerable(), null);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				this.AddNewSpeed(dlg.PumpSpeed);

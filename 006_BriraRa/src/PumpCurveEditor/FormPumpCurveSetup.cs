@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using BriraRa.Common.Context;
-using BriraRa.Common.Geometry;
 using BriraRa.Common.Units;
 using BriraRa.Common.Units.Converters;
 using BriraRa.Common.WinForms;
@@ -57,8 +56,8 @@ namespace BriraRa.PumpCurveEditor
                 numericUpDownImpellerSize.Maximum = (decimal)lc.ConvertTo(3.0);
                 numericUpDownImpellerSize.DecimalPlaces = unitManager.ComputeSmallLengthDecimals();
                 textBoxPumpName.Text = localSetup.Name;
-                labelImpellerSizeUnit.Text=labelHeadUnit.Text = unitManager.GetMeasureUnitSymbol((MeasureType)(int)WellKnownMeasureType.Length);
-                labelFlowUnit.Text = unitManager.GetMeasureUnitSymbol((MeasureType)(int)WellKnownMeasureType.FlowRate);
+                labelImpellerSizeUnit.Text=labelHeadUnit.Text = unitManager.GetMeasureUnitSymbol(MeasureType.Length);
+                labelFlowUnit.Text = unitManager.GetMeasureUnitSymbol(MeasureType.Flow);
                 UpdateImpellerSizeEnabling();
             }
             finally

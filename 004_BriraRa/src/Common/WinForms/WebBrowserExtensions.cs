@@ -6,7 +6,7 @@ namespace BriraRa.Common.WinForms
 {
 	public static class WebBrowserExtensions
 	{
-		public static string AddSurroundingHtml(Control control, string htmlText)
+		public static string AddSurroundingHtml(this Control control, string htmlText)
 		{
 			var builder = new StringBuilder();
 			

@@ -140,7 +140,7 @@ namespace BriraRa.Controls.Station
                 if (mark >= 0 && listSeparator != listLastSeparator)            // Colocar el separador especial antes de la última bomba, sólo si hay
                     finalCaption = finalCaption.Remove(mark, listSeparator.Length).Insert(mark, listLastSeparator);
 
-                UInt32 sortCode = (pumps << 16) + 65535U - BinaryEncoding.ReverseBits(combination);  // Crear un código para ordenar
+                UInt32 sortCode = (pumps << 16) + 65535U - BinaryEncoding.ReverseBits((byte)combination);  // Crear un código para ordenar
 
                 UltraDataRow dataRow = this.ultraDataSourceFlow.Rows.Add(new Object[] {   // Añadir la fila que contiene la información correspondiente
                     onOffs[0],

@@ -22,7 +22,7 @@ namespace BriraRa.Controls.Station
 		{
 			if (measureIndex < 0) throw new ArgumentOutOfRangeException();
 
-			if (measurementMode == LevelMeasurementMode.Distance)
+			if (measurementMode == LevelMeasurementMode.BetweenLevels)
 			{
 				switch (measureIndex)
 				{
@@ -34,7 +34,7 @@ namespace BriraRa.Controls.Station
 						return string.Format(LiftStationResources.StringHeightBetweenPumpsStarts, measureIndex, measureIndex+1);
 				}
 			}
-			else if (this.measurementMode == LevelMeasurementMode.Level)
+			else if (this.measurementMode == LevelMeasurementMode.TotalFromBottom)
 			{
 				switch (measureIndex)
 				{

@@ -78,7 +78,7 @@ namespace BriraRa.Controls.Station
 			// VolumeMeter passes without asking the level panel, which is hidden for that
 			// geometry.
 			return
-				this.CurrentData.Geometry == WellGeometryType.VolumeMeter ||
+				this.CurrentData.Geometry == WellGeometryType.VolumeBetweenLevels ||
 				this.wellLevelInformationPanel.ValidateAndCommitPendingChanges();
 		}
 
@@ -103,7 +103,7 @@ namespace BriraRa.Controls.Station
 		{
 			// Hidden for VolumeMeter and Other. In simplified creation mode it is also hidden when
 			// no level count override is set and InflowAboveLevel is null or Int32.MaxValue.
-			bool visible = this.CurrentData.Geometry != WellGeometryType.VolumeMeter && this.CurrentData.Geometry != WellGeometryType.Other;
+			bool visible = this.CurrentData.Geometry != WellGeometryType.VolumeBetweenLevels && this.CurrentData.Geometry != WellGeometryType.Formulas;
 
 			if (visible &&
 				this.SimplifiedMode && this.CreationMode &&

@@ -162,7 +162,7 @@ namespace BriraRa.Controls.Station
 		{
 			foreach (WellGeometryType geometry in Enum.GetValues(typeof(WellGeometryType)))
 			{
-				if (this.AllowsGeometryOther || geometry != WellGeometryType.Other)
+				if (this.AllowsGeometryOther || geometry != WellGeometryType.Formulas)
 				{
 					this.comboBoxGeometry.Items.Add(new ComboGeometryItem(geometry));
 				}
@@ -383,7 +383,7 @@ namespace BriraRa.Controls.Station
 			    // Copies ActualVolumes into Volumes in order and stops once Volumes is full. Extra
 			    // actual volumes are dropped, and any remaining Volumes entries are left
 			    // unchanged.
-			    if (this.SelectedGeometry != null && this.SelectedGeometry == WellGeometryType.VolumeMeter)
+			    if (this.SelectedGeometry != null && this.SelectedGeometry == WellGeometryType.VolumeBetweenLevels)
 			    {
 			        int i = 0;
 			        foreach (double? actualVolume in this.CurrentData.ActualVolumes)

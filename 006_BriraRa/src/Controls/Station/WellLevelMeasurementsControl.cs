@@ -145,14 +145,14 @@ namespace BriraRa.Controls.Station
             {
                 switch(CurrentData.MeasurementMode)
                 {
-                    case LevelMeasurementMode.FromTop:
-                    case LevelMeasurementMode.FromBottom:
+                    case LevelMeasurementMode.TotalFromTop:
+                    case LevelMeasurementMode.TotalFromBottom:
                         // A single level has no order to check.
                         if (errorMessage == null && levelCount > 1)
                         {
-                            if (this.CurrentData.MeasurementMode == LevelMeasurementMode.FromTop && !strictlyIncreasingFromTop)
+                            if (this.CurrentData.MeasurementMode == LevelMeasurementMode.TotalFromTop && !strictlyIncreasingFromTop)
                                 errorMessage = LiftStationResources.WarningLevelMustIncreaseFromTop;
-                            else if (this.CurrentData.MeasurementMode == LevelMeasurementMode.FromBottom && !strictlyIncreasingFromBottom)
+                            else if (this.CurrentData.MeasurementMode == LevelMeasurementMode.TotalFromBottom && !strictlyIncreasingFromBottom)
                                 errorMessage = LiftStationResources.WarningLevelMustIncreaseFromBottom;
                         }
                         break;
@@ -226,11 +226,11 @@ namespace BriraRa.Controls.Station
         {
             MeasurementMethod[] modes = new MeasurementMethod[] {
                 new MeasurementMethod {
-                    MeasurementMode = Project.LiftStation.LevelMeasurementMode.FromBottom,
+                    MeasurementMode = Project.LiftStation.LevelMeasurementMode.TotalFromBottom,
                     Name = LiftStationResources.LevelMeasurementFromBottom
                 },
                 new MeasurementMethod {
-                    MeasurementMode = Project.LiftStation.LevelMeasurementMode.FromTop,
+                    MeasurementMode = Project.LiftStation.LevelMeasurementMode.TotalFromTop,
                     Name = LiftStationResources.LevelMeasurementFromTop
                 },
                 new MeasurementMethod {

@@ -68,7 +68,7 @@ namespace BriraRa.Controls.Station
         {
             Boolean success = true;
 
-            if (this.CurrentData.Geometry == WellGeometryType.Irregular)
+            if (this.CurrentData.Geometry == WellGeometryType.VolumeBetweenLevels)
             {
                 for (Int32 index = 0; index < this.CurrentData.PumpCount; index++)
                 {
@@ -138,7 +138,7 @@ namespace BriraRa.Controls.Station
 
         private void UpdateGeometryType()
         {
-            Boolean isIrregular = this.CurrentData.Geometry == WellGeometryType.Irregular;
+            Boolean isIrregular = this.CurrentData.Geometry == WellGeometryType.VolumeBetweenLevels;
             // Irregular wells hide the link, allow cell edits and enter edit mode on click;
             // otherwise the grid is read-only and a click selects the row.
             this.linksGroupConvertToVolumes.Visible = !isIrregular;
@@ -215,7 +215,7 @@ namespace BriraRa.Controls.Station
         {
             // The geometry is set first because UpdateGeometryType reads it to decide editability;
             // listeners then receive the link's sender and arguments.
-            this.CurrentData.Geometry = WellGeometryType.Irregular;
+            this.CurrentData.Geometry = WellGeometryType.VolumeBetweenLevels;
 
             this.UpdateGeometryType();
             this.gridVolumes.Focus();

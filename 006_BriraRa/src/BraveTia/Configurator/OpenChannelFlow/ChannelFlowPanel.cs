@@ -48,14 +48,14 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
             requireOverflow = false;
             var productDescription = context.SelectedProduct;
 
-            var result = productDescription.IsFunctionAvailable(FunctionCode.ComputeLevel);
+            var result = productDescription.IsFunctionAvailable(FunctionCode.Level);
 
             var volucalcConfiguration = context.VolucalcConfiguration;
-            if (result && productDescription.SupportFeatures(Project.Products.DeviceFeatures.OpenChannelFlowComputation) && volucalcConfiguration != null)
+            if (result && productDescription.SupportFeatures(Project.Products.DeviceFeatures.OpenChannelFlow) && volucalcConfiguration != null)
             {
                 var mainAlgorithm = volucalcConfiguration.MainAlgorithm;
-                if (mainAlgorithm == FlowAlgorithm.Algorithm101 ||
-                    mainAlgorithm == FlowAlgorithm.Algorithm103)
+                if (mainAlgorithm == FlowAlgorithm.PumpCurves ||
+                    mainAlgorithm == FlowAlgorithm.VolumetricWithLevel)
                 {
                     requireOverflow = true;
                 }
@@ -98,7 +98,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
                 if (validate && IsLevelRequired(item.Formula))
                 {
                     string errorMessage = null;
-                    if (!this.Context.SelectedProduct.IsFunctionAvailable(FunctionCode.ComputeLevel))
+                    if (!this.Context.SelectedProduct.IsFunctionAvailable(FunctionCode.Level))
                     {
                         errorMessage = TelveTiaResources.WarningFormulaRequiresLevelInput;
                     }
@@ -127,9 +127,9 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 
             if (validate)
             {
-                if (levelRequired == false || item.Formula == FlowFormulaId.ComputedProduct)
+                if (levelRequired == false || item.Formula == FlowFormulaId.Measured)
                 {
-                    if (!ValidateIOFunctionsWithoutFormula(TelveTiaResources.ConfirmConditionalFlowWithoutChannelFlow, FunctionCode.ComputeProductEnabled))
+                    if (!ValidateIOFunctionsWithoutFormula(TelveTiaResources.ConfirmConditionalFlowWithoutChannelFlow, FunctionCode.DigitalInPreventFlowComputation))
                     {
                         return false;
                     }
@@ -138,11 +138,11 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 
             if (validate && !levelRequired)
             {
-                if (!ValidateIOFunctionsWithoutFormula(TelveTiaResources.ConfirmGenericFlowOutputWithoutChannelFlow, FunctionCode.NewGenericFlowOut, FunctionCode.TotalMassGenericFlowOut))
+                if (!ValidateIOFunctionsWithoutFormula(TelveTiaResources.ConfirmGenericFlowOutputWithoutChannelFlow, FunctionCode.GenericFlow, FunctionCode.PulseOutVolumeGeneric))
                 {
                     return false;
                 }
-                if (!ValidateIOFunctionsWithoutFormula(TelveTiaResources.ConfirmGenericFlowInputWithoutChannelFlow, FunctionCode.GenericFlowIn, FunctionCode.TotalMassFlow))
+                if (!ValidateIOFunctionsWithoutFormula(TelveTiaResources.ConfirmGenericFlowInputWithoutChannelFlow, FunctionCode.MeasuredFlowGeneric, FunctionCode.MeasuredVolumeGeneric))
                 {
                     return false;
                 }
@@ -251,7 +251,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 		private bool IsLevelRequired(FlowFormulaId flowFormulaId)
 		{
 			if (flowFormulaId == FlowFormulaId.None
-                || flowFormulaId == FlowFormulaId.ComputedProduct)
+                || flowFormulaId == FlowFormulaId.Measured)
 			{
 				return false;
 			}

@@ -129,7 +129,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 
         private void UpdateUnitsLabels()
         {
-            labelHeightUnit.Text = context.UnitManager.GetMeasureUnitSymbol(BriraRa.Common.Units.Converters.MeasureType.Height);
+            labelHeightUnit.Text = context.UnitManager.GetMeasureUnitSymbol(BriraRa.Common.Units.Converters.MeasureType.Length);
             labelFlowUnit.Text = context.UnitManager.GetMeasureUnitSymbol(BriraRa.Common.Units.Converters.MeasureType.Flow);
         }
 

@@ -86,16 +86,16 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 		{
 			ManningCoefficientItem[] items = new ManningCoefficientItem[]
 			{
-				new ManningCoefficientItem(ManningCoefficientId.SmoothPlasticOrGlassOrConcrete, 0.010),
-				new ManningCoefficientItem(ManningCoefficientId.SmoothMetalOrVitrifiedTile, 0.012),
-				new ManningCoefficientItem(ManningCoefficientId.BrickOrStoneOrCorrugatedMetal, 0.013),
+				new ManningCoefficientItem(ManningCoefficientId.Plastic, 0.010),
+				new ManningCoefficientItem(ManningCoefficientId.UnpaintedSteel, 0.012),
+				new ManningCoefficientItem(ManningCoefficientId.ClayTile, 0.013),
 				new ManningCoefficientItem(ManningCoefficientId.CastIron, 0.013),
-				new ManningCoefficientItem(ManningCoefficientId.AsbestosCement, 0.013),
-				new ManningCoefficientItem(ManningCoefficientId.Asphalt, 0.014),
-				new ManningCoefficientItem(ManningCoefficientId.RiveterWallSaltDomeRock, 0.014),
-				new ManningCoefficientItem(ManningCoefficientId.EarthWallsNoWeeds, 0.017),
-				new ManningCoefficientItem(ManningCoefficientId.EarthWallsSomeWeedsOrRocks, 0.024),
-				new ManningCoefficientItem(ManningCoefficientId.SpecificValue, null)
+				new ManningCoefficientItem(ManningCoefficientId.FinishedConcrete, 0.013),
+				new ManningCoefficientItem(ManningCoefficientId.UnfinishedConcrete, 0.014),
+				new ManningCoefficientItem(ManningCoefficientId.PaintedSteel, 0.014),
+				new ManningCoefficientItem(ManningCoefficientId.Clay, 0.017),
+				new ManningCoefficientItem(ManningCoefficientId.MetalStormDrain, 0.024),
+				new ManningCoefficientItem(ManningCoefficientId.Custom, null)
 			};
 
 			this.comboBoxCoefficient.Items.AddRange(items);
@@ -201,12 +201,12 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 			}
 			else if (coefficient.HasValue == true)
 			{
-				this.SelectManningCoeffient(ManningCoefficientId.SpecificValue);
+				this.SelectManningCoeffient(ManningCoefficientId.Custom);
 				this.numericUpDownCoefficient.SetValueRestrictedToRange(coefficient.Value);
 			}
 			else
 			{
-				this.SelectManningCoeffient(ManningCoefficientId.EarthWallsNoWeeds);
+				this.SelectManningCoeffient(ManningCoefficientId.Clay);
 			}
 
 			this.UpdateCoefficientNumericUpDown();
@@ -249,7 +249,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 			this.CurrentFlowConfiguration.ChannelWidth = lengthUnitConverter.ConvertFrom(userWidth);
 			this.CurrentFlowConfiguration.ManningCoefficient = (Double)this.numericUpDownCoefficient.Value;
 			ManningCoefficientItem manningCoefficientItem = this.comboBoxCoefficient.SelectedItem as ManningCoefficientItem;
-			this.CurrentFlowConfiguration.ManningCoefficientId = manningCoefficientItem != null ? manningCoefficientItem.CoefficientId : ManningCoefficientId.SpecificValue;
+			this.CurrentFlowConfiguration.ManningCoefficientId = manningCoefficientItem != null ? manningCoefficientItem.CoefficientId : ManningCoefficientId.Custom;
 			this.CurrentFlowConfiguration.Slope = (Double)this.numericUpDownPipeSlope.Value / slopeToPercent;
 
 			return true;

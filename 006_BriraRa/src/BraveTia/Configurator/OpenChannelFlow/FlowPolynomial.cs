@@ -172,7 +172,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 
         private void UpdateUnitsLabels()
         {
-            labelHeightUnit.Text = context.UnitManager.GetMeasureUnitSymbol(MeasureType.Height);
+            labelHeightUnit.Text = context.UnitManager.GetMeasureUnitSymbol(MeasureType.Length);
             labelFlowUnit.Text = context.UnitManager.GetMeasureUnitSymbol(MeasureType.Flow);
         }
 

@@ -110,7 +110,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 			try
 			{
 				labelParameter1.Text = parameter1Text;
-				labelUnit1.Text = context.GetMeasureUnitSymbol(Common.Units.Converters.MeasureType.Distance);
+				labelUnit1.Text = context.GetMeasureUnitSymbol(Common.Units.Converters.MeasureType.Length);
 
 				LengthUnitConverter converter = context.UnitManager.LengthUnitConverter;
 
