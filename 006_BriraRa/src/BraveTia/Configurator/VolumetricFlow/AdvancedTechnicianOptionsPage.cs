@@ -27,7 +27,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             bool result = FormAppBase.ApplicationContext.IsCommandEnabled(CommandGroups.Debug);
             if  (result)  {
                 FlowAlgorithm algorithm = configuration.VolucalcConfiguration.MainAlgorithm;
-                if (algorithm != FlowAlgorithm.VolumetricFlow && algorithm != FlowAlgorithm.VolumetricFlow_Seepage)  {
+                if (algorithm != FlowAlgorithm.Volumetric && algorithm != FlowAlgorithm.VolumetricWithLevel)  {
                     result = false;
                 }
             }

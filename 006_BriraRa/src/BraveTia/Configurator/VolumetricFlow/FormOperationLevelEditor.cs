@@ -177,7 +177,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
         private void LoadStatesFromSettings()
         {
-            if (entry.ComingFrom == LevelStates.AllStates && !isNewEntry)
+            if (entry.ComingFrom == LevelStates.All && !isNewEntry)
             {
                 radioButtonAnyState.Checked = true;
             }
@@ -225,7 +225,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                 measureConverter = unitManager.VolumeUnitConverter;
                 break;
             default:
-                measureConverter = new IdentityUnitConverter(MeasureType.Unknown, null, null, null);
+                measureConverter = new IdentityUnitConverter(MeasureType.None, null, null, null);
                 break;
             }
         }
@@ -248,7 +248,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
             if (radioButtonAnyPumps.Checked)
             {
-                entry.RunningPumpsMask = RunningPumps.AnyPump;
+                entry.RunningPumpsMask = RunningPumps.All_4;
                 return;
             }
 
@@ -267,7 +267,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
         {
             if (radioButtonAnyState.Checked)
             {
-                entry.ComingFrom = LevelStates.AllStates;
+                entry.ComingFrom = LevelStates.All;
                 return;
             }
 

@@ -12,7 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Wizard.UI;
-using VolumetricFlowResources = BriraRa.BraveTia.Configurator.VolumetricFlow.OperatingModeLevelsResources;
+using VolumetricFlowResources = BriraRa.BraveTia.Configurator.VolumetricFlow.VolumetricFlowResources;
 using Commands = BriraRa.Common.Commands;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
@@ -493,17 +493,17 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             var available = new SortedSet<LiftStationOperatingModeId>();
             if (includeAllModes || !validationInfo.OnlyForMermaid)
             {
-                available.Add(LiftStationOperatingModeId.ElevationOnly);
-                available.Add(LiftStationOperatingModeId.TableAndElevation);
-                available.Add(LiftStationOperatingModeId.TableOnly);
+                available.Add(LiftStationOperatingModeId.CommonStopLevel);
+                available.Add(LiftStationOperatingModeId.SharedIntermediateLevels);
+                available.Add(LiftStationOperatingModeId.DistinctStartsAndStops);
             }
             if (includeAllModes || validationInfo.OnlyForMermaid)
             {
-                available.Add(LiftStationOperatingModeId.Wireless);
+                available.Add(LiftStationOperatingModeId.MermaidCompatible);
             }
             if (includeAllModes)
             {
-                available.Add(LiftStationOperatingModeId.Service);
+                available.Add(LiftStationOperatingModeId.SmartMode);
             }
             return available;
         }
@@ -537,13 +537,13 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                     var controlLevels = false;
                     switch (volucalcConfig.MainAlgorithm)
                     {
-                        case FlowAlgorithm.EstimatedFrequencyTableMetered:
+                        case FlowAlgorithm.Volumetric:
                             validationInfo.DisplayPage = true;
                             validationInfo.NeedVolumesForSave = true;
                             validationInfo.RequireAllMeasures = true;
                             validationInfo.RequireSomeMeasures = true;
                             break;
-                        case FlowAlgorithm.EstimatedFrequencyTableMeteredAndElevation:
+                        case FlowAlgorithm.VolumetricWithLevel:
                             controlLevels = true;
                             break;
                         default:
@@ -553,7 +553,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                     if (validationInfo.DisplayPage)
                         controlLevels = true;
                     if (controlLevels)
-                        if (configuration.SelectedProduct.IsUsingSensor(SensorCode.UltrasonicElevation))
+                        if (configuration.SelectedProduct.IsUsingSensor(SensorCode.LevelAutoCalibrate))
                         {
                             validationInfo.DisplayPage = true;
                             validationInfo.NeedLevelsForSave = true;
@@ -565,7 +565,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                         {
                             validationInfo.DisplayPage = true;
                             validationInfo.OnlyForMermaid = true;
-                            validationInfo.ForcedOperatingMode = LiftStationOperatingModeId.Wireless;
+                            validationInfo.ForcedOperatingMode = LiftStationOperatingModeId.MermaidCompatible;
                         }
 
                     if (validationInfo.DisplayPage)
@@ -582,11 +582,10 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                             var tipo = wDim.GeometryMeasureType;
                             switch (tipo)
                             {
-                                case MeasureType.Height:
                                 case MeasureType.Length:
                                     validationInfo.AllowsLevels = !validationInfo.OnlyForMermaid;
                                     break;
-                                case MeasureType.Linear:
+                                case MeasureType.Area:
                                     validationInfo.AllowsLevels = true;
                                     break;
                                 case MeasureType.Volume:
@@ -597,7 +596,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                                         if (mode.UserMeasureType != MeasureType.Volume)
                                             validationInfo.ForcedMeasurementMode = LevelMeasurementMode.BetweenLevels;
                                     break;
-                                case MeasureType.Speed:
+                                case MeasureType.RotationSpeed:
                                     break;
                                 case MeasureType.Time:
                                     break;

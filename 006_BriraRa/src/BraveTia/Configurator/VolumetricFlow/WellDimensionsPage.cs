@@ -93,14 +93,14 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
         }
         private static bool IsPageUsedFor(FlowAlgorithm algorithm)
         {
-            return (algorithm == FlowAlgorithm.VolumeStepWise) || (algorithm == FlowAlgorithm.CircularInputPipe);
+            return (algorithm == FlowAlgorithm.VolumetricWithLevel) || (algorithm == FlowAlgorithm.Volumetric);
         }
         private void LoadInputPipeInfo()
         {
             InputPipeInfo info = this.InputPipeInfo;
             this.SelectedInputPipeVolumeMethod = info.VolumeMethod;
 
-            if (info.HasOption(InputPipeOptions.DiameterFixedAtBottom))
+            if (info.HasOption(InputPipeOptions.InputBottomHeight))
                 radioButtonPipeBottom.Checked = true;
             else
                 radioButtonPipeCenter.Checked = true;
@@ -135,7 +135,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             {
                 InputPipeMethodComboInfo comboInfo = this.comboBoxVolumeMethod.SelectedItem as InputPipeMethodComboInfo;
                 if (comboInfo == null)
-                    return InputPipeVolumeMethod.NotSpecified;
+                    return InputPipeVolumeMethod.None;
 
                 return comboInfo.Method;
             }
@@ -228,19 +228,16 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             bool enableSlope = false;
             switch (this.SelectedInputPipeVolumeMethod)
             {
-                case InputPipeVolumeMethod.Circular:
+                case InputPipeVolumeMethod.InclinedPipeFormula:
                     enableMaxHeight = enableDiameter = enableSlope = true;
                     break;
-                case InputPipeVolumeMethod.Segment:
+                case InputPipeVolumeMethod.IncludedInVolumes:
                     enableMaxHeight = enableDiameter = enableSlope = true;
                     break;
-                case InputPipeVolumeMethod.Square:
+                case InputPipeVolumeMethod.UnknownPipeVolume:
                     enableSlope = true;
                     break;
-                case InputPipeVolumeMethod.Sloped:
-                    enableSlope = true;
-                    break;
-                case InputPipeVolumeMethod.NotSpecified:
+                case InputPipeVolumeMethod.None:
                     break;
             }
 
@@ -317,11 +314,11 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
                 switch (selectedGeometry)
                 {
-                    case WellGeometryType.VolumeCurve:
+                    case WellGeometryType.VolumeBetweenLevels:
                         result = ValidateGeometryVolumeBetweenLevels();
                         break;
 
-                    case WellGeometryType.Other:
+                    case WellGeometryType.Formulas:
                         result = ValidateGeometryOther(usingFormulaAlgorithm);
                         break;
                     default:
@@ -345,7 +342,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             {
                 if (this.configuration.VolucalcConfiguration.InputPipeInfo != null)
                 {
-                    this.configuration.VolucalcConfiguration.InputPipeInfo.VolumeMethod = InputPipeVolumeMethod.NotSpecified;
+                    this.configuration.VolucalcConfiguration.InputPipeInfo.VolumeMethod = InputPipeVolumeMethod.None;
                 }
                 return true;
             }
@@ -355,7 +352,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             info.VolumeMethod = this.SelectedInputPipeVolumeMethod;
             info.Options = InputPipeOptions.None;
             if (this.radioButtonPipeBottom.Checked)
-                info.Options |= InputPipeOptions.DiameterFixedAtBottom;
+                info.Options |= InputPipeOptions.InputBottomHeight;
 
             info.Diameter = GetControlValueIfEnabled(this.numericUpDownDiameter, this.lengthConverter);
             info.Height = GetControlValueIfEnabled(this.numericUpDownHeight, this.lengthConverter);
@@ -371,13 +368,13 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
                 switch (info.VolumeMethod)
                 {
-                    case InputPipeVolumeMethod.Circular:
+                    case InputPipeVolumeMethod.InclinedPipeFormula:
                         shouldHaveHeight = shouldHaveDiameter = shouldHaveSlope = true;
                         break;
-                    case InputPipeVolumeMethod.Sloped:
+                    case InputPipeVolumeMethod.UnknownPipeVolume:
                         shouldHaveHeight = true;
                         break;
-                    case InputPipeVolumeMethod.NotSpecified:
+                    case InputPipeVolumeMethod.None:
                         break;
                 }
                 string validationMessage = null;
@@ -385,7 +382,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                 if (info.MaxFormulaHeight != null)
                     shouldHaveHeight = true;
 
-                bool diameterFixedAtBottom = info.HasOption(InputPipeOptions.DiameterFixedAtBottom);
+                bool diameterFixedAtBottom = info.HasOption(InputPipeOptions.InputBottomHeight);
 
                 // print warning if bottom of input pipe is above MaxHeight variable
                 if (result && shouldHaveHeight)
@@ -525,8 +522,8 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
         {
             bool result = true;
 
-            if ((configuration.VolucalcConfiguration.MainAlgorithm == FlowAlgorithm.VolumeStepWise) ||
-                (configuration.SelectedProduct.IsUsingSensor(SensorCode.LevelVolume)))
+            if ((configuration.VolucalcConfiguration.MainAlgorithm == FlowAlgorithm.VolumetricWithLevel) ||
+                (configuration.SelectedProduct.IsUsingSensor(SensorCode.LevelAutoCalibrate)))
             {
                 MessageBox.Show(this.ParentForm, TelveTiaResources.CannotUseVolumeGeometry, Application.ProductName,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
