@@ -170,7 +170,7 @@ namespace BriraRa.DevicesConfigurator {
             resources.ApplyResources(this, "$this");
             this.PreActivate += new System.ComponentModel.CancelEventHandler(this.Communication_PreActivate);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Bandwidth_SetActive);
-            this.WizardNext += new BriraRa.Wizard.UI.WizardPageEventHandler(this.Communication_WizardNext);
+            this.WizardNext += new Wizard.UI.WizardPageEventHandler(this.Communication_WizardNext);
             this.Load += new System.EventHandler(this.Communication_Load);
             this.Leave += new System.EventHandler(this.Bandwidth_Leave);
             this.Controls.SetChildIndex(this.Banner, 0);

@@ -8,11 +8,10 @@ using BriraRa.BraveTia.Configurator;
 using BriraRa.BraveTia.Models;
 using BriraRa.Project.Alarms;
 using BriraRa.Project.Configuration;
-using BriraRa.Project.Devices;
 using BriraRa.Project.Functions;
 
 namespace BriraRa.DevicesConfigurator {
-    public partial class Communication : BriraRa.Wizard.UI.InternalWizardPage {
+    public partial class Communication : Wizard.UI.InternalWizardPage {
         private readonly DeviceConfiguration configuration;
 
         private bool modificationDone;
@@ -134,11 +133,11 @@ namespace BriraRa.DevicesConfigurator {
         }
 
         private Boolean HasModemControl() {
-            return configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.ModemControl);
+            return configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.DigitalOutModemControl);
         }
 
         private Boolean HasRemoteControlledRelays() {
-            return configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.RemoteControlledRelays);
+            return configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.DigitalOutRemoteControl);
         }
 
         private Boolean IsACMainPowerSource {
@@ -146,9 +145,9 @@ namespace BriraRa.DevicesConfigurator {
                 PowerSources? source = configuration.SelectedProduct.SelectedPowerSource;
                 if (source != null) {
                     switch (source.Value) {
-                        case PowerSources.Ethernet:
-                        case PowerSources.AC:
-                        case PowerSources.Fixed:
+                        case PowerSources.ACAdaptor:
+                        case PowerSources.ACWithBatteryBackup:
+                        case PowerSources.ACWithLithiumBatteryBackup:
                             return true;
                     }
                 }
@@ -181,19 +180,19 @@ namespace BriraRa.DevicesConfigurator {
         private void UpdateFlagsFromUI() {
             EthernetOptionsFlags flags = 0;
             if (checkBoxDataFiles.Checked)
-                flags |= EthernetOptionsFlags.SendDataFiles;
+                flags |= EthernetOptionsFlags.DataAndConfigFiles;
 
             if (checkBoxMileTecData.Checked)
-                flags |= EthernetOptionsFlags.SendMileTec;
+                flags |= EthernetOptionsFlags.MileTecBasicEvents;
 
             if (checkBoxSendAfterImportantChanges.Checked)
-                flags |= EthernetOptionsFlags.SendImportantChanges;
+                flags |= EthernetOptionsFlags.ImportantChanges;
 
             configuration.dSettings.ethernetOptions.flags = flags;
 
-            GeneralFlags generalFlags = configuration.dSettings.flags | GeneralFlags.UseEthernet;
+            GeneralFlags generalFlags = configuration.dSettings.flags | GeneralFlags.EthernetCommDisabled;
             if (checkBoxUseInternet.Checked)
-                generalFlags &= ~GeneralFlags.UseEthernet;
+                generalFlags &= ~GeneralFlags.EthernetCommDisabled;
             configuration.dSettings.flags = generalFlags;
             configuration.FixedIPConfiguration.UseFixedIP = checkBoxUseFixedIP.Enabled && checkBoxUseFixedIP.Checked;
         }
@@ -205,9 +204,9 @@ namespace BriraRa.DevicesConfigurator {
         private void UpdateFromSettings(ref EthernetOptions ethernetOptions) {
             UpdateServerFromSettings();
 
-            checkBoxSendAfterImportantChanges.Checked = ethernetOptions.HasOption(EthernetOptionsFlags.SendImportantChanges);
-            checkBoxMileTecData.Checked = ethernetOptions.HasOption(EthernetOptionsFlags.SendMileTec);
-            checkBoxDataFiles.Checked = ethernetOptions.HasOption(EthernetOptionsFlags.SendDataFiles);
+            checkBoxSendAfterImportantChanges.Checked = ethernetOptions.HasOption(EthernetOptionsFlags.ImportantChanges);
+            checkBoxMileTecData.Checked = ethernetOptions.HasOption(EthernetOptionsFlags.MileTecBasicEvents);
+            checkBoxDataFiles.Checked = ethernetOptions.HasOption(EthernetOptionsFlags.DataAndConfigFiles);
 
             TimeSpan delayMileTec = configuration.dSettings.ethernetOptions.DelayMileTec;
             TimeSpan delayDataFiles = configuration.dSettings.ethernetOptions.DelayDataAndConfig;
@@ -221,7 +220,7 @@ namespace BriraRa.DevicesConfigurator {
                     delayDataFiles = new TimeSpan(1, 0, 0, 0);
                 }
             }
-            checkBoxUseInternet.Checked = !configuration.dSettings.HasGeneralFlag(GeneralFlags.UseEthernet);
+            checkBoxUseInternet.Checked = !configuration.dSettings.HasGeneralFlag(GeneralFlags.EthernetCommDisabled);
 
             checkBoxUseFixedIP.Checked = configuration.FixedIPConfiguration.UseFixedIP;
 
@@ -473,7 +472,7 @@ namespace BriraRa.DevicesConfigurator {
         private void Communication_PreActivate(Object sender, CancelEventArgs e) {
             modificationDone = (configuration.dSettings.ethernetOptions.DelayDataAndConfig.Ticks != 0);
             if ((ConfiguratorSettings.Default.CommunicationPage == false) && modificationDone) {
-                if (configuration.dSettings.HasGeneralFlag(GeneralFlags.UseEthernet)) {
+                if (configuration.dSettings.HasGeneralFlag(GeneralFlags.EthernetCommDisabled)) {
                     if (!HasAlarmsUsingMileTec() && !HasRemoteControlledRelays())
                         e.Cancel = true;
                 }

@@ -59,7 +59,7 @@ namespace BriraRa.DevicesConfigurator
 
 		void GetDefaultVoltageLimits(out double minimumVoltage, out double restartVoltage)
 		{
-			if (configuration.SelectedProduct.SelectedPowerSource == PowerSources.SoloPowerSupply || configuration.SelectedProduct.SelectedPowerSource == PowerSources.PowerSupply)
+			if (configuration.SelectedProduct.SelectedPowerSource == PowerSources.ExternalLithiumBattery || configuration.SelectedProduct.SelectedPowerSource == PowerSources.ACWithLithiumBatteryBackup)
 			{
 				minimumVoltage = 8.0;
 				restartVoltage = 13.5;
@@ -78,7 +78,7 @@ namespace BriraRa.DevicesConfigurator
 
 		void LoadFromSettings()
 		{
-			if (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.Reading))
+			if (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.PowerControlOutput))
 			{
 				checkBoxCloseRelayForReading.Text = TelveTiaResources.StringEnable12VOutputBefroreReading;
 			}
@@ -269,10 +269,10 @@ namespace BriraRa.DevicesConfigurator
 		{
 			switch (configuration.SelectedProduct.SelectedPowerSource)
 			{
-				case PowerSources.InternalBattery:
+				case PowerSources.InternalBatteries:
 				case PowerSources.ExternalBattery:
-				case PowerSources.SoloPowerSupply:
-				case PowerSources.PowerSupply:
+				case PowerSources.ExternalLithiumBattery:
+				case PowerSources.ACWithLithiumBatteryBackup:
 				{
 					if (!ConfiguratorSettings.Default.ExternalBatteryPage)
 					{	// Hide this page

@@ -93,11 +93,11 @@ namespace BriraRa.DevicesConfigurator
         /// <summary> Garantiza que el dispositivo tenga una E/S modem configurada </summary>
         private void EnsureHasModemControl()
         {
-            if (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.MODEM_CELLULAR_ON_OFF) == false)
+            if (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.DigitalOutModemControl) == false)
             {
-                var position = IOSettingsPosition.From(IOSettingsZenviLia.Output3);
+                var position = IOSettingsPosition.From(IOSettingsZenviLia.Relay3);
                 int index = position.Index;
-                configuration.SelectedProduct.AllDeviceIOs[index].CurrentFunctionCode = FunctionCode.MODEM_CELLULAR_ON_OFF;
+                configuration.SelectedProduct.AllDeviceIOs[index].CurrentFunctionCode = FunctionCode.DigitalOutModemControl;
             }
         }
 
@@ -108,7 +108,7 @@ namespace BriraRa.DevicesConfigurator
         {
             foreach (var io in configuration.SelectedProduct.ActualDeviceIOs)
             {
-                if (io.CurrentFunctionCode == FunctionCode.MODEM_CELLULAR_ON_OFF)
+                if (io.CurrentFunctionCode == FunctionCode.DigitalOutModemControl)
                     io.CurrentFunctionCode = io.DefaultFunction;
             }
         }
@@ -116,26 +116,26 @@ namespace BriraRa.DevicesConfigurator
         private void LoadEthernetOptionsFromSettings()
         {
             // Hacemos comprobaciones para saber cual es la correcta.
-            if ((configuration.dSettings.flags & GeneralFlags.EthernetNone) == GeneralFlags.EthernetNone)
+            if ((configuration.dSettings.flags & GeneralFlags.EthernetCommDisabled) == GeneralFlags.EthernetCommDisabled)
             {
                 radioButtonEthernetNone.Checked = true;     // La marcamos como caso NONE
             }
             else
             {
-                if (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.MODEM_CELLULAR_ON_OFF))
+                if (configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.DigitalOutModemControl))
                     this.radioButtonEthernetCellularModem.Checked = true;
                 else
                     this.radioButtonEthernetStandard.Checked = true;
             }
 
             // Nos aseguramos que las opciones que no se pueden seleccionar esten deshabilitadas.
-            bool ethernetSupported = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.EthernetCommunications);
+            bool ethernetSupported = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.Ethernet);
             bool modemSupported = false;
 
             // Si tiene ethernet configuramos si son accesibles las opciones.
             if (ethernetSupported)
             {
-                modemSupported = configuration.SelectedProduct.IsFunctionSupported(IOFunctionsList.GetFunction(FunctionCode.MODEM_CELLULAR_ON_OFF));
+                modemSupported = configuration.SelectedProduct.IsFunctionSupported(IOFunctionsList.GetFunction(FunctionCode.DigitalOutModemControl));
                 if (!modemSupported && this.radioButtonEthernetCellularModem.Checked)
                     this.radioButtonEthernetStandard.Checked = true;
             }
@@ -157,12 +157,12 @@ namespace BriraRa.DevicesConfigurator
 
             if (this.radioButtonEthernetNone.Checked)
             {
-                this.configuration.dSettings.flags |= GeneralFlags.EthernetNone;
+                this.configuration.dSettings.flags |= GeneralFlags.EthernetCommDisabled;
                 useModem = false;
             }
             else
             {
-                this.configuration.dSettings.flags &= ~GeneralFlags.EthernetNone;
+                this.configuration.dSettings.flags &= ~GeneralFlags.EthernetCommDisabled;
                 useModem = this.radioButtonEthernetCellularModem.Checked;
             }
 

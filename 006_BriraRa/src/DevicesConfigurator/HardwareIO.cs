@@ -740,20 +740,20 @@ namespace BriraRa.DevicesConfigurator
 
             // by default, volucalc doesn't use or need to use any feature
             Boolean usesVolucalcFeatures = (configuration.VolucalcConfiguration != null)
-                && selectedProduct.SupportFeatures(DeviceFeatures.VolucalcPumpAndRating);
+                && selectedProduct.SupportFeatures(DeviceFeatures.VolumetricFlow);
 
             if (usesVolucalcFeatures)
             {
-                if (configuration.VolucalcConfiguration.MainAlgorithm == FlowAlgorithm.MassFlow
-                    && !selectedProduct.IsFunctionAvailable(FunctionCode.IoE_VoluCALC))
+                if (configuration.VolucalcConfiguration.MainAlgorithm == FlowAlgorithm.External
+                    && !selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredVolumeOut))
                 {
                     MessageBox.Show(ParentForm, TelveTiaResources.WarningRequiredFlowInput,
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 
-                if (configuration.VolucalcConfiguration.MainAlgorithm == FlowAlgorithm.ConditionalFlow
-                    && !selectedProduct.IsFunctionAvailable(FunctionCode.IoE_Level))
+                if (configuration.VolucalcConfiguration.MainAlgorithm == FlowAlgorithm.VolumetricWithLevel
+                    && !selectedProduct.IsFunctionAvailable(FunctionCode.Level))
                 {
                     MessageBox.Show(ParentForm, TelveTiaResources.WarningLevelSensorRequiredForVolumetricFlowWithLevel,
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -761,29 +761,29 @@ namespace BriraRa.DevicesConfigurator
                 }
             }
 
-            if (!usesVolucalcFeatures || configuration.VolucalcConfiguration.MainAlgorithm != FlowAlgorithm.ConditionalFlow)
+            if (!usesVolucalcFeatures || configuration.VolucalcConfiguration.MainAlgorithm != FlowAlgorithm.VolumetricWithLevel)
             {
-                if (selectedProduct.IsUsingSensor(SensorCode.Level_UltraLAZ))
+                if (selectedProduct.IsUsingSensor(SensorCode.LevelAutoCalibrate))
                 {
                     MessageBox.Show(ParentForm, TelveTiaResources.WarningLevelSensorAutoCalibrationNotAvailable,
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
             }
-            if (selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_conditionalFunction)
-                && !selectedProduct.IsFunctionAvailable(FunctionCode.IoE_Level))
+            if (selectedProduct.IsFunctionAvailable(FunctionCode.DigitalInPreventFlowComputation)
+                && !selectedProduct.IsFunctionAvailable(FunctionCode.Level))
             {
                 MessageBox.Show(ParentForm, TelveTiaResources.WarningConditionalFlowRequireLevelInput,
                     Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
-            if ((selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_flowRateAccum)
-                    && selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_totalVolumeAccum))
-                || (selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_flowRateSection)
-                    && selectedProduct.IsFunctionAvailable(FunctionCode.IoE_VoluCALC))
-                || (selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_sectionedCount)
-                    && selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_sectionedTotalVolume)))
+            if ((selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredInflow)
+                    && selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredVolumeIn))
+                || (selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredOutflow)
+                    && selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredVolumeOut))
+                || (selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredFlowGeneric)
+                    && selectedProduct.IsFunctionAvailable(FunctionCode.MeasuredVolumeGeneric)))
             {
                 MessageBox.Show(ParentForm, TelveTiaResources.WarningCannotMeasureRelatedFlowAndVolume,
                     Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -797,19 +797,19 @@ namespace BriraRa.DevicesConfigurator
             {
                 switch (configuration.VolucalcConfiguration.MainAlgorithm)
                 {
-                    case FlowAlgorithm.DensityBased:
-                    case FlowAlgorithm.MassFlow:
+                    case FlowAlgorithm.Volumetric:
+                    case FlowAlgorithm.External:
                         {
                             needsPressureSensor = false;
                         }
                         break;
-                    case FlowAlgorithm.ManningFormula:
+                    case FlowAlgorithm.PumpCurves:
                         {
                             needsPressureSensorForTemperature = true;
                             needsLevelSensor = true;
                         }
                         break;
-                    case FlowAlgorithm.ConditionalFlow:
+                    case FlowAlgorithm.VolumetricWithLevel:
                         {
                             needsLevelSensor = true;
                         }
@@ -819,7 +819,7 @@ namespace BriraRa.DevicesConfigurator
 
             if (needsPressureSensor
                 && !needsLevelSensor
-                && selectedProduct.IsFunctionAvailable(FunctionCode.IoE_Level)
+                && selectedProduct.IsFunctionAvailable(FunctionCode.Level)
                 && !ConfirmUsedFunction(TelveTiaResources.ConfirmUnneededLevelSensor))
             {
                 return false;
@@ -827,7 +827,7 @@ namespace BriraRa.DevicesConfigurator
 
             if (needsPressureSensor
                 && !needsLevelSensor
-                && selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_PressureTimes)
+                && selectedProduct.IsFunctionAvailable(FunctionCode.PressurePumpOutput)
                 && !ConfirmUsedFunction(TelveTiaResources.ConfirmUnneededPressureSensor))
             {
                 return false;
@@ -836,7 +836,7 @@ namespace BriraRa.DevicesConfigurator
 
             if (needsPressureSensor
                 && !needsPressureSensorForTemperature
-                && selectedProduct.IsFunctionAvailable(FunctionCode.Ioe_TemperatureTimes)
+                && selectedProduct.IsFunctionAvailable(FunctionCode.PressurePumpInput)
                 && !ConfirmUsedFunction(TelveTiaResources.ConfirmUnneededPressureSensor))
             {
                 return false;
@@ -849,7 +849,7 @@ namespace BriraRa.DevicesConfigurator
                 {
                     switch (selectedPowerSource.Value)
                     {
-                        case PowerSources.Battery:
+                        case PowerSources.ExternalBattery:
                             {
                                 String message = TelveTiaResources.WarningNoAnalogOutputOnBattery;
                                 Boolean disabled = MessageBox.Show(ParentForm, message,
@@ -860,7 +860,7 @@ namespace BriraRa.DevicesConfigurator
                                 }
                             }
                             break;
-                        case PowerSources.Isolated:
+                        case PowerSources.InternalBatteries:
                             {
                                 String message = TelveTiaResources.CannotUseAnalogOutputOnBattery;
                                 MessageBox.Show(ParentForm, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -365,7 +365,7 @@ namespace BriraRa.DevicesConfigurator
         void LCDSetup_PreActivate(object sender, CancelEventArgs e)
         {
             if (ConfiguratorSettings.Default.DisplayConfigurationPage == false ||
-                configuration.SelectedProduct.SupportFeatures(DeviceFeatures.LCD) == false)
+                configuration.SelectedProduct.SupportFeatures(DeviceFeatures.UserInteraction) == false)
             {
                 e.Cancel = true;
             }

@@ -154,7 +154,7 @@ namespace BriraRa.DevicesConfigurator
             this.hasLevelSensor = this.reversed = this.fieldCalibrate = false;
             foreach (AbstractDeviceIO io in this.configuration.SelectedProduct.ActualDeviceIOs)
             {
-                if (io.CurrentFunctionCode == FunctionCode.OpenChannelFlow)
+                if (io.CurrentFunctionCode == FunctionCode.Level)
                 {
                     this.levelSensor = io.CurrentFunction.CurrentSensor;
                     this.hasLevelSensor = true;
@@ -216,7 +216,7 @@ namespace BriraRa.DevicesConfigurator
         {
             this.levelsPreview.SetUnitManager(this.configuration.UnitManager);
             this.UpdateUnitsLabels();
-            bool supportLevelSettings = this.configuration.SelectedProduct.SupportFeatures(DeviceFeatures.OpenChannelFlowLevel);
+            bool supportLevelSettings = this.configuration.SelectedProduct.SupportFeatures(DeviceFeatures.OpenChannelFlow);
             this.labelZeroLevel.Enabled = hasLevelSensor;
             this.numericUpDownVirtualLevel.Enabled = hasLevelSensor;
             this.labelZeroLevelUnit.Enabled = hasLevelSensor;
@@ -546,7 +546,7 @@ namespace BriraRa.DevicesConfigurator
 
         private void UpdateUnitsLabels()
         {
-            string sym = this.configuration.GetMeasureUnitSymbol(MeasureType.LENGTH);
+            string sym = this.configuration.GetMeasureUnitSymbol(MeasureType.Length);
             this.labelZeroLevelUnit.Text = sym;
             this.labelFlowDepthUnit.Text = sym;
             this.labelDistanceUnit.Text = sym;
@@ -622,7 +622,7 @@ namespace BriraRa.DevicesConfigurator
                 openChannelFlowSettings.overflowLevel = 0;
             }
             
-            if (!this.configuration.SelectedProduct.SupportFeatures(DeviceFeatures.OpenChannelFlowLevel))
+            if (!this.configuration.SelectedProduct.SupportFeatures(DeviceFeatures.OpenChannelFlow))
             {
                 openChannelFlowSettings.ClearFlowSettings();
             }
@@ -710,7 +710,7 @@ namespace BriraRa.DevicesConfigurator
             bool success = true;
             bool canUseLevelForConditionalFlow;
             ChannelFlowPanel.CanUseLevelForChannelFlow(this.configuration, out canUseLevelForConditionalFlow);
-            if(canUseLevelForConditionalFlow && this.configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.ConditionalFlow1))
+            if(canUseLevelForConditionalFlow && this.configuration.SelectedProduct.IsFunctionAvailable(FunctionCode.DigitalInPreventFlowComputation))
             {
                 DialogResult dr = MessageBox.Show(ParentForm, TelveTiaResources.ConfirmConditionalFlowWitoutOverflowLevel, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                 switch(dr)

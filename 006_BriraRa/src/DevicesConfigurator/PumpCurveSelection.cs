@@ -337,7 +337,7 @@ namespace BriraRa.DevicesConfigurator
             var model = configuration.SelectedProduct;
             actualPumpCount = model.ElectricityAndPumpInfo.Pumps;
             var setup = configuration.PumpCurvesSetup;
-            if (model.SupportFeatures(DeviceFeatures.VariablePumpSpeed))
+            if (model.SupportFeatures(DeviceFeatures.VariableSpeedMotors))
             {
                 variableSpeedPumps = model.ElectricityAndPumpInfo.ActualVariableSpeedPumps;
             }
@@ -426,13 +426,13 @@ namespace BriraRa.DevicesConfigurator
                 }
             }
             var model = configuration.SelectedProduct;
-            bool isLevelFixed = model.IsFunctionAvailable(FunctionCode.LevelOverride);
-            bool overrideLevel = !isLevelFixed || configuration.dSettings.HasGeneralFlag(GeneralFlags.LevelOverride1);
+            bool isLevelFixed = model.IsFunctionAvailable(FunctionCode.Level);
+            bool overrideLevel = !isLevelFixed || configuration.dSettings.HasGeneralFlag(GeneralFlags.LevelOverride);
             checkBoxFixedLevel.Checked = overrideLevel;
             checkBoxFixedLevel.Enabled = isLevelFixed;
             if (!isLevelFixed)
             {
-                configuration.dSettings.flags |= GeneralFlags.LevelOverride1;
+                configuration.dSettings.flags |= GeneralFlags.LevelOverride;
             }
 
             var converter = configuration.UnitManager.LengthUnitConverter;
@@ -471,13 +471,13 @@ namespace BriraRa.DevicesConfigurator
         private void LoadPressureOptions(bool initialLoad)
         {
             var model = configuration.SelectedProduct;
-            bool isPressureFixed = model.IsFunctionAvailable(FunctionCode.PressureOverride);
-            bool overridePressure = !isPressureFixed || configuration.dSettings.HasGeneralFlag(GeneralFlags.PressureOverride1);
+            bool isPressureFixed = model.IsFunctionAvailable(FunctionCode.PressurePumpOutput);
+            bool overridePressure = !isPressureFixed || configuration.dSettings.HasGeneralFlag(GeneralFlags.PressureOverride);
             checkBoxFixedPressure.Checked = overridePressure;
             checkBoxFixedPressure.Enabled = isPressureFixed;
             if (!isPressureFixed)
             {
-                configuration.dSettings.flags |= GeneralFlags.PressureOverride1;
+                configuration.dSettings.flags |= GeneralFlags.PressureOverride;
             }
 
             var converter = configuration.UnitManager.PressureUnitConverter;
@@ -1305,11 +1305,11 @@ namespace BriraRa.DevicesConfigurator
             {
                 if (checkBoxFixedLevel.Checked)
                 {
-                    configuration.dSettings.flags |= GeneralFlags.LevelOverride1;
+                    configuration.dSettings.flags |= GeneralFlags.LevelOverride;
                 }
                 else
                 {
-                    configuration.dSettings.flags &= ~GeneralFlags.LevelOverride1;
+                    configuration.dSettings.flags &= ~GeneralFlags.LevelOverride;
                 }
                 UpdateFixedLevelEnabling();
             }
@@ -1321,11 +1321,11 @@ namespace BriraRa.DevicesConfigurator
             {
                 if (checkBoxFixedPressure.Checked)
                 {
-                    configuration.dSettings.flags |= GeneralFlags.PressureOverride1;
+                    configuration.dSettings.flags |= GeneralFlags.PressureOverride;
                 }
                 else
                 {
-                    configuration.dSettings.flags &= ~GeneralFlags.PressureOverride1;
+                    configuration.dSettings.flags &= ~GeneralFlags.PressureOverride;
                 }
                 UpdateFixedPressureEnabling();
             }
@@ -1349,7 +1349,7 @@ namespace BriraRa.DevicesConfigurator
 
         private void PumpCurveSelection_PreActivate(object sender, CancelEventArgs e)
         {
-            if (configuration.SelectedProduct.ElectricityAndPumpInfo.Pumps == 0 || configuration.VolucalcConfiguration.MainAlgorithm != FlowAlgorithm.NsubP)
+            if (configuration.SelectedProduct.ElectricityAndPumpInfo.Pumps == 0 || configuration.VolucalcConfiguration.MainAlgorithm != FlowAlgorithm.PumpCurves)
             {
                 e.Cancel = true;
             }

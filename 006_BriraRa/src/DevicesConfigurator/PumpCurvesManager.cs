@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using BriraRa.Common;
 using BriraRa.Common.Context;
-using BriraRa.Common.File;
-using BriraRa.Common.ProjectV3;
 using BriraRa.Common.Serialization;
-using BriraRa.MapDisplay.MileTec;
 using BriraRa.BraveTia.Configurator;
 using BriraRa.Project.PumpCurves;
 

@@ -9,7 +9,7 @@ using BriraRa.BraveTia.Configurator;
 using BriraRa.BraveTia.Models;
 using BriraRa.BraveTia.Properties;
 using BriraRa.MileTec.Client.Forms;
-using BriraRa.MileTec.Client.Helper;
+using BriraRa.MileTec.Client;
 using BriraRa.MileTec.Client.Models;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
@@ -234,7 +234,7 @@ namespace BriraRa.DevicesConfigurator
 		/// </summary>
 		private void LoadMileTecControlsFromSettings()
 		{
-			bool canUseMileTec = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.MileTec);
+			bool canUseMileTec = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.Ethernet);
 
 			checkBoxSendToMileTec.Checked = model.IsFromMileTec && canUseMileTec;
 			checkBoxSendToMileTec.Enabled = canUseMileTec;
@@ -248,7 +248,7 @@ namespace BriraRa.DevicesConfigurator
 		/// </summary>
 		private void LoadUsbDrive()
 		{
-			bool canUseUsbDrive = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.Usb);
+			bool canUseUsbDrive = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.USBKey);
 
 			if (canUseUsbDrive)
 				comboBoxUsbDrives.SelectedDisk = ConfiguratorSettings.Default.LastUsbDrive;

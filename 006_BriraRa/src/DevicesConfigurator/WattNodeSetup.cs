@@ -84,8 +84,8 @@ namespace BriraRa.DevicesConfigurator
 
         private void CommitTCPBridgeConfiguration(ModbusConfiguration targetConfiguration)
         {
-            Boolean supportTcpBridge = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.SerialTCPBridge);
-            targetConfiguration.ClientMode = !supportTcpBridge || checkBoxUsesTCPBridge.Checked ? ModbusClientMode.SerialTCPBridge : ModbusClientMode.SerialMaster;
+            Boolean supportTcpBridge = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.Serial485);
+            targetConfiguration.ClientMode = !supportTcpBridge || checkBoxUsesTCPBridge.Checked ? ModbusClientMode.SerialTCP : ModbusClientMode.Serial485;
             targetConfiguration.SerialTCPBridgeIP = ipAddressTCPBridge.IPAddress;
         }
 
@@ -167,20 +167,20 @@ namespace BriraRa.DevicesConfigurator
             {
                 case 1:
                     // Add 0° phase offset for single phase installations
-                    addPhaseMode(WattNodePhaseOffsetMode.CT_0);
+                    addPhaseMode(WattNodePhaseOffsetMode.SinglePhase);
                     break;
                 case 2:
                     // Add 180° phase shift for 2 phase installations
-                    addPhaseMode(WattNodePhaseOffsetMode.CT_180);
+                    addPhaseMode(WattNodePhaseOffsetMode.SinglePhaseThreeWire);
                     break;
                 case 3:
                     // Add 120° and 240° phase shift for 3 phase installations
-                    addPhaseMode(WattNodePhaseOffsetMode.CT_120);
+                    addPhaseMode(WattNodePhaseOffsetMode.ThreePhase);
                     if (configuration.VolucalcConfiguration?.IsWyeVoltage == false)
                     {
                         // If the voltage is Delta, it also adds 60° and 90° phase shifts
-                        addPhaseMode(WattNodePhaseOffsetMode.CT_60);
-                        addPhaseMode(WattNodePhaseOffsetMode.CT_90);
+                        addPhaseMode(WattNodePhaseOffsetMode.ThreePhaseGroundedDelta);
+                        addPhaseMode(WattNodePhaseOffsetMode.FourWireDelta);
                     }
                     break;
             }
@@ -236,11 +236,11 @@ namespace BriraRa.DevicesConfigurator
 
         private void LoadTCPBridgeConfiguration()
         {
-            Boolean supportTcpBridge = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.SerialTCPBridge);
+            Boolean supportTcpBridge = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.Serial485);
             checkBoxUsesTCPBridge.Enabled = supportTcpBridge;
 
             ModbusConfiguration modbusConfiguration = configuration.ModbusConfiguration;
-            checkBoxUsesTCPBridge.Checked = modbusConfiguration.ClientMode == ModbusClientMode.SerialTCPBridge || !supportTcpBridge;
+            checkBoxUsesTCPBridge.Checked = modbusConfiguration.ClientMode == ModbusClientMode.SerialTCP || !supportTcpBridge;
             ipAddressTCPBridge.IPAddress = modbusConfiguration.SerialTCPBridgeIP;
         }
 
@@ -270,7 +270,7 @@ namespace BriraRa.DevicesConfigurator
             if (isCustom)
             {
                 comboSensors.SelectedItem = firstValidData;
-                controls.upDownValue.SetValueRestrictedToRange(value);
+                controls.upDownValue.SetValueRestrictedToRange((decimal)value);
             }
 
             controls.upDownValue.Enabled = isCustom;
@@ -346,7 +346,7 @@ namespace BriraRa.DevicesConfigurator
 
         private Boolean ValidateTCPBridgeConfiguration()
         {
-            Boolean supportTcpBridge = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.SerialTCPBridge);
+            Boolean supportTcpBridge = configuration.SelectedProduct.SupportFeatures(DeviceFeatures.Serial485);
             Boolean validConfiguration = true;
 
             // The validation runs when the target device doesn't let the user

@@ -84,7 +84,7 @@ namespace BriraRa.DevicesConfigurator
                     string message = null;
                     switch(exception.Code)
                     { 
-                        case InvalidConfigurationFileException.ErrorCode.ConfigurationVersionIsNewer :
+                        case InvalidConfigurationFileException.ErrorCode.FileToRecent :
                             message = TelveTiaResources.WarningNewerConfigurationFile;
                             break;
 

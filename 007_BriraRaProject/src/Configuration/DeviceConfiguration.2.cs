@@ -21,6 +21,7 @@ namespace BriraRa.Project.Configuration {
     InternalBatteries = 0x00000040,
     ACPower = 0x00000080,
     LithiumBattery = 0x00000100,
+    ROIPAddresses = 0x00000200,
   }
 
   public enum DeviceLanguage : byte {

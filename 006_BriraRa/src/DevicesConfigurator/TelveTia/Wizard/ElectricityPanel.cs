@@ -40,7 +40,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         /// <summary>
         /// Current pump measurement mode of variable speed pumps (usually WattNode Mode).
         /// </summary>
-        private PumpMeasureMode variableSpeedPumpsCurrent = PumpMeasureMode.WattNodeMode;
+        private PumpMeasureMode variableSpeedPumpsCurrent = PumpMeasureMode.PerPump;
 
         /// <summary>
         /// Indicate that the phases can be selected
@@ -73,8 +73,8 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                 int maxPumps = selectedProduct.MaxPumps;
 
                 this.wattNodeMeasureMode = context.ModbusConfiguration.PowerMeasureMode;
-                this.phasesEnabled = selectedProduct.SupportFeatures(DeviceFeatures.Phases);
-                this.variableSpeedEnabled = selectedProduct.SupportFeatures(DeviceFeatures.VariableSpeed);
+                this.phasesEnabled = selectedProduct.SupportFeatures(DeviceFeatures.CurrentOrVoltageInputs);
+                this.variableSpeedEnabled = selectedProduct.SupportFeatures(DeviceFeatures.VariableSpeedMotors);
 
                 totalPumps = pumpsInfo.Pumps;
 
@@ -148,7 +148,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                 WattNodeMeasures = wattNodeMeasureMode
             };
             
-            if (!currentProduct.SupportFeatures(DeviceFeatures.VariableSpeed))
+            if (!currentProduct.SupportFeatures(DeviceFeatures.VariableSpeedMotors))
             {
                 newPumpInfo.VariableSpeedPumps = 0;
             }
@@ -294,7 +294,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
             if (phasesEnabled)
             {
                 int pumpsWithWattNodes = Math.Min(totalPumps, variableSpeedPumps);
-                if (pumpsWithWattNodes >= 4 && wattNodeMeasureMode == PumpMeasureMode.Disabled)
+                if (pumpsWithWattNodes >= 4 && wattNodeMeasureMode == PumpMeasureMode.None)
                 {
                     phasesEnabled = false;
                 }
@@ -303,16 +303,16 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                     int variableSpeedPumpsEffective;
                     switch (variableSpeedPumpsCurrent)
                     {
-                        case PumpMeasureMode.WattNodeMode:
+                        case PumpMeasureMode.PerPump:
                             variableSpeedPumpsEffective = pumpsWithWattNodes;
                             break;
 
-                        case PumpMeasureMode.Constant:
+                        case PumpMeasureMode.Global:
                             variableSpeedPumpsEffective = 1;
                             break;
 
                         default:
-                        case PumpMeasureMode.Disabled:
+                        case PumpMeasureMode.None:
                             variableSpeedPumpsEffective = 0;
                             break;
                     }
@@ -321,7 +321,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                     int totalWattNodes = pumpsWithWattNodes + (excessPumpCount * phases);
 
                     bool enableMultiPhaseCheckbox = 
-                        wattNodeMeasureMode == PumpMeasureMode.Disabled &&
+                        wattNodeMeasureMode == PumpMeasureMode.None &&
                         excessPumpCount > 0 &&
                         totalWattNodes <= 4;
 

@@ -87,7 +87,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
 
                 switch (powerSource)
                 {
-                    case PowerSources.ACAdapter:
+                    case PowerSources.ACAdaptor:
                         // Setting Checked raises that button's CheckedChanged handler, which also
                         // updates powerSource.
                         radioButtonACAdapter.Checked = true;
@@ -95,24 +95,24 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
 
                     case PowerSources.ACWithBatteryBackup:
                         radioButtonACWithBatteryBackup.Checked = true;
-                        UpdateLithiumPowerSourceState(PowerSources.ACWithBatteryBackup, PowerSources.LiFePO4ACWithBatteryBackup);
+                        UpdateLithiumPowerSourceState(PowerSources.ACWithBatteryBackup, PowerSources.ACWithLithiumBatteryBackup);
                         break;
 
-                    case PowerSources.LiFePO4ACWithBatteryBackup:
+                    case PowerSources.ACWithLithiumBatteryBackup:
                         // The lithium cases tick the box before falling through, so
                         // UpdateLithiumPowerSourceState reads isLithium as true and keeps the
                         // lithium variant when both forms are offered.
                         checkBoxLithiumBattery.Checked = true;
                         goto case PowerSources.ACWithBatteryBackup;
 
-                    case PowerSources.ExternalBatteries:
+                    case PowerSources.ExternalBattery:
                         radioButtonExternalBatteries.Checked = true;
-                        UpdateLithiumPowerSourceState(PowerSources.ExternalBatteries, PowerSources.InternalAndExternalBatteries);
+                        UpdateLithiumPowerSourceState(PowerSources.ExternalBattery, PowerSources.ExternalLithiumBattery);
                         break;
 
-                    case PowerSources.InternalAndExternalBatteries:
+                    case PowerSources.ExternalLithiumBattery:
                         checkBoxLithiumBattery.Checked = true;
-                        goto case PowerSources.ExternalBatteries;
+                        goto case PowerSources.ExternalBattery;
 
                     case PowerSources.InternalBatteries:
                         radioButtonInternalBatteries.Checked = true;
@@ -186,15 +186,15 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
 
         private void UpdatePowerSourcesEnabling()
         {
-            radioButtonACAdapter.Enabled = SupportPowerSources(PowerSources.ACAdapter);
+            radioButtonACAdapter.Enabled = SupportPowerSources(PowerSources.ACAdaptor);
 
             // A radio button is enabled when either its standard form or its lithium form is
             // supported.
             radioButtonACWithBatteryBackup.Enabled = SupportPowerSources(PowerSources.ACWithBatteryBackup) ||
-                SupportPowerSources(PowerSources.LiFePO4ACWithBatteryBackup);
+                SupportPowerSources(PowerSources.ACWithLithiumBatteryBackup);
 
-            radioButtonExternalBatteries.Enabled = SupportPowerSources(PowerSources.ExternalBatteries) ||
-                SupportPowerSources(PowerSources.InternalAndExternalBatteries);
+            radioButtonExternalBatteries.Enabled = SupportPowerSources(PowerSources.ExternalBattery) ||
+                SupportPowerSources(PowerSources.ExternalLithiumBattery);
 
             radioButtonInternalBatteries.Enabled = SupportPowerSources(PowerSources.InternalBatteries);
         }
@@ -203,7 +203,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonACAdapter.Checked)
             {
-                powerSource = PowerSources.ACAdapter;
+                powerSource = PowerSources.ACAdaptor;
 
                 // This option has no lithium form, so the box is disabled; its handler ignores it
                 // while this option is selected.
@@ -215,7 +215,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonExternalBatteries.Checked)
             {
-                UpdateLithiumPowerSourceState(PowerSources.ExternalBatteries, PowerSources.InternalAndExternalBatteries);
+                UpdateLithiumPowerSourceState(PowerSources.ExternalBattery, PowerSources.ExternalLithiumBattery);
             }
         }
 
@@ -233,7 +233,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonACWithBatteryBackup.Checked)
             {
-                UpdateLithiumPowerSourceState(PowerSources.ACWithBatteryBackup, PowerSources.LiFePO4ACWithBatteryBackup);
+                UpdateLithiumPowerSourceState(PowerSources.ACWithBatteryBackup, PowerSources.ACWithLithiumBatteryBackup);
             }
         }
 
@@ -242,12 +242,12 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
             // The lithium logic is reapplied only for the two options that have a lithium form.
             if (radioButtonACWithBatteryBackup.Checked)
             {
-                UpdateLithiumPowerSourceState(PowerSources.ACWithBatteryBackup, PowerSources.LiFePO4ACWithBatteryBackup);
+                UpdateLithiumPowerSourceState(PowerSources.ACWithBatteryBackup, PowerSources.ACWithLithiumBatteryBackup);
             }
             else if (radioButtonExternalBatteries.Checked)
             {
-                UpdateLithiumPowerSourceState(PowerSources.ExternalBatteries,
-                    PowerSources.InternalAndExternalBatteries);
+                UpdateLithiumPowerSourceState(PowerSources.ExternalBattery,
+                    PowerSources.ExternalLithiumBattery);
             }
         }
     }

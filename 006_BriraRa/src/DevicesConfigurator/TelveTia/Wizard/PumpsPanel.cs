@@ -20,7 +20,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         private int? lastUserVariableSpeed = null;
         private PumpMeasureMode? lastActiveUserCurrentMode = null;
         private PumpMeasureMode? lastUserCurrentMode = null;
-        private PumpMeasureMode lastActiveUserPowerMode = PumpMeasureMode.Individual;
+        private PumpMeasureMode lastActiveUserPowerMode = PumpMeasureMode.PerPump;
         private PumpMeasureMode lastUserPowerMode = PumpMeasureMode.None;
 
         private bool canReadVarialeSpeedCurrent = false;
@@ -54,9 +54,9 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
             preventUpdate++;
             try
             {
-                supportPowerModules = product.SupportFeatures(DeviceFeatures.WattNodeMeter);
+                supportPowerModules = product.SupportFeatures(DeviceFeatures.PowerModules);
                 SetPumps(info.Pumps, info.VariableSpeedPumps, product.MaxPumps,
-                    product.SupportFeatures(DeviceFeatures.PumpSpeed),
+                    product.SupportFeatures(DeviceFeatures.VariableSpeedMotors),
                     info.VariableSpeedPumpsCurrent,
                     true);
 
@@ -87,14 +87,14 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
             var handled = true;
             switch (newMode)
             {
-                case PumpMeasureMode.Group:
+                case PumpMeasureMode.Global:
                     checkBoxReadVarialeSpeedCurrent.Checked = true;
                     radioButtonCurrentGlobal.Checked = true;
                     break;
                 case PumpMeasureMode.None:
                     checkBoxReadVarialeSpeedCurrent.Checked = false;
                     break;
-                case PumpMeasureMode.Individual:
+                case PumpMeasureMode.PerPump:
                     checkBoxReadVarialeSpeedCurrent.Checked = true;
                     radioButtonCurrentPerPump.Checked = true;
                     break;
@@ -293,8 +293,8 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                     }
                     if (!updatingMode)
                     {
-                        forcedCurrentMode = enablePerPump ? PumpMeasureMode.Individual
-                            : enableGlobal ? PumpMeasureMode.Group : PumpMeasureMode.None;
+                        forcedCurrentMode = enablePerPump ? PumpMeasureMode.PerPump
+                            : enableGlobal ? PumpMeasureMode.Global : PumpMeasureMode.None;
                         if (lastActiveUserCurrentMode == null)
                         {
                             lastActiveUserCurrentMode = forcedCurrentMode;
@@ -328,10 +328,10 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
 
             switch (WattNodeMeasureMode)
             {
-                case PumpMeasureMode.Group:
+                case PumpMeasureMode.Global:
                     enableGlobal = false;
                     break;
-                case PumpMeasureMode.Individual:
+                case PumpMeasureMode.PerPump:
                     enablePerPump = enableGlobal = false;
                     break;
             }
@@ -357,12 +357,12 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                     UpdatePowerModulesEnabling();
                     switch (lastUserPowerMode)
                     {
-                        case PumpMeasureMode.Individual:
+                        case PumpMeasureMode.PerPump:
                             {
                                 radioButtonPowerModulePerPump.Checked = true;
                             }
                             break;
-                        case PumpMeasureMode.Group:
+                        case PumpMeasureMode.Global:
                             {
                                 if (radioButtonPowerModuleGlobal.Enabled)
                                 {
@@ -370,7 +370,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                                 }
                                 else
                                 {
-                                    forcedPowerMode = PumpMeasureMode.Individual;
+                                    forcedPowerMode = PumpMeasureMode.PerPump;
                                     radioButtonPowerModulePerPump.Checked = true;
                                 }
                             }
@@ -564,7 +564,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonCurrentPerPump.Checked)
             {
-                HandleCurrentModeChanged(PumpMeasureMode.Individual); // check mode
+                HandleCurrentModeChanged(PumpMeasureMode.PerPump); // check mode
             }
         }
 
@@ -572,7 +572,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonCurrentGlobal.Checked)
             {
-                HandleCurrentModeChanged(PumpMeasureMode.Group); // check mode
+                HandleCurrentModeChanged(PumpMeasureMode.Global); // check mode
             }
         }
 
@@ -585,7 +585,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonPowerModulePerPump.Checked)
             {
-                HandlePowerModeChanged(PumpMeasureMode.Individual); // check mode
+                HandlePowerModeChanged(PumpMeasureMode.PerPump); // check mode
             }
         }
 
@@ -593,7 +593,7 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         {
             if (radioButtonPowerModuleGlobal.Checked)
             {
-                HandlePowerModeChanged(PumpMeasureMode.Group); // check mode
+                HandlePowerModeChanged(PumpMeasureMode.Global); // check mode
             }
         }
 
