@@ -740,7 +740,7 @@ namespace BriraRa.DevicesConfigurator
 
             // by default, volucalc doesn't use or need to use any feature
             Boolean usesVolucalcFeatures = (configuration.VolucalcConfiguration != null)
-                && selectedProduct.SupportFeatures(DeviceFeatures.VolumetricFlow);
+                && selectedProduct.SupportFeatures(DeviceFeatures.LiftStationFlow);
 
             if (usesVolucalcFeatures)
             {
