@@ -5,6 +5,7 @@
  */
 using BriraRa.BraveTia.PumpCurvesUI;
 using BriraRa.BraveTia.Configurator;
+using BriraRa.Project.Configuration;
 
 namespace BriraRa.BraveTia
 {
@@ -14,14 +15,14 @@ namespace BriraRa.BraveTia
         {
             PumpCurvesSettings.Default.Save();
             TelveTiaSettings.Default.Save();
-            PumpCurvesSettings.Default.Save();
+            ConfiguratorSettings.Default.Save();
         }
 
         public static void UpgradeDefaultSettings()
         {
             PumpCurvesSettings.Default.Upgrade();
             TelveTiaSettings.Default.Upgrade();
-            PumpCurvesSettings.Default.Upgrade();
+            ConfiguratorSettings.Default.Upgrade();
         }
     }
 }
