@@ -113,7 +113,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Activation Activation { get; set; }
 		public ColumnStyle Style { get; set; }
 		public DefaultableBoolean TabStop { get; set; }
-		public Infragistics.Win.Appearance Appearance { get; set; }
+		public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
 		public IValueList ValueList { get; set; }
 		public bool DataChanged { get; internal set; }
 		public object OriginalValue { get; internal set; }

@@ -219,7 +219,7 @@ namespace Infragistics.Win.UltraWinGrid
 			else if (dataSource != null)
 			{
 				list = ListBindingHelper.GetList(dataSource, dataMember) as IList;
-				properties = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null);
+				properties = ListBindingHelper.GetListItemProperties(list);
 				var bindingList = list as IBindingList;
 				if (bindingList != null) bindingList.ListChanged += List_ListChanged;
 			}

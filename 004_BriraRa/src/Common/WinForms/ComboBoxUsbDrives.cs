@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
@@ -55,7 +56,7 @@ namespace BriraRa.Common.WinForms
             this.Items.Clear();
             var diskQuery = "SELECT Caption, DeviceID FROM Win32_DiskDrive WHERE InterfaceType='USB'";
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(diskQuery);
-            foreach (ManagementObject drive in searcher.Get())
+            foreach (ManagementObject drive in GetDrives(searcher))
             {
                 var partitionQuery = "ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + drive["DeviceID"] + "'} WHERE AssocClass = Win32_DiskDriveToDiskPartition";
                 var partitionSearcher = new ManagementObjectSearcher(partitionQuery);
@@ -72,6 +73,21 @@ namespace BriraRa.Common.WinForms
             }
 
             this.SelectedDisk = selectedDiskBackup;
+        }
+
+        /// <summary>
+        /// The USB disks WMI finds; none where WMI is not implemented (Mono).
+        /// </summary>
+        private static IEnumerable GetDrives(ManagementObjectSearcher searcher)
+        {
+            try
+            {
+                return searcher.Get();
+            }
+            catch (NotImplementedException)
+            {
+                return new object[0];
+            }
         }
 
         /// <summary>
