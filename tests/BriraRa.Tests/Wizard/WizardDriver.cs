@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BriraRa.DevicesConfigurator;
+using BriraRa.Project.Configuration;
+using BriraRa.Project.Products;
+using Wizard.UI;
+using Xunit;
+
+namespace BriraRa.Tests.Wizard
+{
+    /// <summary>
+    /// Shows the real wizard and drives it as a user would; a timer answers the modal windows it opens
+    /// (message boxes, file dialogs, the password form) and keeps what they said.
+    /// </summary>
+    internal sealed class WizardDriver : IDisposable
+    {
+        public readonly DeviceConfigurationWizard Wizard;
+        public readonly List<string> Messages = new List<string>();
+        /// <summary>Fills a modal window and returns the text of the button to click.</summary>
+        public Func<Form, string> Answer;
+        private readonly Timer timer = new Timer { Interval = 100 };
+
+        public WizardDriver(string fileToOpen = null, Func<Form, string> answer = null)
+        {
+            Answer = answer ?? (form => "OK");
+            new ConfiguratorAppContext(null);
+            Wizard = new DeviceConfigurationWizard(true, fileToOpen);
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).ToList())
+                {
+                    var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
+                    string button = Answer(form);
+                    All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                }
+            };
+            timer.Start();
+            Wizard.Show();
+        }
+
+        public WizardPage Page { get { return Wizard.ActivePage; } }
+
+        public static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => (c is T ? new[] { (T)c } : new T[0]).Concat(All<T>(c)));
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public T Get<T>(string name) where T : Control
+        {
+            return Find<T>(Page, name);
+        }
+
+        /// <summary>Types a path into an open file dialog; returns its Open button.</summary>
+        public static string Choose(Form fileDialog, string path)
+        {
+            All<ComboBox>(fileDialog).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            return "Open";
+        }
+
+        public void Next()
+        {
+            Wizard.PressButton(WizardButtons.Next);
+            Application.DoEvents();
+        }
+
+        /// <summary>Pumps messages until done (the welcome page opens files on a timer), for two seconds at most.</summary>
+        public void PumpUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        public void WaitFor<T>() where T : WizardPage
+        {
+            PumpUntil(() => Page is T);
+            Assert.IsType<T>(Page);
+        }
+
+        /// <summary>From the welcome page, chooses the product and serial number on the next page.</summary>
+        public void Identify(ProductId product, int serial)
+        {
+            Next();
+            var products = Get<ListView>("listViewProducts");
+            products.Items.Cast<ListViewItem>().Single(i => ((AbstractDevicesFeatures)i.Tag).ProductId == product).Selected = true;
+            Get<NumericUpDown>("numericUpDownSerial").Value = serial;
+            Next();
+        }
+
+        /// <summary>Presses Space on a link, as a user does to follow it from the keyboard.</summary>
+        public void Follow(string linkName)
+        {
+            var link = Get<LinkLabel>(linkName);
+            link.Focus();
+            Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
+            link.PreProcessMessage(ref key);
+            Application.DoEvents();
+        }
+
+        /// <summary>Chooses the folder with the page's Browse button and its folder dialog.</summary>
+        public void Browse(string folder)
+        {
+            Func<Form, string> answer = Answer;
+            Answer = form => Choose(form, Path.Combine(folder, "Folder"));
+            Get<Button>("buttonBrowse").PerformClick();
+            Answer = answer;
+        }
+
+        /// <summary>Goes on through the pages, with what each needs to go on, up to the page of type T.</summary>
+        public void NextUpTo<T>(string folder, Action<WizardPage> fill = null) where T : WizardPage
+        {
+            while (!(Page is T))
+            {
+                WizardPage page = Page;
+                if (page is LCDSetup && Get<ComboBox>("comboBoxTimeZone").SelectedItem == null)
+                {
+                    var zones = Get<ComboBox>("comboBoxTimeZone");
+                    zones.Focus();
+                    zones.SelectedItem = zones.Items.Cast<TimeZoneInfo>().First(z => z.BaseUtcOffset == TimeSpan.FromHours(1));
+                }
+                if (page is SelectFolder)
+                    Browse(folder);
+                if (fill != null)
+                    fill(page);
+                Next();
+                Assert.NotSame(page, Page);
+            }
+        }
+
+        /// <summary>Makes a new configuration for a product and saves it in the folder; returns its file.</summary>
+        public static string Create(ProductId product, int serial, string name, string folder, Action<WizardPage> fill = null)
+        {
+            using (var driver = new WizardDriver())
+            {
+                driver.Identify(product, serial);
+                driver.Get<TextBox>("textBoxDeviceName").Text = name;
+                driver.NextUpTo<CompletePage>(folder, fill);
+                driver.Wizard.PressButton(WizardButtons.Finish);
+                return Directory.GetFiles(folder).Single(f => f.Contains(serial.ToString()));
+            }
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        public static DeviceConfiguration Load(string fileName)
+        {
+            var configuration = new DeviceConfiguration();
+            DateTime? time;
+            bool unknownBlocks;
+            configuration.LoadSettings(fileName, true, out time, out unknownBlocks);
+            return configuration;
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            if (!Wizard.IsDisposed)
+                Wizard.Close();
+            Wizard.Dispose();
+        }
+    }
+}
