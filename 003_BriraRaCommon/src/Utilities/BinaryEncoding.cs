@@ -9,11 +9,7 @@ namespace BriraRa.Common.Utilities
 
 		public static int CountBitSet(ushort value)
 		{
-			int count = 0;
-			for (; value != 0; value &= (ushort)(value - 1)) {
-				++count;
-			}
-			return count;
+			return CountBitSet((uint)value);
 		}
 
 		public static int CountBitSet(byte value)

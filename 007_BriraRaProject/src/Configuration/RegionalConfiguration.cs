@@ -53,7 +53,8 @@ namespace BriraRa.Project.Configuration
             if (CurrentTimeZone == null)
             {
                 TimeSpan offset = TimeSpan.FromMinutes(data.utcOffsetInMinutes);
-                CurrentTimeZone = TimeZoneInfo.CreateCustomTimeZone(zoneId ?? offset.ToString(), offset, zoneId ?? offset.ToString(), zoneId ?? offset.ToString());
+                string name = zoneId ?? offset.ToString();
+                CurrentTimeZone = TimeZoneInfo.CreateCustomTimeZone(name, offset, name, name);
             }
         }
 
