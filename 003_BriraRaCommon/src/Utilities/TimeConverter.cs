@@ -3,13 +3,13 @@ using System;
 namespace BriraRa.Common.Utilities
 {
 	/// <summary>
-	/// Device times: seconds, or hundredths of a second, counted in UTC from 1 January 1970.
+	/// Device times: seconds, or hundredths of a second, counted in UTC from 1 January 1980.
 	/// </summary>
 	public static class TimeConverter
 	{
 		private const long TicksPerHundredth = TimeSpan.TicksPerMillisecond * 10;
 
-		private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		private static readonly DateTime Epoch = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
 		public static DateTime FromHundredths(long hundredths)
 		{
