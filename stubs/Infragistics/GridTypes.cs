@@ -142,6 +142,7 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private IValueList valueList;
 		private Type dataType;
+		private CheckState headerCheckedState;
 
 		public UltraGridColumn(string key) { Key = key; Header = new ColumnHeader(this); TabStop = true; }
 		public UltraGridColumn(string key, int id) : this(key) { }
@@ -214,9 +215,10 @@ namespace Infragistics.Win.UltraWinGrid
 			set { valueList = value; ValueListId = null; }
 		}
 
-		/// <summary>Whether all of the given rows have this column's cell set to true.</summary>
+		/// <summary>The header check box's own state when it is not synchronized, else whether all of the given rows have this column's cell set to true.</summary>
 		public CheckState GetHeaderCheckedState(RowsCollection rows)
 		{
+			if (Header.CheckBoxSynchronization == HeaderCheckBoxSynchronization.None) return headerCheckedState;
 			bool any = false, all = true;
 			foreach (UltraGridRow row in rows)
 			{
@@ -228,11 +230,15 @@ namespace Infragistics.Win.UltraWinGrid
 			return any ? (all ? CheckState.Checked : CheckState.Indeterminate) : CheckState.Unchecked;
 		}
 
-		public void SetHeaderCheckedState(RowsCollection rows, CheckState state) { SetHeaderCheckedState(rows, state == CheckState.Checked); }
-		public void SetHeaderCheckedState(RowsCollection rows, bool check)
+		public void SetHeaderCheckedState(RowsCollection rows, bool check) { SetHeaderCheckedState(rows, check ? CheckState.Checked : CheckState.Unchecked); }
+		/// <summary>Sets the header check box (and, when synchronized, the rows' cells); raises AfterHeaderCheckStateChanged when it changes.</summary>
+		public void SetHeaderCheckedState(RowsCollection rows, CheckState state)
 		{
-			foreach (UltraGridRow row in rows)
-				if (!row.IsAddRow) row.Cells[this].Value = check;
+			if (GetHeaderCheckedState(rows) == state) return;
+			if (Header.CheckBoxSynchronization == HeaderCheckBoxSynchronization.None) headerCheckedState = state;
+			else foreach (UltraGridRow row in rows)
+				if (!row.IsAddRow) row.Cells[this].Value = state == CheckState.Checked;
+			Band.Layout.Grid.OnAfterHeaderCheckStateChanged(this, rows);
 		}
 
 		public override string ToString() { return Key; }

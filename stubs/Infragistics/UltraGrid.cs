@@ -51,6 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellDoubleClick += View_CellDoubleClick;
 			view.CellClick += View_CellClick;
 			view.CellMouseEnter += View_CellMouseEnter;
+			view.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
 			view.CellPainting += View_CellPainting;
 			view.KeyDown += (s, e) => OnKeyDown(e);
 			view.KeyUp += (s, e) => OnKeyUp(e);
@@ -198,6 +199,11 @@ namespace Infragistics.Win.UltraWinGrid
 		protected virtual void OnAfterCellActivate(EventArgs e) { if (AfterCellActivate != null) AfterCellActivate(this, e); }
 		protected virtual void OnAfterEnterEditMode() { if (AfterEnterEditMode != null) AfterEnterEditMode(this, EventArgs.Empty); }
 		protected virtual void OnAfterExitEditMode() { if (AfterExitEditMode != null) AfterExitEditMode(this, EventArgs.Empty); }
+		internal void OnAfterHeaderCheckStateChanged(UltraGridColumn column, RowsCollection rows)
+		{
+			if (AfterHeaderCheckStateChanged != null) AfterHeaderCheckStateChanged(this, new AfterHeaderCheckStateChangedEventArgs(column, rows));
+			RefreshView();
+		}
 		#endregion
 
 		#region Data binding
@@ -507,7 +513,7 @@ namespace Infragistics.Win.UltraWinGrid
 				view.Columns.Clear();
 				foreach (var c in columns)
 				{
-					var vc = new DataGridViewTextBoxColumn { Name = c.Key, HeaderText = c.Header.Caption, Tag = c, SortMode = DataGridViewColumnSortMode.NotSortable };
+					var vc = new DataGridViewTextBoxColumn { Name = c.Key, HeaderText = HeaderCheckBoxText(c) + c.Header.Caption, Tag = c, SortMode = DataGridViewColumnSortMode.NotSortable };
 					if (c.Width > 0) vc.Width = c.Width;
 					vc.ReadOnly = c.CellActivation != Activation.AllowEdit || c.CellClickAction == CellClickAction.RowSelect
 						|| DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False;
@@ -646,6 +652,24 @@ namespace Infragistics.Win.UltraWinGrid
 			var cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell != null && MouseEnterElement != null)
 				MouseEnterElement(this, new UIElementEventArgs(new CellUIElement(cell, view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false)) { Control = this }));
+		}
+
+		/// <summary>A header check box is shown as [x], [ ] or [-] before the caption; a click on the header toggles it.</summary>
+		private static bool HasHeaderCheckBox(UltraGridColumn c)
+		{
+			var v = c.Header.CheckBoxVisibility;
+			return v == HeaderCheckBoxVisibility.Always || v == HeaderCheckBoxVisibility.WhenUsingCheckEditor && c.DataType == typeof(bool);
+		}
+
+		private string HeaderCheckBoxText(UltraGridColumn c)
+		{
+			return HasHeaderCheckBox(c) ? new[] { "[ ] ", "[x] ", "[-] " }[(int)c.GetHeaderCheckedState(Rows)] : string.Empty;
+		}
+
+		private void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			var column = (UltraGridColumn)view.Columns[e.ColumnIndex].Tag;
+			if (HasHeaderCheckBox(column)) column.SetHeaderCheckedState(Rows, column.GetHeaderCheckedState(Rows) != CheckState.Checked);
 		}
 
 		private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
