@@ -14,7 +14,7 @@ namespace BriraRa.Tests.Wizard
 {
     /// <summary>
     /// Shows the real wizard and drives it as a user would; a timer answers the modal windows it opens
-    /// (message boxes, file dialogs, the password form) and keeps what they said.
+    /// (message boxes, file dialogs, the password form; the innermost one first) and keeps what they said.
     /// </summary>
     internal sealed class WizardDriver : IDisposable
     {
@@ -31,12 +31,13 @@ namespace BriraRa.Tests.Wizard
             Wizard = new DeviceConfigurationWizard(true, fileToOpen);
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).Reverse().Take(1).ToList())
                 {
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
                     string button = Answer(form);
-                    All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                    // Clicked after the tick: Mono fires no tick while one runs, so a window the click opens is answered too.
+                    form.BeginInvoke((Action)All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick);
                 }
             };
             timer.Start();
