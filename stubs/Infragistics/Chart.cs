@@ -315,7 +315,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				var s = Chart.CompositeChart.Series.FromKey(key);
 				if (s != null && !Series.Contains(s)) Series.Add(s);
 			}
-			seriesList = null;
+			if (Series.Count == seriesList.Split('|').Length) seriesList = null;
 		}
 	}
 
@@ -444,7 +444,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 	public class TitleAppearance
 	{
-		public string Text { get; set; }
+		private string text;
+		/// <summary>The chart redrawn when the text changes, as the code sets its titles after changing the data.</summary>
+		internal Control Owner { get; set; }
+		public string Text { get { return text; } set { text = value; if (Owner != null) Owner.Invalidate(); } }
 		public Font Font { get; set; }
 		public Color FontColor { get; set; } = Color.Black;
 		public int Extent { get; set; } = 26;
@@ -530,7 +533,9 @@ namespace Infragistics.UltraChart
 		{
 			CompositeChart = new CompositeChartAppearance(this);
 			DoubleBuffered = true;
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			BackColor = Color.White;
+			TitleTop.Owner = TitleLeft.Owner = TitleRight.Owner = this;
 		}
 
 		public ChartType ChartType { get; set; }
@@ -586,7 +591,7 @@ namespace Infragistics.UltraChart
 
 		private Tuple<double, double> FullRangeOf(AxisItem axis)
 		{
-			if (axis.RangeType == AxisRangeType.Custom && axis.RangeMax > axis.RangeMin) return Tuple.Create(axis.RangeMin, axis.RangeMax);
+			if (axis.RangeType == AxisRangeType.Custom && axis.RangeMax != axis.RangeMin) return Tuple.Create(axis.RangeMin, axis.RangeMax);
 			var values = new List<double>();
 			foreach (var layer in CompositeChart.ChartLayers.Where(l => l.Visible))
 			{
@@ -633,7 +638,7 @@ namespace Infragistics.UltraChart
 				{
 					var plot = PlotRectangle(area);
 					g.DrawRectangle(Pens.Gray, plot);
-					foreach (var axis in area.Axes.Where(a => a.Visible && a.Labels.Visible))
+					foreach (var axis in area.Axes.Where(a => a.Visible && a.Labels.Visible && a.DataType != AxisDataType.String))
 					{
 						var r = RangeOf(axis);
 						for (int i = 0; i <= 5; i++)
@@ -644,12 +649,17 @@ namespace Infragistics.UltraChart
 								g.DrawString(text, font, Brushes.Black, plot.Left + plot.Width * i / 5f - 10, plot.Bottom + 2);
 							else if (axis.OrientationType == AxisNumber.Y_Axis)
 								g.DrawString(text, font, Brushes.Black, plot.Left - axis.Extent + 2, plot.Bottom - plot.Height * i / 5f - 6);
+							else if (axis.OrientationType == AxisNumber.Y2_Axis)
+								g.DrawString(text, font, Brushes.Black, plot.Right + 2, plot.Bottom - plot.Height * i / 5f - 6);
 						}
 					}
 				}
 				if (!string.IsNullOrEmpty(TitleTop.Text)) g.DrawString(TitleTop.Text, TitleTop.Font ?? font, Brushes.Black, 4, 4);
 				if (!string.IsNullOrEmpty(TitleBottom.Text) && TitleBottom.Visible) g.DrawString(TitleBottom.Text, font, Brushes.Black, Width / 2f, Height - 16);
+				if (!string.IsNullOrEmpty(TitleLeft.Text) && TitleLeft.Visible) g.DrawString(TitleLeft.Text, font, Brushes.Black, 2, 18);
+				if (!string.IsNullOrEmpty(TitleRight.Text) && TitleRight.Visible) g.DrawString(TitleRight.Text, font, Brushes.Black, Width - 2 - g.MeasureString(TitleRight.Text, font).Width, 18);
 			}
+			DrawStackColumns(g);
 			var colors = new[] { Color.Blue, Color.DarkRed, Color.DarkGreen, Color.DarkOrange, Color.Purple };
 			int n = 0;
 			foreach (var group in DrawnPoints().GroupBy(t => t.Item2))
@@ -662,6 +672,36 @@ namespace Infragistics.UltraChart
 				{
 					if (scatter != null && scatter.ConnectWithLines && points.Length > 1) g.DrawLines(pen, points);
 					foreach (var p in points) g.FillEllipse(new SolidBrush(color), p.X - 3, p.Y - 3, 6, 6);
+				}
+			}
+		}
+
+		/// <summary>The NumericSeries of stacked column layers, each as one column across the middle third of the plot, stacked from 0.</summary>
+		private void DrawStackColumns(Graphics g)
+		{
+			foreach (var layer in CompositeChart.ChartLayers.Where(l => l.Visible && l.ChartType == ChartType.StackColumnChart))
+			{
+				var grid = layer.ChartLayer.Grid;
+				if (!grid.ContainsKey("Y")) continue;
+				var y = (IAdvanceAxis)grid["Y"];
+				var plot = PlotRectangle(CompositeChart.ChartAreas.FromKey(layer.ChartAreaKey));
+				foreach (var s in layer.Series.OfType<NumericSeries>().Where(s => s.Visible))
+				{
+					double up = 0, down = 0;
+					for (int i = 0; i < s.Points.Count; i++)
+					{
+						double from = s.Points[i].Value > 0 ? up : down, to = from + s.Points[i].Value;
+						if (s.Points[i].Empty || to == from) continue;
+						if (to > from) up = to; else down = to;
+						float top = (float)y.Map(Math.Max(from, to)), bottom = (float)y.Map(Math.Min(from, to));
+						var pe = i < s.PEs.Count ? s.PEs[i] : new PaintElement { Fill = Color.Gray };
+						using (var brush = new SolidBrush(Color.FromArgb(pe.FillOpacity, pe.Fill)))
+						{
+							g.SetClip(plot);
+							g.FillRectangle(brush, plot.Left + plot.Width / 3f, Math.Min(top, bottom), plot.Width / 3f, Math.Abs(bottom - top));
+							g.ResetClip();
+						}
+					}
 				}
 			}
 		}

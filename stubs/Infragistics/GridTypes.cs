@@ -122,7 +122,11 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		internal ColumnHeader(UltraGridColumn column) { Column = column; VisiblePosition = -1; }
 		public UltraGridColumn Column { get; private set; }
-		public override string Caption { get { return base.Caption ?? Column.Key; } set { base.Caption = value; } }
+		public override string Caption
+		{
+			get { return base.Caption ?? Column.Key; }
+			set { base.Caption = value; if (Column.Band != null && Column.Band.Layout != null) Column.Band.Layout.Grid.RefreshView(); }
+		}
 		public HeaderCheckBoxVisibility CheckBoxVisibility { get; set; }
 		public HeaderCheckBoxSynchronization CheckBoxSynchronization { get; set; }
 		public HeaderCheckBoxAlignment CheckBoxAlignment { get; set; }

@@ -475,7 +475,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (index >= 0) return v;
 			}
 			if (string.IsNullOrEmpty(text)) return null;
-			var type = Nullable.GetUnderlyingType(cell.Column.DataType) ?? cell.Column.DataType;
+			var type = System.Nullable.GetUnderlyingType(cell.Column.DataType) ?? cell.Column.DataType;
 			if (type == typeof(string) || type == typeof(object)) return text;
 			try { return Convert.ChangeType(text, type, CultureInfo.CurrentCulture); }
 			catch (FormatException) { return cell.Value; }
