@@ -28,7 +28,8 @@ namespace BriraRa.Project.Flow
 			}
 
 			var aoverp = wettedArea / wettedPerimeter;
-			return wettedArea * Math.Pow(aoverp, 2d / 3) * slopeAndCoefficientFactor;
+			// Manning's formula gives m3/s; flows are estimated in l/s
+			return 1000d * wettedArea * Math.Pow(aoverp, 2d / 3) * slopeAndCoefficientFactor;
 		}
 
 		public override double? EstimateFlow(double flowDepth)

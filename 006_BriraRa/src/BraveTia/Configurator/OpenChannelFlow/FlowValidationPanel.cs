@@ -166,7 +166,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 			// 
 			this.labelFlowValue.Location = new System.Drawing.Point(100, 48);
 			this.labelFlowValue.Name = "labelFlowValue";
-			this.labelFlowValue.Size = new System.Drawing.Size(80, 13);
+			this.labelFlowValue.Size = new System.Drawing.Size(80, 15);
 			this.labelFlowValue.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// labelFlowUnit
