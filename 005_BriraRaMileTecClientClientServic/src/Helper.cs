@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using BriraRa.MileTec.Client.ClientService;
 using BriraRa.MileTec.Client.Forms;
@@ -153,13 +154,17 @@ namespace BriraRa.MileTec.Client
             var channel = (IClientChannel)service;
             try
             {
-                T result = operation(service);
+                // Mono's HTTP stack resumes on the caller's synchronization context: called from the UI thread,
+                // it would wait for itself until the timeout, so the call runs on the thread pool.
+                T result = Task.Run(() => operation(service)).GetAwaiter().GetResult();
                 channel.Close();
                 return result;
             }
             catch
             {
+                // Mono's aborted channel takes its factory's inner channel factory with it: a new factory next time.
                 channel.Abort();
+                CloseFactory();
                 throw;
             }
         }

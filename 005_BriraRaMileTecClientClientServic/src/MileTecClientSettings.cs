@@ -16,9 +16,10 @@ namespace BriraRa.MileTec.Client
         }
 
         /// <summary>
-        /// The web service used when the account names no server of its own.
+        /// The web service used when the account names no server of its own; of the application's
+        /// configuration, not saved with the user's settings (Mono would save its default as empty).
         /// </summary>
-        [UserScopedSetting]
+        [ApplicationScopedSetting]
         [DefaultSettingValue("http://127.0.0.1:8731/MileTec/ClientService.asmx")]
         public string DefaultServerAddress
         {

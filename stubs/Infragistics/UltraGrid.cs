@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (initCount > 0) return;
 			if (e.ListChangedType == ListChangedType.ItemChanged) RefreshView();
-			else Bind();
+			else { properties = ListBindingHelper.GetListItemProperties(list); Bind(); }
 		}
 
 		/// <summary>Makes band 0 hold a column for each field of the source (keeping those the designer set up), then the rows.</summary>
