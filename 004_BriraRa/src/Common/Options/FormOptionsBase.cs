@@ -23,7 +23,7 @@ namespace BriraRa.Common.Options
 		{
 			this.ultraTabControlMain = new UltraTabControl();
 			this.helpProvider = new HelpProvider();
-			var buttonOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
+			var buttonOK = new Button { Text = "OK" };
 			var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 			var panelButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(4) };
 			panelButtons.Controls.Add(buttonCancel);
@@ -124,10 +124,11 @@ namespace BriraRa.Common.Options
 				if (panel.IsModified)
 				{
 					EnsurePanelVisible(panel);
-					this.DialogResult = DialogResult.None;
 					return;
 				}
 			}
+			// set only here: under Mono a dialog result set by the button closes the dialog whatever the handler does
+			this.DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -49,7 +49,7 @@ namespace BriraRa.Common.WinForms
         {
             if (gridItem != null)
             {
-                if (gridItem.GridItemType == GridItemType.Property && gridItem.Expandable)
+                if (gridItem.GridItemType == GridItemType.Property && gridItem.Expandable && gridItem.Value != null)
                 {
                     var attributes = gridItem.Value.GetType().GetCustomAttributes(typeof(PropertyGridInitialExpandedAttribute), false);
                     if (attributes.Length > 0 && ((PropertyGridInitialExpandedAttribute)attributes[0]).InitialExpanded)
