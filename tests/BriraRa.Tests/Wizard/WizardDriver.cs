@@ -23,20 +23,27 @@ namespace BriraRa.Tests.Wizard
         /// <summary>Fills a modal window and returns the text of the button to click.</summary>
         public Func<Form, string> Answer;
         private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly HashSet<Form> answering = new HashSet<Form>();
 
-        public WizardDriver(string fileToOpen = null, Func<Form, string> answer = null)
+        /// <param name="appContext">The application context the wizard runs under (made before it); by default the program's.</param>
+        public WizardDriver(string fileToOpen = null, Func<Form, string> answer = null, ConfiguratorAppContext appContext = null)
         {
             Answer = answer ?? (form => "OK");
-            new ConfiguratorAppContext(null);
+            if (appContext == null)
+                new ConfiguratorAppContext(null);
             Wizard = new DeviceConfigurationWizard(true, fileToOpen);
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal && !answering.Contains(f)).ToList())
                 {
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                    string button = Answer(form);
-                    All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                    string answer = Answer(form);
+                    Button button = All<Button>(form).First(b => b.Text.Replace("&", "") == answer);
+                    // clicked after the tick (Mono's timer does not tick inside its own tick), so that a modal
+                    // window the click opens is answered in turn while this one waits
+                    answering.Add(form);
+                    form.BeginInvoke((Action)(() => { button.PerformClick(); answering.Remove(form); }));
                 }
             };
             timer.Start();
@@ -99,10 +106,15 @@ namespace BriraRa.Tests.Wizard
             Next();
         }
 
-        /// <summary>Presses Space on a link, as a user does to follow it from the keyboard.</summary>
+        /// <summary>Follows a link of the page, or else of the wizard (Options, Units, ...).</summary>
         public void Follow(string linkName)
         {
-            var link = Get<LinkLabel>(linkName);
+            Follow(Page.Controls.Find(linkName, true).Cast<LinkLabel>().SingleOrDefault() ?? Find<LinkLabel>(Wizard, linkName));
+        }
+
+        /// <summary>Presses Space on a link, as a user does to follow it from the keyboard.</summary>
+        public static void Follow(LinkLabel link)
+        {
             link.Focus();
             Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
             link.PreProcessMessage(ref key);
