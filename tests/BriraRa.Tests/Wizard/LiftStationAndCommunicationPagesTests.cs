@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator;
+using BriraRa.Common.Commands;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
@@ -266,6 +267,29 @@ namespace BriraRa.Tests.Wizard
                 Set<RadioButton>(page, "radioButtonCustomIPAddress", r => r.Checked = true);
                 Set<TextBox>(page, "ipAddressMain", t => t.Text = "192.168.1");
             }, "\"192.168.1\" is not a valid IP address.");
+        }
+
+        private class PrototypeContext : ConfiguratorAppContext
+        {
+            public PrototypeContext() : base(null) { }
+            public override bool IsCommandEnabled(CommandGroups group) { return group == CommandGroups.Prototype; }
+        }
+
+        [Fact]
+        public void TheElectricityOfASensorMaidIsSavedFromBehindThePrototypeCommand()
+        {
+            string folder = WizardDriver.NewFolder();
+            // the serial is confirmed by hand when no MileTec server validates it
+            using (var driver = new WizardDriver(null, form => "Yes", new PrototypeContext()))
+            {
+                driver.Identify(ProductId.SensorMaid, 247123);
+                driver.NextUpTo<ElectricityPage>(folder);
+                Set<NumericUpDown>(driver.Page, "numericUpDownVoltage", n => n.Value = 230);
+                driver.NextUpTo<CompletePage>(folder);
+                driver.Wizard.PressButton(WizardButtons.Finish);
+            }
+
+            Assert.Equal(230, WizardDriver.Load(Directory.GetFiles(folder).Single()).VolucalcConfiguration.AverageVoltage, 3);
         }
     }
 }
