@@ -1,7 +1,7 @@
 // Stand-in for the Infragistics library (not served by any registry): the grid control. It builds
 // its band, columns and rows from its DataSource (an UltraDataSource, a list or a BindingSource),
 // raises the row and cell events, keeps selection, active row and edit state, and shows its
-// visible rows and cells as text in a DataGridView.
+// visible rows and cells as text in a DataGridView; a list cell drops its value list down when clicked.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,6 +27,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridCell activeCell;
 		private int initCount, updateCount;
 		private bool syncing, initializingRow, layoutInitialized;
+		private ListBox dropDown;
+		private UltraGridCell droppedCell;
 
 		public UltraGrid()
 		{
@@ -636,6 +638,7 @@ namespace Infragistics.Win.UltraWinGrid
 			var cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
 			if (ClickCell != null) ClickCell(this, new CellEventArgs(cell));
+			DropDown(cell);
 			var editor = cell.Column.Editor as Infragistics.Win.FormattedLinkLabel.FormattedLinkEditor;
 			var match = System.Text.RegularExpressions.Regex.Match(Convert.ToString(cell.Value), "href=\"([^\"]*)\"");
 			if (editor != null && match.Success) editor.OnLinkClicked(new Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs(match.Groups[1].Value, cell));
@@ -661,6 +664,50 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 		#endregion
 
+		#region Drop-down lists
+		/// <summary>Shows the value list of a list cell under it, when BeforeCellListDropDown allows.</summary>
+		private void DropDown(UltraGridCell cell)
+		{
+			var valueList = cell.ValueListResolved as ValueList;
+			var style = cell.StyleResolved;
+			if (valueList == null || !cell.CanEnterEditMode || (style != ColumnStyle.DropDown && style != ColumnStyle.DropDownList && style != ColumnStyle.DropDownValidate)) return;
+			var e = new CancelableCellEventArgs(cell);
+			if (BeforeCellListDropDown != null) BeforeCellListDropDown(this, e);
+			if (e.Cancel) return;
+			if (dropDown == null)
+			{
+				dropDown = new ListBox { IntegralHeight = false, Visible = false };
+				dropDown.SelectedIndexChanged += DropDown_SelectedIndexChanged;
+				dropDown.Leave += (s, a) => dropDown.Hide();
+				Controls.Add(dropDown);
+			}
+			droppedCell = null;
+			dropDown.Items.Clear();
+			dropDown.Items.AddRange(valueList.ValueListItems.Select(i => (object)i.DisplayText).ToArray());
+			dropDown.SelectedIndex = valueList.SelectedItemIndex;
+			droppedCell = cell;
+			var r = view.GetCellDisplayRectangle(view.Columns[cell.Column.Key].Index, cell.Row.VisibleIndex, false);
+			int height = Math.Min(dropDown.ItemHeight * dropDown.Items.Count + 4, ClientSize.Height / 2);
+			dropDown.Bounds = new Rectangle(r.Left, r.Bottom + height <= ClientSize.Height ? r.Bottom : Math.Max(0, r.Top - height), r.Width, height);
+			dropDown.Show();
+			dropDown.BringToFront();
+			dropDown.Focus();
+		}
+
+		/// <summary>An item picked in the list: CellListSelect, then the cell takes the item's value.</summary>
+		private void DropDown_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			var cell = droppedCell;
+			if (cell == null) return;
+			droppedCell = null;
+			dropDown.Hide();
+			var valueList = (ValueList)cell.ValueListResolved;
+			valueList.SelectedItemIndex = dropDown.SelectedIndex;
+			if (CellListSelect != null) CellListSelect(this, new CellEventArgs(cell));
+			UpdateCell(cell, valueList.GetValue(valueList.SelectedItemIndex));
+		}
+		#endregion
+
 		#region Actions
 		/// <summary>Runs a keyboard action on the active row or cell.</summary>
 		public bool PerformAction(UltraGridAction action)
@@ -672,6 +719,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (activeCell == null || !activeCell.CanEnterEditMode) return false;
 				CellInEditMode = true;
 				OnAfterEnterEditMode();
+				if (action == UltraGridAction.EnterEditModeAndDropdown) DropDown(activeCell);
 				return true;
 			case UltraGridAction.ExitEditMode:
 				return ExitEditMode();

@@ -182,6 +182,8 @@ namespace Infragistics.Win
 
 	public class ValueListItemsCollection : KeyedList<ValueListItem>
 	{
+		/// <summary>Adds the item itself (Add(object) would wrap it in another item).</summary>
+		public new int Add(ValueListItem item) { return base.Add(item); }
 		public ValueListItem Add(object dataValue) { var i = new ValueListItem(dataValue); base.Add(i); return i; }
 		public ValueListItem Add(object dataValue, string displayText) { var i = new ValueListItem(dataValue, displayText); base.Add(i); return i; }
 		public ValueListItem Add(string key, object dataValue, string displayText) { var i = new ValueListItem(dataValue, displayText) { Key = key }; base.Add(i); return i; }
