@@ -736,7 +736,7 @@ namespace BriraRa.BraveTia.Configurator {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} to {1} {2}.
+        ///   Looks up a localized string similar to {0:N2} to {1:N2} {2}.
         /// </summary>
         internal static string CustomRangeValues {
             get {
@@ -745,7 +745,7 @@ namespace BriraRa.BraveTia.Configurator {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {1} to {0} {2}.
+        ///   Looks up a localized string similar to {1:N2} to {0:N2} {2}.
         /// </summary>
         internal static string CustomRangeValuesReversed {
             get {
@@ -754,7 +754,7 @@ namespace BriraRa.BraveTia.Configurator {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} {2} per pulse.
+        ///   Looks up a localized string similar to {1:N2} {2} per pulse.
         /// </summary>
         internal static string CustomValuePerPulse {
             get {
@@ -1213,7 +1213,7 @@ namespace BriraRa.BraveTia.Configurator {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Field calibrated: {0} to {1} {2}.
+        ///   Looks up a localized string similar to Field calibrated: {0:N2} to {1:N2} {2}.
         /// </summary>
         internal static string RangeFieldCalibrate {
             get {
