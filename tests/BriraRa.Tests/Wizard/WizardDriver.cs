@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
+using Infragistics.Win.UltraWinGrid;
 using Wizard.UI;
 using Xunit;
 
@@ -31,12 +32,15 @@ namespace BriraRa.Tests.Wizard
             Wizard = new DeviceConfigurationWizard(true, fileToOpen);
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).ToList())
+                // only the last modal window opened takes input
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).Reverse().Take(1).ToList())
                 {
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                    string button = Answer(form);
-                    All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                    string answer = Answer(form);
+                    Button button = All<Button>(form).First(b => b.Text.Replace("&", "") == answer);
+                    // clicked once the tick is over: the timer doesn't tick again within a tick, and the click may open a window
+                    form.BeginInvoke((Action)button.PerformClick);
                 }
             };
             timer.Start();
@@ -107,6 +111,22 @@ namespace BriraRa.Tests.Wizard
             Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
             link.PreProcessMessage(ref key);
             Application.DoEvents();
+        }
+
+        /// <summary>Clicks a cell of a grid (a link in it is followed, a list cell drops its list down).</summary>
+        public static void Click(UltraGrid grid, UltraGridRow row, string columnKey)
+        {
+            var view = All<DataGridView>(grid).Single();
+            var e = new DataGridViewCellEventArgs(view.Columns[columnKey].Index, row.VisibleIndex);
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+        }
+
+        /// <summary>Chooses an item in the drop-down list of a grid's list cell.</summary>
+        public static void Pick(UltraGrid grid, UltraGridRow row, string columnKey, string item)
+        {
+            Click(grid, row, columnKey);
+            var list = All<ListBox>(grid).Single(l => l.Visible);
+            list.SelectedIndex = list.Items.IndexOf(item);
         }
 
         /// <summary>Chooses the folder with the page's Browse button and its folder dialog.</summary>
