@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
+using Infragistics.Win.UltraWinGrid;
 using Wizard.UI;
 using Xunit;
 
@@ -119,6 +120,22 @@ namespace BriraRa.Tests.Wizard
             Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
             link.PreProcessMessage(ref key);
             Application.DoEvents();
+        }
+
+        /// <summary>Clicks a cell of a grid (a link in it is followed, a list cell drops its list down).</summary>
+        public static void Click(UltraGrid grid, UltraGridRow row, string columnKey)
+        {
+            var view = All<DataGridView>(grid).Single();
+            var e = new DataGridViewCellEventArgs(view.Columns[columnKey].Index, row.VisibleIndex);
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+        }
+
+        /// <summary>Chooses an item in the drop-down list of a grid's list cell.</summary>
+        public static void Pick(UltraGrid grid, UltraGridRow row, string columnKey, string item)
+        {
+            Click(grid, row, columnKey);
+            var list = All<ListBox>(grid).Single(l => l.Visible);
+            list.SelectedIndex = list.Items.IndexOf(item);
         }
 
         /// <summary>Chooses the folder with the page's Browse button and its folder dialog.</summary>
