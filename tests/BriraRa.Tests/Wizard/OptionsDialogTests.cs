@@ -180,14 +180,14 @@ namespace BriraRa.Tests.Wizard
                     driver.NextUpTo<HardwareIO>(null);
                     Func<string> levelRange = () => driver.Get<UltraGrid>("gridIO").Rows.Cast<UltraGridRow>()
                         .Single(row => row.Cells["Function"].Text == "<level>").Cells["Range"].Text;
-                    Assert.Equal("2 to 0.12 m", levelRange());
+                    Assert.Equal("2.00 to 0.12 m", levelRange());
 
                     string tab = Options(driver, "linkLabelUnits", null, form => WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelUnitedStates")));
                     driver.PumpUntil(() => levelRange().EndsWith(" ft"));
 
                     Assert.Equal("Units", tab);
                     Assert.Equal(LengthUnit.Feet, UnitsSettings.Default.UnitLength);
-                    Assert.Matches(@"^6\.56\d* to 0\.39\d* ft$", levelRange());
+                    Assert.Equal("6.56 to 0.39 ft", levelRange());
                 }
             }
             finally

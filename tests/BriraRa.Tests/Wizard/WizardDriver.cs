@@ -103,7 +103,9 @@ namespace BriraRa.Tests.Wizard
             Next();
             var products = Get<ListView>("listViewProducts");
             products.Items.Cast<ListViewItem>().Single(i => ((AbstractDevicesFeatures)i.Tag).ProductId == product).Selected = true;
-            Get<NumericUpDown>("numericUpDownSerial").Value = serial;
+            var serialBox = Get<NumericUpDown>("numericUpDownSerial");
+            serialBox.Focus();
+            serialBox.Value = serial;
             Next();
         }
 
