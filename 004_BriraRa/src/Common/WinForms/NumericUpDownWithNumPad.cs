@@ -58,6 +58,7 @@ namespace BriraRa.Common.WinForms
         #region Fields
         private TextBox internalTextBox;
         private string decimalSeparator;
+        private bool valueChanged;
         #endregion
 
         #region Constructors
@@ -121,6 +122,22 @@ namespace BriraRa.Common.WinForms
 
             // let the base class manage it
             return base.ProcessKeyPreview(ref m);
+        }
+
+        /// <summary>
+        /// An emptied box (no value) stays empty until its value changes, as under .NET (Mono writes the old value back).
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            if (Text.Length > 0 || valueChanged)
+                base.UpdateEditText();
+            valueChanged = false;
+        }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            valueChanged = true;
+            base.OnValueChanged(e);
         }
 
         /// <summary>

@@ -438,12 +438,15 @@ namespace BriraRa.Controls.Station
 
 		private void numericUpDownA_Validated(object sender, EventArgs e)
 		{
-            CurrentData.DimensionMeasurementA = GetMeasure(this.numericUpDownA);
+			// Mono validates every control when the wizard closes, also on a page never shown (no data).
+			if (CurrentData != null)
+				CurrentData.DimensionMeasurementA = GetMeasure(this.numericUpDownA);
 		}
 
 		private void numericUpDownB_Validated(object sender, EventArgs e)
 		{
-			CurrentData.DimensionMeasurementB = GetMeasure(this.numericUpDownB);
+			if (CurrentData != null)
+				CurrentData.DimensionMeasurementB = GetMeasure(this.numericUpDownB);
 		}
 
 		private void labelGeometry_Click(object sender, EventArgs e)
