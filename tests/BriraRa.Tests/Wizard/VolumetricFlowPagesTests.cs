@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator;
+using BriraRa.BraveTia.Configurator.Alarms;
 using BriraRa.BraveTia.Configurator.VolumetricFlow;
 using BriraRa.Common.Commands;
 using BriraRa.Controls.Grid;
@@ -40,10 +41,8 @@ namespace BriraRa.Tests.Wizard
         private static DeviceConfiguration Save(ProductId product, Action<WizardDriver> fill, params CommandGroups[] commands)
         {
             string folder = WizardDriver.NewFolder();
-            using (var driver = new WizardDriver())
+            using (var driver = new WizardDriver(null, form => Reply(form, true), commands.Length > 0 ? new CommandsContext(commands) : null))
             {
-                if (commands.Length > 0)
-                    new CommandsContext(commands);
                 driver.Identify(product, product == ProductId.VolucalcRT ? 156123 : 155123);
                 driver.NextUpTo<CompletePage>(folder, page => fill(driver));
                 driver.Wizard.PressButton(WizardButtons.Finish);
@@ -52,7 +51,7 @@ namespace BriraRa.Tests.Wizard
         }
 
         /// <summary>What the volumetric pages need to go on: a 3 m x 2 m well and the level of each state of the operating mode.</summary>
-        private static void FillWell(WizardDriver driver)
+        private static void FillWell(WizardDriver driver, double step = 0.5)
         {
             if (driver.Page is WellDimensionsPage && driver.Get<NumericUpDown>("numericUpDownA").Value == 0)
             {
@@ -62,7 +61,7 @@ namespace BriraRa.Tests.Wizard
             }
             if (driver.Page is OperatingModeLevels)
                 foreach (UltraGridRow row in driver.Get<Grid>("gridLevels").Rows.Where(r => r.Cells["Measure"].Value == null))
-                    SetCell(row, "Measure", 0.5 * int.Parse(row.Cells["State"].Text.Substring(1)));
+                    SetCell(row, "Measure", step * int.Parse(row.Cells["State"].Text.Substring(1)));
         }
 
         /// <summary>Types a number in a box, as a user does (the box is left when the next control or button takes the focus).</summary>
@@ -87,6 +86,54 @@ namespace BriraRa.Tests.Wizard
         {
             row.Cells[column].Value = value;
             row.Update();
+        }
+
+        /// <summary>Answers a message box Yes (or No), or OK where it asks nothing.</summary>
+        private static string Reply(Form form, bool yes)
+        {
+            return !WizardDriver.All<Button>(form).Any(b => b.Text == "Yes") ? "OK" : yes ? "Yes" : "No";
+        }
+
+        private static void Click(Grid grid, UltraGridRow row)
+        {
+            grid.Selected.Rows.Clear();
+            row.Selected = true;
+            grid.ActiveRow = row;
+        }
+
+        /// <summary>Clicks a button of the page that opens a dialog, and fills the dialog with <paramref name="fill"/> (which returns the button to close it).</summary>
+        private static void Edit(WizardDriver driver, string button, Func<Form, string> fill)
+        {
+            Func<Form, string> answer = driver.Answer;
+            driver.Answer = form => form is FormVolumeFormula || form is FormOperationLevelEditor ? fill(form) : answer(form);
+            driver.Get<Button>(button).PerformClick();
+            driver.Answer = answer;
+        }
+
+        /// <summary>Fills FormVolumeFormula: the level the formula starts from, then A, B, C and D of V = Ah³ + Bh² + Ch + D.</summary>
+        private static Func<Form, string> Formula(params double[] levelAndParameters)
+        {
+            return form =>
+            {
+                string[] boxes = { "numericUpDownFromLevel", "numericUpDownA", "numericUpDownB", "numericUpDownC", "numericUpDownD" };
+                for (int i = 0; i < boxes.Length; i++)
+                    Type(WizardDriver.Find<NumericUpDown>(form, boxes[i]), levelAndParameters[i]);
+                return "OK";
+            };
+        }
+
+        /// <summary>Fills FormOperationLevelEditor: the state's level, its running pumps and the states it comes from.</summary>
+        private static Func<Form, string> State(double level, int runningPumps, params string[] comingFrom)
+        {
+            return form =>
+            {
+                Type(WizardDriver.Find<NumericUpDown>(form, "numericUpDownMeasure"), level);
+                WizardDriver.Find<NumericUpDown>(form, "numericUpDownRunningPumps").Value = runningPumps;
+                WizardDriver.Find<RadioButton>(form, "radioButtonSpecifiedStates").Checked = true;
+                foreach (CheckBox box in WizardDriver.All<CheckBox>(form).Where(b => b.Name.StartsWith("checkBoxState")))
+                    box.Checked = comingFrom.Contains(box.Text);
+                return "OK";
+            };
         }
 
         [Fact]
@@ -152,9 +199,8 @@ namespace BriraRa.Tests.Wizard
         [Fact]
         public void WellDimensionsPageRefusesAWellWithoutDimensionsAndAPipeWithoutHeight()
         {
-            using (var driver = new WizardDriver())
+            using (var driver = new WizardDriver(null, null, new CommandsContext(new[] { CommandGroups.PowerUserMode })))
             {
-                new CommandsContext(new[] { CommandGroups.PowerUserMode });
                 driver.Identify(ProductId.VolucalcHybrid, 155123);
                 driver.NextUpTo<WellDimensionsPage>(WizardDriver.NewFolder());
                 Choose(driver.Get<ComboBox>("comboBoxGeometry"), "Cylinder");
@@ -166,6 +212,128 @@ namespace BriraRa.Tests.Wizard
                 Assert.IsType<WellDimensionsPage>(driver.Page);
                 Assert.Equal(new[] { "The well dimensions must be greater than zero.", "The height of the input pipe must be entered." }, driver.Messages);
             }
+        }
+
+        [Fact]
+        public void TwoVolumeFormulasAddedAndOneChangedAreSaved()
+        {
+            List<string> messages = null;
+            DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
+            {
+                if (driver.Page is WellDimensionsPage)
+                    Choose(driver.Get<ComboBox>("comboBoxGeometry"), "Formulas");
+                if (driver.Page is WellVolumeFormulaPage)
+                {
+                    driver.Get<RadioButton>("radioButtonCumulative").Checked = true;
+                    Edit(driver, "buttonAdd", Formula(0, 0, 0, 1000, 0));
+                    Edit(driver, "buttonAdd", Formula(2, 0, 0, 1500, -1000));
+                    var grid = driver.Get<Grid>("gridGeometryFormulas");
+                    Click(grid, grid.Rows.Single(r => (double)r.Cells["FromLevel"].Value == 2));
+                    Edit(driver, "buttonModify", Formula(2, 0, 0, 1200, -400));
+                }
+                if (driver.Page is OperatingModeLevels)
+                {
+                    Choose(driver.Get<ComboBox>("comboBoxMeasurementMode"), "Volume from the bottom");
+                    FillWell(driver, 500);
+                }
+                if (driver.Page is AlarmsPage)
+                    messages = driver.Messages.ToList();
+            });
+
+            Assert.Equal(new[] { "FormVolumeFormula", "FormVolumeFormula", "FormVolumeFormula" }, messages);
+            var formulas = saved.VolucalcConfiguration.VolumeFormulas.Entries.OrderBy(f => f.FromLevel).ToList();
+            Assert.Equal(new double?[] { 0, 2 }, formulas.Select(f => f.FromLevel));
+            Assert.Equal(new double?[] { 0, 1000, 0 }, new[] { formulas[0].B, formulas[0].C, formulas[0].D });
+            Assert.Equal(new double?[] { 0, 1200, -400 }, new[] { formulas[1].B, formulas[1].C, formulas[1].D });
+        }
+
+        [Fact]
+        public void OperatingModeStatesAddedChangedAndDeletedThroughTheEditorAreSaved()
+        {
+            List<string> messages = null;
+            DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
+            {
+                FillWell(driver);
+                if (driver.Page is AlarmsPage)
+                    messages = driver.Messages.ToList();
+                if (!(driver.Page is OperatingModeLevels)) return;
+                var grid = driver.Get<Grid>("gridLevels");
+                driver.Follow("linkLabelCustomize");
+                Edit(driver, "buttonAdd", State(1.2, 1, "L3"));
+                Click(grid, Row(grid, "State", "L4"));
+                Edit(driver, "buttonDuplicate", State(1.3, 1, "L3"));
+                Click(grid, Row(grid, "State", "L5"));
+                driver.Get<Button>("buttonDelete").PerformClick();
+                Click(grid, Row(grid, "State", "L2"));
+                Edit(driver, "buttonModify", form => { Type(WizardDriver.Find<NumericUpDown>(form, "numericUpDownMeasure"), 0.8); return "OK"; });
+            });
+
+            LiftStationOperatingMode mode = saved.VolucalcConfiguration.OperationMode;
+            Assert.Equal(LiftStationOperatingModeId.Custom, mode.Id);
+            Assert.Equal(new[] { "FormOperationLevelEditor", "FormOperationLevelEditor", "Do you want to delete state S5?", "FormOperationLevelEditor" }, messages);
+            Assert.Equal(LevelStates.All, mode.Entries.Single(e => e.State == LevelStates.S1).ComingFrom);
+            Assert.Equal(new[] { "S1:0.5", "S2:0.8", "S3:1.5", "S4:1.2" }, mode.Entries.Select(e => e.State + ":" + Math.Round(e.Measure.Value, 3)).OrderBy(x => x));
+            OperatingModeEntry added = mode.Entries.Single(e => e.State == LevelStates.S4);
+            Assert.Equal(1, added.RunningPumpsCount);
+            Assert.Equal(LevelStates.S3, added.ComingFrom);
+        }
+
+        [Fact]
+        public void AStateInConflictWithAnotherIsFoundByThePagesCheck()
+        {
+            using (var driver = new WizardDriver(null, form => form is FormOperationLevelEditor ? State(1.2, 1, "L1")(form) : Reply(form, false)))
+            {
+                driver.Identify(ProductId.VolucalcHybrid, 155123);
+                driver.NextUpTo<OperatingModeLevels>(WizardDriver.NewFolder(), page => FillWell(driver));
+                FillWell(driver);
+                driver.Follow("linkLabelCustomize");
+                driver.Get<Button>("buttonAdd").PerformClick();
+                driver.Follow("linkLabelValidate");
+                driver.Next();
+
+                Assert.IsType<OperatingModeLevels>(driver.Page);
+                Assert.Equal(3, driver.Messages.Count);
+                Assert.All(driver.Messages.Skip(1), m => Assert.Contains("from S1 to S2, S4, with 1 running pump(s)", m));
+                Assert.EndsWith("Do you want to continue anyway?", driver.Messages[2]);
+            }
+        }
+
+        [Fact]
+        public void TheStateEditorRefusesAStateWithoutLevel()
+        {
+            int editorShown = 0;
+            using (var driver = new WizardDriver(null, form => form is FormOperationLevelEditor && editorShown++ > 0 ? "Cancel" : "OK"))
+            {
+                driver.Identify(ProductId.VolucalcHybrid, 155123);
+                driver.NextUpTo<OperatingModeLevels>(WizardDriver.NewFolder(), page => FillWell(driver));
+                driver.Follow("linkLabelCustomize");
+                driver.Get<Button>("buttonAdd").PerformClick();
+
+                Assert.Equal(new[] { "FormOperationLevelEditor", "A measure must be entered for this state.", "FormOperationLevelEditor" }, driver.Messages);
+                Assert.Equal(3, driver.Get<Grid>("gridLevels").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void AnAdvancedTechnicianOptionChangedBehindTheDebugCommandIsSaved()
+        {
+            DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
+            {
+                FillWell(driver);
+                if (!(driver.Page is AdvancedTechnicianOptionsPage)) return;
+                var grid = driver.Get<PropertyGrid>("propertyGridOptions");
+                object options = grid.SelectedObject;
+                TypeDescriptor.GetProperties(options)["AbsoluteMaxInflow"].SetValue(options, 5000f);
+                TypeDescriptor.GetProperties(options)["AbsoluteMaxOutflow"].SetValue(options, 7000f);
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.PropertyDescriptor.Name == "AbsoluteMaxOutflow");
+                grid.ContextMenuStrip.Items["resetToolStripMenuItem"].PerformClick();
+            }, CommandGroups.Debug);
+
+            Assert.Equal(5000f, saved.TechnicianOptions.AbsoluteMaxInflow);
+            Assert.Equal(100000f, saved.TechnicianOptions.AbsoluteMaxOutflow);
         }
     }
 }

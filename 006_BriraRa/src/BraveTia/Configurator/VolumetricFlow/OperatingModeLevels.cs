@@ -360,7 +360,8 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                         var extractMask = entry.ComingFrom & sourceMask;
                         var moveMask = (LevelStates)(ushort)(((ushort)entry.ComingFrom) >> 1);
                         moveMask &= ~sourceMask;
-                        entry.ComingFrom = moveMask | extractMask;
+                        if (entry.ComingFrom != LevelStates.All)
+                            entry.ComingFrom = moveMask | extractMask;
 
                         if ((ushort)entry.State > (ushort)mask)
                             entry.State = (LevelStates)(ushort)(((ushort)entry.State) >> 1);
