@@ -310,12 +310,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		internal void ResolveSeries()
 		{
 			if (Chart == null || string.IsNullOrEmpty(seriesList)) return;
+			bool resolved = true; // else kept for EndInit, the designer adding the series after the layers
 			foreach (var key in seriesList.Split('|'))
 			{
 				var s = Chart.CompositeChart.Series.FromKey(key);
 				if (s != null && !Series.Contains(s)) Series.Add(s);
+				resolved &= s != null;
 			}
-			seriesList = null;
+			if (resolved) seriesList = null;
 		}
 	}
 
@@ -540,7 +542,7 @@ namespace Infragistics.UltraChart
 		public ColorModelAppearance ColorModel { get; } = new ColorModelAppearance();
 		public EffectsAppearance Effects { get; } = new EffectsAppearance();
 		public TitleAppearance TitleTop { get; } = new TitleAppearance { Visible = true };
-		public TitleAppearance TitleBottom { get; } = new TitleAppearance();
+		public TitleAppearance TitleBottom { get; } = new TitleAppearance { Visible = true };
 		public TitleAppearance TitleLeft { get; } = new TitleAppearance();
 		public TitleAppearance TitleRight { get; } = new TitleAppearance();
 		public TooltipsAppearance Tooltips { get; } = new TooltipsAppearance();
@@ -617,7 +619,7 @@ namespace Infragistics.UltraChart
 
 		internal Primitive HitTest(Point point)
 		{
-			foreach (var t in DrawnPoints())
+			foreach (var t in DrawnPoints().Reverse()) // the point drawn last is on top
 				if (Math.Abs(t.Item4.X - point.X) <= 6 && Math.Abs(t.Item4.Y - point.Y) <= 6) return new DataPoint(t.Item3);
 			return null;
 		}
@@ -649,6 +651,13 @@ namespace Infragistics.UltraChart
 				}
 				if (!string.IsNullOrEmpty(TitleTop.Text)) g.DrawString(TitleTop.Text, TitleTop.Font ?? font, Brushes.Black, 4, 4);
 				if (!string.IsNullOrEmpty(TitleBottom.Text) && TitleBottom.Visible) g.DrawString(TitleBottom.Text, font, Brushes.Black, Width / 2f, Height - 16);
+				if (!string.IsNullOrEmpty(TitleLeft.Text) && TitleLeft.Visible)
+				{
+					g.TranslateTransform(2, Height / 2f);
+					g.RotateTransform(-90);
+					g.DrawString(TitleLeft.Text, font, Brushes.Black, 0, 0);
+					g.ResetTransform();
+				}
 			}
 			var colors = new[] { Color.Blue, Color.DarkRed, Color.DarkGreen, Color.DarkOrange, Color.Purple };
 			int n = 0;
@@ -661,7 +670,8 @@ namespace Infragistics.UltraChart
 				using (var pen = new Pen(color, 2))
 				{
 					if (scatter != null && scatter.ConnectWithLines && points.Length > 1) g.DrawLines(pen, points);
-					foreach (var p in points) g.FillEllipse(new SolidBrush(color), p.X - 3, p.Y - 3, 6, 6);
+					if (scatter == null || scatter.Icon != SymbolIcon.None)
+						foreach (var p in points) g.FillEllipse(new SolidBrush(color), p.X - 3, p.Y - 3, 6, 6);
 				}
 			}
 		}

@@ -73,6 +73,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		{
 			values[columnIndex] = value;
 			Source.OnCellDataUpdated(new CellDataUpdatedEventArgs(this, Band.Columns[columnIndex], value));
+			Source.OnRowChanged(this); // the grid shows the new value
 		}
 
 		internal void EndEdit() { Source.OnRowEndEdit(new RowEndEditEventArgs(this)); }
