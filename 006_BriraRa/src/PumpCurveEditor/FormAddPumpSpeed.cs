@@ -77,7 +77,7 @@ namespace BriraRa.PumpCurveEditor
 			}
 			else if (IsExistingSpeed((double)numericUpDownSpeed.Value))
 			{
-				message = PumpCurvesResources.StringSpeedAlreadyUsed;
+				message = string.Format(PumpCurvesResources.StringSpeedAlreadyUsed, numericUpDownSpeed.Value);
 			}
 			if (message != null)
 			{

@@ -76,8 +76,10 @@ namespace BriraRa.PumpCurveEditor
 			setup.DisplayCurveSegmentsPoints = checkBoxCurvePoints.Checked;
 			setup.GenerateCurveFromHead = checkBoxGraphFromHead.Checked;
 			setup.ReferenceCurve = checkBoxReference.Checked;
-			// The "as" cast yields null when nothing is selected.
-			setup.SelectedCurveMethodData = comboBoxMethod.SelectedItem as PumpCurveMethodData;
+			// The items are the methods of the setup before its cloning: the clone's own method of
+			// the same kind is selected, or none when nothing is selected.
+			var selected = comboBoxMethod.SelectedItem as PumpCurveMethodData;
+			setup.SelectedCurveMethod = selected != null ? selected.Method : PumpCurveMethod.None;
 		}
 
 		private void FormAdvancedPumpCurveSetup_Load(object sender, EventArgs e)

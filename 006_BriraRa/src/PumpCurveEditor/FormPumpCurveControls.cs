@@ -1063,6 +1063,10 @@ namespace BriraRa.PumpCurveEditor
 					editDataPointTool.OnDragMove -= this.editDataPointTool_OnDragMove;
 				}
 				this.RemoveChartEventHandlers();
+				if (formViewer != null)
+				{
+					formViewer.Dispose(); // owned forms are not disposed with their owner under Mono
+				}
 				this.unitManager.OnUnitChanged -= this.unitManager_OnUnitChanged;
 				if (components != null)
 				{

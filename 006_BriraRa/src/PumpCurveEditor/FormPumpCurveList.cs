@@ -176,8 +176,9 @@ namespace BriraRa.PumpCurveEditor
                 if (value != this.directory)
                 {
                     // Resetting actualDirectory drops any default that was applied earlier, and a
-                    // null value falls back to the default again on next read.
+                    // null value falls back to the default again on next read; the manager follows.
                     this.actualDirectory = this.directory = value;
+                    this.manager = null;
                     if (this.displayed)
                     {
                         // UpdatePumpCurveList throws while a load is still running, so setting a
@@ -209,8 +210,7 @@ namespace BriraRa.PumpCurveEditor
         {
             get
             {
-                // Built from ActualDirectory the first time it is needed; later changes to
-                // Directory do not replace it.
+                // Built from ActualDirectory the first time it is needed after Directory is set.
                 if (this.manager == null)
                 {
                     this.manager = new PumpCurvesManager(ActualDirectory);
@@ -502,6 +502,7 @@ namespace BriraRa.PumpCurveEditor
             // From now on, changes to Directory trigger an immediate reload.
             this.displayed = true;
             this.ultraDataSourceCurve.Rows.Clear();
+            this.files.Clear();
             this.UpdateEnabling();
 
             this.progressBarLoadFiles.Visible = true;
@@ -713,6 +714,14 @@ namespace BriraRa.PumpCurveEditor
         #region Others event handling
         private void linkLabelFolder_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            using (var dialog = new BrowseForFolderDialog())
+            {
+                dialog.Folder = this.ActualDirectory;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.Directory = dialog.Folder;
+                }
+            }
         }
 
         private void FormPumpCurveList_FormClosing(object sender, FormClosingEventArgs e)
