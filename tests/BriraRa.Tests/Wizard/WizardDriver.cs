@@ -23,6 +23,7 @@ namespace BriraRa.Tests.Wizard
         /// <summary>Fills a modal window and returns the text of the button to click.</summary>
         public Func<Form, string> Answer;
         private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly HashSet<Form> answering = new HashSet<Form>();
 
         public WizardDriver(string fileToOpen = null, Func<Form, string> answer = null)
         {
@@ -31,12 +32,18 @@ namespace BriraRa.Tests.Wizard
             Wizard = new DeviceConfigurationWizard(true, fileToOpen);
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal).ToList())
+                // Answered out of the tick, so that the windows an answer opens get their own answers.
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal && !answering.Contains(f)).ToList())
                 {
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                    string button = Answer(form);
-                    All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                    answering.Add(form);
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        string button = Answer(form);
+                        All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                        answering.Remove(form);
+                    }));
                 }
             };
             timer.Start();

@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BriraRa.DevicesConfigurator;
+using BriraRa.DevicesConfigurator.TelveTia.Wizard;
+using BriraRa.Project.Configuration;
+using BriraRa.Project.Products;
+using BriraRa.Project.PumpCurves;
+using BriraRa.PumpCurveEditor;
+using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.Win.UltraWinChart;
+using Infragistics.Win.UltraWinGrid;
+using Wizard.UI;
+using Xunit;
+
+namespace BriraRa.Tests.Wizard
+{
+    /// <summary>
+    /// PumpCurveSelection of a VolucalcVS, whose curve files are in PumpCurvesManager.DefaultDirectory. The tests
+    /// go from GeneralInfo to the page and from the page to SelectFolder with the wizard's own SetActivePage.
+    /// </summary>
+    public class PumpCurvesTests : IDisposable
+    {
+        private const int pumpCurveSelectionIndex = 11; // after the 7 first pages, LiftStationMainPage, WattNodeSetup, HardwareIO and CombinationsFlowsPage
+        private readonly string folder = WizardDriver.NewFolder();
+        private readonly string curve = "Curve " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string renamed;
+
+        public PumpCurvesTests()
+        {
+            new ConfiguratorAppContext(null); // the curves folder is the application's
+            renamed = curve + " B";
+        }
+
+        public void Dispose()
+        {
+            File.Delete(CurveFile(curve));
+            File.Delete(CurveFile(renamed));
+        }
+
+        private static string CurveFile(string name)
+        {
+            return Path.Combine(PumpCurvesManager.DefaultDirectory, name + PumpCurvesManager.FileExtension);
+        }
+
+        private static void SaveCurve(string name, double head, string directory = null)
+        {
+            var points = new[] { 0, 50, 100 }.Select(flow => new PumpCurvePoint { Flow = flow, Head = head - flow * flow / 500 });
+            var manager = new PumpCurvesManager(directory ?? PumpCurvesManager.DefaultDirectory);
+            manager.CurrentSetup = new PumpCurveSetup { Name = name, ImpellerSize = 0.3 };
+            manager.CurrentCurves = new List<PumpCurveSpeedPoints> { new PumpCurveSpeedPoints { Speed = 1000, Points = points.ToList() } };
+            manager.SaveCurrentCurve();
+        }
+
+        private static PumpCurveFileContent LoadCurve(string name)
+        {
+            PumpCurveFileContent content;
+            new PumpCurvesManager(PumpCurvesManager.DefaultDirectory).LoadFromFile(CurveFile(name), out content);
+            return content;
+        }
+
+        /// <summary>Answers a message with Yes where it asks, else OK.</summary>
+        private static string Yes(Form form)
+        {
+            return WizardDriver.All<Button>(form).Any(b => b.Text == "Yes") ? "Yes" : "OK";
+        }
+
+        /// <summary>Shows the page and waits for its curves; chooses <paramref name="name"/> for the first pump.</summary>
+        private static void ToPumpCurves(WizardDriver driver, string name = null)
+        {
+            driver.Wizard.SetActivePage(pumpCurveSelectionIndex);
+            var combo = driver.Get<ComboBox>("comboBoxPumpCurve1");
+            driver.PumpUntil(() => combo.Items.Count > 0);
+            if (name != null)
+                combo.SelectedItem = combo.Items.Cast<object>().Single(i => i.ToString() == name);
+        }
+
+        /// <summary>Leaves the page (it stores its choices on leaving), goes to SelectFolder and saves.</summary>
+        private string Save(WizardDriver driver)
+        {
+            driver.Get<LinkLabel>("linkLabelManagePumpCurves").Focus();
+            WizardDriver.Find<Button>(driver.Wizard, "nextButton").Focus();
+            driver.Wizard.SetActivePage(driver.Wizard.PageCount - 2);
+            driver.NextUpTo<CompletePage>(folder);
+            driver.Wizard.PressButton(WizardButtons.Finish);
+            return Directory.GetFiles(folder).Single();
+        }
+
+        private static void Click(LinkLabel link)
+        {
+            link.Focus();
+            Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
+            link.PreProcessMessage(ref key);
+        }
+
+        private static void Click(Form form, string button)
+        {
+            WizardDriver.Find<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>The editor's chart, once the editor has shown it with its curves.</summary>
+        private static UltraChart Chart(WizardDriver driver, Form editor)
+        {
+            driver.PumpUntil(() => WizardDriver.Find<ComboBox>(editor, "comboBoxPumpSpeed").Items.Count > 0);
+            return editor.OwnedForms.OfType<FormPumpCurveViewer>().Single().Chart;
+        }
+
+        private static XYSeries Series(UltraChart chart, int layer)
+        {
+            return (XYSeries)chart.CompositeChart.ChartLayers[layer].Series[0];
+        }
+
+        /// <summary>Where the chart draws a flow and head.</summary>
+        private static Point At(UltraChart chart, double flow, double head)
+        {
+            var grid = chart.CompositeChart.ChartLayers[2].ChartLayer.Grid;
+            return new Point((int)((IAdvanceAxis)grid["X"]).Map(flow), (int)((IAdvanceAxis)grid["Y"]).Map(head));
+        }
+
+        private static void Mouse(Control control, string what, Point at, int clicks = 1)
+        {
+            control.GetType().GetMethod("OnMouse" + what, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, at.X, at.Y, 0) });
+        }
+
+        private static void AddPoints(UltraChart chart, params double[] flowsAndHeads)
+        {
+            for (int i = 0; i < flowsAndHeads.Length; i += 2)
+                Mouse(chart, "DoubleClick", At(chart, flowsAndHeads[i], flowsAndHeads[i + 1]), 2);
+        }
+
+        /// <summary>Chooses the curve, opens FormPumpCurveList on it and does <paramref name="manage"/> there.</summary>
+        private static void Manage(WizardDriver driver, string name, Action<Form> manage)
+        {
+            ToPumpCurves(driver, name);
+            Func<Form, string> answer = driver.Answer;
+            driver.Answer = form =>
+            {
+                if (!(form is FormPumpCurveList))
+                    return answer(form);
+                driver.PumpUntil(() => !WizardDriver.Find<ProgressBar>(form, "progressBarLoadFiles").Visible);
+                manage(form);
+                return "Close";
+            };
+            Click(driver.Get<LinkLabel>("linkLabelManagePumpCurves"));
+            driver.PumpUntil(() => driver.Get<ComboBox>("comboBoxPumpCurve1").Items.Count > 0);
+            driver.Answer = answer;
+        }
+
+        private static string[] Curves(WizardDriver driver)
+        {
+            return driver.Get<ComboBox>("comboBoxPumpCurve1").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+        }
+
+        [Fact]
+        public void ACurveCreatedWithTwoSpeedsIsChosenForThePumpsAndSavedWithTheConfiguration()
+        {
+            string fileName;
+            int estimated = 0;
+            using (var driver = new WizardDriver())
+            {
+                driver.Answer = form =>
+                {
+                    if (form is FormPumpCurveSetup)
+                    {
+                        WizardDriver.Find<TextBox>(form, "textBoxPumpName").Text = curve;
+                        WizardDriver.Find<NumericUpDown>(form, "numericUpDownImpellerSize").Value = 0.3m;
+                        Click(WizardDriver.Find<LinkLabel>(form, "linkLabelAdvancedSetup"));
+                    }
+                    if (form is FormAdvancedPumpCurveSetup)
+                    {
+                        var methods = WizardDriver.Find<ComboBox>(form, "comboBoxMethod");
+                        methods.SelectedItem = methods.Items.Cast<PumpCurveMethodData>().Single(m => m.Method == PumpCurveMethod.QuadraticCurve);
+                    }
+                    if (form is FormAddPumpSpeed)
+                        WizardDriver.Find<NumericUpDown>(form, "numericUpDownSpeed").Value = 1500;
+                    if (form is FormPumpCurveControls)
+                    {
+                        UltraChart chart = Chart(driver, form);
+                        AddPoints(chart, 0, 40, 50, 32, 100, 10);
+                        Click(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
+                        AddPoints(chart, 0, 60, 60, 50, 120, 20);
+                        estimated = Series(chart, 1).Points.Count;
+                    }
+                    return "OK";
+                };
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.Wizard.SetActivePage(pumpCurveSelectionIndex);
+
+                Click(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
+
+                Assert.NotEqual(0, estimated);
+                Assert.Equal(curve, driver.Get<ComboBox>("comboBoxPumpCurve1").Text);
+                Assert.Equal(new[] { 1000.0, 1500.0 }, LoadCurve(curve).Curves.Select(c => c.Speed));
+                fileName = Save(driver);
+            }
+
+            PumpCurvesSetup.FileNameAndContent saved = WizardDriver.Load(fileName).PumpCurvesSetup.GetPumpSetup(2);
+            Assert.Equal(curve, saved.Content.Setup.Name);
+            Assert.Equal(PumpCurveMethod.QuadraticCurve, saved.Content.Setup.SelectedCurveMethod);
+            Assert.Equal(new[] { 1000.0, 1500.0 }, saved.Content.Curves.Select(c => c.Speed));
+            Assert.Equal(new[] { 3, 3 }, saved.Content.Curves.Select(c => c.Points.Count));
+            Assert.Equal(32, saved.Content.Curves[0].Points[1].Head, 0);
+        }
+
+        [Fact]
+        public void ACurveIsRenamedThenDeletedInTheCurveList()
+        {
+            SaveCurve(curve, 40);
+            using (var driver = new WizardDriver(null, Yes))
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.Answer = form =>
+                {
+                    if (form is FormRenamePumpCurve)
+                        WizardDriver.Find<TextBox>(form, "textBoxName").Text = renamed;
+                    return Yes(form);
+                };
+
+                Manage(driver, curve, list => Click(list, "buttonRename"));
+
+                Assert.False(File.Exists(CurveFile(curve)));
+                Assert.Equal(renamed, LoadCurve(renamed).Setup.Name);
+                Assert.Equal(renamed, driver.Get<ComboBox>("comboBoxPumpCurve1").Text);
+
+                Manage(driver, renamed, list => Click(list, "buttonDelete"));
+
+                Assert.Contains("Delete curve '" + renamed + "'?", driver.Messages);
+                Assert.False(File.Exists(CurveFile(renamed)));
+                Assert.DoesNotContain(renamed, Curves(driver));
+            }
+        }
+
+        [Fact]
+        public void TheCurveListShowsTheCurvesOfTheFolderChosenThere()
+        {
+            string other = WizardDriver.NewFolder();
+            SaveCurve(curve, 40, other);
+            var shown = new List<string>();
+            using (var driver = new WizardDriver(null, form => WizardDriver.Choose(form, Path.Combine(other, "Folder"))))
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+
+                Manage(driver, null, list =>
+                {
+                    Click(WizardDriver.Find<LinkLabel>(list, "linkLabelFolder"));
+                    driver.PumpUntil(() => !WizardDriver.Find<ProgressBar>(list, "progressBarLoadFiles").Visible);
+                    shown.AddRange(WizardDriver.Find<UltraGrid>(list, "ultraGridCurves").Rows.Cast<UltraGridRow>().Select(r => r.Cells[0].Value.ToString()));
+                });
+            }
+
+            Assert.Equal(new[] { curve }, shown);
+        }
+
+        [Fact]
+        public void APointMovedWithTheEditorsToolGivesANewEstimate()
+        {
+            SaveCurve(curve, 40);
+            double headBefore = 0, headAfter = 0, estimateAfter = 0;
+            using (var driver = new WizardDriver(null, Yes))
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.Answer = form =>
+                {
+                    if (!(form is FormPumpCurveControls))
+                        return Yes(form);
+                    UltraChart chart = Chart(driver, form);
+                    XYDataPoint point = Series(chart, 2).Points[1];
+                    headBefore = point.ValueY;
+                    Mouse(chart, "Down", At(chart, point.ValueX, point.ValueY));
+                    Mouse(chart, "Move", At(chart, point.ValueX, point.ValueY + 10));
+                    Mouse(chart, "Up", At(chart, point.ValueX, point.ValueY));
+                    headAfter = (double)WizardDriver.Find<NumericUpDown>(form, "numericUpDownPointHead").Value;
+                    estimateAfter = Series(chart, 1).Points.OrderBy(p => Math.Abs(p.ValueX - point.ValueX)).First().ValueY;
+                    return "OK";
+                };
+
+                Manage(driver, curve, list => Click(list, "buttonModify"));
+            }
+
+            Assert.Equal(headBefore + 10, headAfter, 0);
+            Assert.Equal(headAfter, estimateAfter, 0);
+            Assert.Equal(headAfter, LoadCurve(curve).Curves[0].Points[1].Head, 1);
+        }
+
+        [Fact]
+        public void AFileChangedSinceTheConfigurationWasSavedIsResolvedUnderANewName()
+        {
+            SaveCurve(curve, 40);
+            var configuration = new DeviceConfiguration { Serial = 159123, DeviceName = "North" };
+            configuration.SetSelectedProduct(ProductId.VolucalcVS, true);
+            configuration.VolucalcConfiguration.MainAlgorithm = FlowAlgorithm.PumpCurves;
+            configuration.VolucalcConfiguration.TotalPumps = 2;
+            configuration.PumpCurvesSetup = new PumpCurvesSetup(new PumpCurvesSetup.FileNameAndContent { FileName = CurveFile(curve), Content = LoadCurve(curve) }, 2);
+            string fileName = Path.Combine(folder, "VS159123.mlcfg");
+            configuration.SaveSettings(fileName);
+            SaveCurve(curve, 45);
+
+            using (var driver = new WizardDriver(fileName, form =>
+            {
+                if (form is FormResolveCurveConflict)
+                {
+                    WizardDriver.Find<RadioButton>(form, "radioButtonRenameFile").Checked = true;
+                    WizardDriver.Find<TextBox>(form, "textBoxNewCurveName").Text = renamed;
+                }
+                return Yes(form);
+            }))
+            {
+                driver.WaitFor<GeneralInfo>();
+                ToPumpCurves(driver);
+
+                Assert.Contains("FormResolveCurveConflict", driver.Messages);
+                Assert.Equal(renamed, driver.Get<ComboBox>("comboBoxPumpCurve1").Text);
+                Save(driver);
+            }
+
+            Assert.Equal(renamed, WizardDriver.Load(fileName).PumpCurvesSetup.GetPumpSetup(1).Content.Setup.Name);
+            Assert.Equal(40, LoadCurve(renamed).Curves[0].Points[0].Head);
+            Assert.Equal(45, LoadCurve(curve).Curves[0].Points[0].Head);
+        }
+
+        [Fact]
+        public void ASpeedAlreadyOnTheCurveIsRefusedByFormAddPumpSpeed()
+        {
+            int speeds = 0, answers = 0;
+            using (var driver = new WizardDriver())
+            {
+                driver.Answer = form =>
+                {
+                    if (form is FormPumpCurveSetup)
+                    {
+                        WizardDriver.Find<TextBox>(form, "textBoxPumpName").Text = curve;
+                        WizardDriver.Find<NumericUpDown>(form, "numericUpDownImpellerSize").Value = 0.3m;
+                    }
+                    if (form is FormAddPumpSpeed)
+                    {
+                        WizardDriver.Find<NumericUpDown>(form, "numericUpDownSpeed").Value = 1000;
+                        return answers++ == 0 ? "OK" : "Cancel";
+                    }
+                    if (form is FormPumpCurveControls)
+                    {
+                        Chart(driver, form);
+                        Click(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
+                        speeds = WizardDriver.Find<ComboBox>(form, "comboBoxPumpSpeed").Items.Count;
+                        return "Cancel";
+                    }
+                    return "OK";
+                };
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.Wizard.SetActivePage(pumpCurveSelectionIndex);
+
+                Click(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
+
+                Assert.Contains("Speed 1000 is already defined.", driver.Messages);
+                Assert.Equal(1, speeds);
+                Assert.Equal(-1, driver.Get<ComboBox>("comboBoxPumpCurve1").SelectedIndex);
+            }
+        }
+    }
+}
