@@ -35,16 +35,19 @@ namespace BriraRa.Tests.Wizard
             Wizard = new DeviceConfigurationWizard(true, fileToOpen);
             timer.Tick += (sender, e) =>
             {
+                // Answered out of the tick (Mono's timer does not tick inside its own tick), so that the windows an
+                // answer opens get their own answers while this one waits.
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Wizard && f.Visible && f.Modal && !answering.Contains(f)).Reverse().Take(1).ToList())
                 {
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                    string answer = Answer(form);
-                    Button button = All<Button>(form).First(b => b.Text.Replace("&", "") == answer);
-                    // clicked after the tick (Mono's timer does not tick inside its own tick), so that a modal
-                    // window the click opens is answered in turn while this one waits
                     answering.Add(form);
-                    form.BeginInvoke((Action)(() => { button.PerformClick(); answering.Remove(form); }));
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        string button = Answer(form);
+                        All<Button>(form).First(b => b.Text.Replace("&", "") == button).PerformClick();
+                        answering.Remove(form);
+                    }));
                 }
             };
             timer.Start();
