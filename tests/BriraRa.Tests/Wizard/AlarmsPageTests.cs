@@ -46,12 +46,6 @@ namespace BriraRa.Tests.Wizard
             fileName = file.FileName;
         }
 
-        private class DebugContext : ConfiguratorAppContext
-        {
-            public DebugContext() : base(null) { }
-            public override bool IsCommandEnabled(CommandGroups group) { return group == CommandGroups.Debug; }
-        }
-
         internal static string Yes(Form form)
         {
             return WizardDriver.All<Button>(form).Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK";
@@ -258,7 +252,7 @@ namespace BriraRa.Tests.Wizard
             int rows;
             using (var driver = new WizardDriver(fileName, Yes))
             {
-                new DebugContext();
+                new CommandsContext(CommandGroups.Debug);
                 driver.WaitFor<GeneralInfo>();
                 driver.NextUpTo<AlarmsPage>(null);
 

@@ -269,18 +269,12 @@ namespace BriraRa.Tests.Wizard
             }, "\"192.168.1\" is not a valid IP address.");
         }
 
-        private class PrototypeContext : ConfiguratorAppContext
-        {
-            public PrototypeContext() : base(null) { }
-            public override bool IsCommandEnabled(CommandGroups group) { return group == CommandGroups.Prototype; }
-        }
-
         [Fact]
         public void TheElectricityOfASensorMaidIsSavedFromBehindThePrototypeCommand()
         {
             string folder = WizardDriver.NewFolder();
             // the serial is confirmed by hand when no MileTec server validates it
-            using (var driver = new WizardDriver(null, form => "Yes", new PrototypeContext()))
+            using (var driver = new WizardDriver(null, form => "Yes", new CommandsContext(CommandGroups.Prototype)))
             {
                 driver.Identify(ProductId.SensorMaid, 247123);
                 driver.NextUpTo<ElectricityPage>(folder);

@@ -24,17 +24,6 @@ namespace BriraRa.Tests.Wizard
     /// </summary>
     public class OptionsDialogTests
     {
-        /// <summary>The program's context with the debugging commands on.</summary>
-        private sealed class DebugAppContext : ConfiguratorAppContext
-        {
-            public DebugAppContext() : base(null) { }
-
-            public override bool IsCommandEnabled(CommandGroups group)
-            {
-                return group == CommandGroups.Debug;
-            }
-        }
-
         /// <summary>Follows a link of the wizard to the options dialog, selects the tab (null: the one it opens on),
         /// lets fill set its controls and closes it with OK; returns the tab it opened on.</summary>
         private static string Options(WizardDriver driver, string link, string tab, Action<Form> fill)
@@ -94,7 +83,7 @@ namespace BriraRa.Tests.Wizard
             try
             {
                 // the Log choice is open only with the debugging commands
-                using (var driver = new WizardDriver(appContext: mode == DeviceConfigurationValidationMode.Log ? new DebugAppContext() : null))
+                using (var driver = new WizardDriver(appContext: mode == DeviceConfigurationValidationMode.Log ? new CommandsContext(CommandGroups.Debug) : null))
                 {
                     Assert.NotEqual(validation, driver.Wizard.Configuration.ValidationCallback.GetType().Name);
 
@@ -199,7 +188,7 @@ namespace BriraRa.Tests.Wizard
         [Fact]
         public void TheInspectorBehindTheDebuggingCommandShowsTheConfigurationsProperties()
         {
-            using (var driver = new WizardDriver(appContext: new DebugAppContext()))
+            using (var driver = new WizardDriver(appContext: new CommandsContext(CommandGroups.Debug)))
             {
                 driver.Identify(ProductId.EE400, 150123);
 

@@ -27,16 +27,6 @@ namespace BriraRa.Tests.Wizard
     /// </summary>
     public class VolumetricFlowPagesTests
     {
-        /// <summary>The program's context with some commands on, as a technician's licence would have them.</summary>
-        private sealed class CommandsContext : ConfiguratorAppContext
-        {
-            private readonly CommandGroups[] enabled;
-
-            public CommandsContext(CommandGroups[] enabled) : base(null) { this.enabled = enabled; }
-
-            public override bool IsCommandEnabled(CommandGroups group) { return enabled.Contains(group); }
-        }
-
         /// <summary>Makes a new configuration through the wizard, filling each page on the way; returns the file loaded back.</summary>
         private static DeviceConfiguration Save(ProductId product, Action<WizardDriver> fill, params CommandGroups[] commands)
         {
@@ -199,7 +189,7 @@ namespace BriraRa.Tests.Wizard
         [Fact]
         public void WellDimensionsPageRefusesAWellWithoutDimensionsAndAPipeWithoutHeight()
         {
-            using (var driver = new WizardDriver(null, null, new CommandsContext(new[] { CommandGroups.PowerUserMode })))
+            using (var driver = new WizardDriver(null, null, new CommandsContext(CommandGroups.PowerUserMode)))
             {
                 driver.Identify(ProductId.VolucalcHybrid, 155123);
                 driver.NextUpTo<WellDimensionsPage>(WizardDriver.NewFolder());

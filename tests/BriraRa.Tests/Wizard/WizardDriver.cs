@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BriraRa.Common.Commands;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
@@ -209,5 +210,15 @@ namespace BriraRa.Tests.Wizard
                 Wizard.Close();
             Wizard.Dispose();
         }
+    }
+
+    /// <summary>The program's context with some commands on, as a technician's licence would have them.</summary>
+    internal sealed class CommandsContext : ConfiguratorAppContext
+    {
+        private readonly CommandGroups[] enabled;
+
+        public CommandsContext(params CommandGroups[] enabled) : base(null) { this.enabled = enabled; }
+
+        public override bool IsCommandEnabled(CommandGroups group) { return enabled.Contains(group); }
     }
 }
