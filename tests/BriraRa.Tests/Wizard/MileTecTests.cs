@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator;
 using BriraRa.Controls.Grid;
+using BriraRa.Controls.Options;
 using BriraRa.DevicesConfigurator;
 using BriraRa.MileTec.Client;
 using BriraRa.MileTec.Client.Forms;
@@ -142,6 +143,35 @@ namespace BriraRa.Tests.Wizard
                 else
                     Assert.Equal("You are not authorized to upload this configuration.", driver.Messages.Last());
             }
+        }
+
+        [Fact]
+        public void TheMileTecLinkOfTheConfiguratorTabLogsInAndShowsTheUser()
+        {
+            string shown = null;
+            Func<Form, string> answer = form =>
+            {
+                if (form is FormUserAuthentification)
+                {
+                    WizardDriver.Find<TextBox>(form, "textBoxUser").Text = "carl";
+                    WizardDriver.Find<TextBox>(form, "textBoxPassword").Text = "key";
+                }
+                var options = form as FormOptions;
+                if (options != null)
+                {
+                    options.SelectedTab = "Configurator";
+                    Application.DoEvents();
+                    WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelMileTec"));
+                    shown = WizardDriver.Find<Label>(form, "labelUserValue").Text;
+                }
+                return "OK";
+            };
+            using (var driver = new WizardDriver(null, answer))
+            {
+                driver.Follow("linkLabelOptions");
+            }
+
+            Assert.Equal("carl", shown);
         }
     }
 }
