@@ -9,6 +9,7 @@ using BriraRa.Common.Commands;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
+using Infragistics.Win.UltraWinGrid;
 using Wizard.UI;
 using Xunit;
 
@@ -35,19 +36,20 @@ namespace BriraRa.Tests.Wizard
             Set<DateTimePicker>(page, pickerName, p => p.Value = p.MinDate.Date + time);
         }
 
-        /// <summary>
-        /// Fills a VolucalcRT's pages up to HardwareIO and saves it (returns its file); the flow, well and level pages that follow
-        /// belong to another step and are passed over to the report and save pages.
-        /// </summary>
+        /// <summary>Makes a VolucalcRT through the wizard, filling its pages and a flow for each single pump; returns its file.</summary>
         private static string CreateLiftStation(Action<WizardPage> fill)
         {
             string folder = WizardDriver.NewFolder();
             using (var driver = new WizardDriver())
             {
                 driver.Identify(ProductId.VolucalcRT, LiftStationSerial);
-                driver.NextUpTo<HardwareIO>(folder, fill);
-                driver.Wizard.SetActivePage(driver.Wizard.PageCount - 3);
-                driver.NextUpTo<CompletePage>(folder);
+                driver.NextUpTo<CompletePage>(folder, page =>
+                {
+                    fill(page);
+                    if (page is CombinationsFlowsPage)
+                        foreach (UltraGridRow row in WizardDriver.Find<UltraGrid>(page, "gridFlow").Rows.Where(r => !r.Cells["Pumps"].Text.Contains(" and ")))
+                            WizardDriver.SetCell(row, "Flow", 10.0);
+                });
                 driver.Wizard.PressButton(WizardButtons.Finish);
                 return Directory.GetFiles(folder).Single();
             }
@@ -63,19 +65,33 @@ namespace BriraRa.Tests.Wizard
         [Fact]
         public void PumpsAndElectricityOfALiftStationAreSavedAndShownAgain()
         {
-            string fileName = CreateLiftStation(page =>
+            string fileName;
+            ConfiguratorSettings.Default.MeasuredFunctions = true; // for the volume out input of an external flow
+            try
             {
-                if (!(page is LiftStationMainPage)) return;
-                Set<NumericUpDown>(page, "numericUpDownPumps", n => n.Value = 3);
-                Set<RadioButton>(page, "radioButtonExternalFlow", r => r.Checked = true);
-                Set<NumericUpDown>(page, "numericUpDownVoltage", n => n.Value = 480);
-                Set<CheckBox>(page, "checkBoxDelta", c => c.Checked = true);
-                Set<NumericUpDown>(page, "numericUpDownPowerFactor", n => n.Value = 0.85M);
-                Set<NumericUpDown>(page, "numericUpDownCost", n => n.Value = 0.12M);
-                Choose(page, "comboBoxMonetarySymbol", "€");
-                Set<CheckBox>(page, "checkBoxGreenhouseGas", c => c.Checked = true);
-                Set<NumericUpDown>(page, "numericUpDownGreenhouseGas", n => n.Value = 400);
-            });
+                fileName = CreateLiftStation(page =>
+                {
+                    if (page is HardwareIO)
+                    {
+                        var grid = WizardDriver.Find<UltraGrid>(page, "gridIO");
+                        WizardDriver.Pick(grid, grid.Rows[15], "Function", "<volume out>");
+                    }
+                    if (!(page is LiftStationMainPage)) return;
+                    Set<NumericUpDown>(page, "numericUpDownPumps", n => n.Value = 3);
+                    Set<RadioButton>(page, "radioButtonExternalFlow", r => r.Checked = true);
+                    Set<NumericUpDown>(page, "numericUpDownVoltage", n => n.Value = 480);
+                    Set<CheckBox>(page, "checkBoxDelta", c => c.Checked = true);
+                    Set<NumericUpDown>(page, "numericUpDownPowerFactor", n => n.Value = 0.85M);
+                    Set<NumericUpDown>(page, "numericUpDownCost", n => n.Value = 0.12M);
+                    Choose(page, "comboBoxMonetarySymbol", "€");
+                    Set<CheckBox>(page, "checkBoxGreenhouseGas", c => c.Checked = true);
+                    Set<NumericUpDown>(page, "numericUpDownGreenhouseGas", n => n.Value = 400);
+                });
+            }
+            finally
+            {
+                ConfiguratorSettings.Default.MeasuredFunctions = false;
+            }
 
             DeviceConfiguration saved = WizardDriver.Load(fileName);
             VolucalcConfiguration volucalc = saved.VolucalcConfiguration;

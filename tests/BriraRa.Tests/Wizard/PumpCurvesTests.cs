@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BriraRa.BraveTia.Configurator;
 using BriraRa.DevicesConfigurator;
 using BriraRa.DevicesConfigurator.TelveTia.Wizard;
 using BriraRa.Project.Configuration;
@@ -20,13 +21,9 @@ using Xunit;
 
 namespace BriraRa.Tests.Wizard
 {
-    /// <summary>
-    /// PumpCurveSelection of a VolucalcVS, whose curve files are in PumpCurvesManager.DefaultDirectory. The tests
-    /// go from GeneralInfo to the page and from the page to SelectFolder with the wizard's own SetActivePage.
-    /// </summary>
+    /// <summary>PumpCurveSelection of a VolucalcVS, whose curve files are in PumpCurvesManager.DefaultDirectory.</summary>
     public class PumpCurvesTests : IDisposable
     {
-        private const int pumpCurveSelectionIndex = 11; // after the 7 first pages, LiftStationMainPage, WattNodeSetup, HardwareIO and CombinationsFlowsPage
         private readonly string folder = WizardDriver.NewFolder();
         private readonly string curve = "Curve " + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly string renamed;
@@ -70,22 +67,30 @@ namespace BriraRa.Tests.Wizard
             return WizardDriver.All<Button>(form).Any(b => b.Text == "Yes") ? "Yes" : "OK";
         }
 
-        /// <summary>Shows the page and waits for its curves; chooses <paramref name="name"/> for the first pump.</summary>
+        /// <summary>What the pages before PumpCurveSelection need to go on: two pumps.</summary>
+        private static void TwoPumps(WizardPage page)
+        {
+            if (!(page is LiftStationMainPage)) return;
+            var pumps = WizardDriver.Find<NumericUpDown>(page, "numericUpDownPumps");
+            pumps.Focus();
+            pumps.Value = 2;
+        }
+
+        /// <summary>Goes on to the page and waits for its curves; chooses <paramref name="name"/> for the first pump.</summary>
         private static void ToPumpCurves(WizardDriver driver, string name = null)
         {
-            driver.Wizard.SetActivePage(pumpCurveSelectionIndex);
+            driver.NextUpTo<PumpCurveSelection>(null, TwoPumps);
             var combo = driver.Get<ComboBox>("comboBoxPumpCurve1");
             driver.PumpUntil(() => combo.Items.Count > 0);
             if (name != null)
                 combo.SelectedItem = combo.Items.Cast<object>().Single(i => i.ToString() == name);
         }
 
-        /// <summary>Leaves the page (it stores its choices on leaving), goes to SelectFolder and saves.</summary>
+        /// <summary>Leaves the page (it stores its choices on leaving), goes on to the end and saves.</summary>
         private string Save(WizardDriver driver)
         {
             driver.Get<LinkLabel>("linkLabelManagePumpCurves").Focus();
             WizardDriver.Find<Button>(driver.Wizard, "nextButton").Focus();
-            driver.Wizard.SetActivePage(driver.Wizard.PageCount - 2);
             driver.NextUpTo<CompletePage>(folder);
             driver.Wizard.PressButton(WizardButtons.Finish);
             return Directory.GetFiles(folder).Single();
@@ -190,7 +195,7 @@ namespace BriraRa.Tests.Wizard
                     return "OK";
                 };
                 driver.Identify(ProductId.VolucalcVS, 159123);
-                driver.Wizard.SetActivePage(pumpCurveSelectionIndex);
+                driver.NextUpTo<PumpCurveSelection>(null, TwoPumps);
 
                 Click(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
 
@@ -292,13 +297,14 @@ namespace BriraRa.Tests.Wizard
         public void AFileChangedSinceTheConfigurationWasSavedIsResolvedUnderANewName()
         {
             SaveCurve(curve, 40);
-            var configuration = new DeviceConfiguration { Serial = 159123, DeviceName = "North" };
-            configuration.SetSelectedProduct(ProductId.VolucalcVS, true);
-            configuration.VolucalcConfiguration.MainAlgorithm = FlowAlgorithm.PumpCurves;
-            configuration.VolucalcConfiguration.TotalPumps = 2;
-            configuration.PumpCurvesSetup = new PumpCurvesSetup(new PumpCurvesSetup.FileNameAndContent { FileName = CurveFile(curve), Content = LoadCurve(curve) }, 2);
-            string fileName = Path.Combine(folder, "VS159123.mlcfg");
-            configuration.SaveSettings(fileName);
+            string fileName;
+            using (var driver = new WizardDriver())
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.Get<TextBox>("textBoxDeviceName").Text = "North";
+                ToPumpCurves(driver, curve);
+                fileName = Save(driver);
+            }
             SaveCurve(curve, 45);
 
             using (var driver = new WizardDriver(fileName, form =>
@@ -352,7 +358,7 @@ namespace BriraRa.Tests.Wizard
                     return "OK";
                 };
                 driver.Identify(ProductId.VolucalcVS, 159123);
-                driver.Wizard.SetActivePage(pumpCurveSelectionIndex);
+                driver.NextUpTo<PumpCurveSelection>(null, TwoPumps);
 
                 Click(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
 

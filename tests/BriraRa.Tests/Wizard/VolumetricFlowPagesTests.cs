@@ -51,7 +51,7 @@ namespace BriraRa.Tests.Wizard
             }
             if (driver.Page is OperatingModeLevels)
                 foreach (UltraGridRow row in driver.Get<Grid>("gridLevels").Rows.Where(r => r.Cells["Measure"].Value == null))
-                    SetCell(row, "Measure", step * int.Parse(row.Cells["State"].Text.Substring(1)));
+                    WizardDriver.SetCell(row, "Measure", step * int.Parse(row.Cells["State"].Text.Substring(1)));
         }
 
         /// <summary>Types a number in a box, as a user does (the box is left when the next control or button takes the focus).</summary>
@@ -69,13 +69,6 @@ namespace BriraRa.Tests.Wizard
         private static UltraGridRow Row(Grid grid, string column, string text)
         {
             return grid.Rows.Single(r => r.Cells[column].Text == text);
-        }
-
-        /// <summary>Types a value in a cell and leaves the row, as a user does.</summary>
-        private static void SetCell(UltraGridRow row, string column, object value)
-        {
-            row.Cells[column].Value = value;
-            row.Update();
         }
 
         /// <summary>Answers a message box Yes (or No), or OK where it asks nothing.</summary>
@@ -135,15 +128,15 @@ namespace BriraRa.Tests.Wizard
                 if (!(driver.Page is CombinationsFlowsPage)) return;
                 var grid = driver.Get<Grid>("gridFlow");
                 Assert.Equal(new[] { "1", "2", "1 and 2" }, grid.Rows.Select(r => r.Cells["Pumps"].Text));
-                SetCell(Row(grid, "Pumps", "1"), "Flow", 12.0);
-                SetCell(Row(grid, "Pumps", "1 and 2"), "Flow", 20.0);
+                WizardDriver.SetCell(Row(grid, "Pumps", "1"), "Flow", 12.0);
+                WizardDriver.SetCell(Row(grid, "Pumps", "1 and 2"), "Flow", 20.0);
                 Type(driver.Get<NumericUpDown>("numericUpDownTwoPumps"), 80);
 
                 driver.Next();
 
                 Assert.IsType<CombinationsFlowsPage>(driver.Page);
                 messages = driver.Messages.ToList();
-                SetCell(Row(grid, "Pumps", "2"), "Flow", 10.0);
+                WizardDriver.SetCell(Row(grid, "Pumps", "2"), "Flow", 10.0);
             });
 
             Assert.Equal("The flow of each single pump combination is required.", messages.Single());

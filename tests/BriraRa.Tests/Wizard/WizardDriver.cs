@@ -144,6 +144,13 @@ namespace BriraRa.Tests.Wizard
             list.SelectedIndex = list.Items.IndexOf(item);
         }
 
+        /// <summary>Types a value in a cell and leaves the row, as a user does.</summary>
+        public static void SetCell(UltraGridRow row, string column, object value)
+        {
+            row.Cells[column].Value = value;
+            row.Update();
+        }
+
         /// <summary>Chooses the folder with the page's Browse button and its folder dialog.</summary>
         public void Browse(string folder)
         {
