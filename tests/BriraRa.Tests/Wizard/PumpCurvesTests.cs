@@ -320,7 +320,7 @@ namespace BriraRa.Tests.Wizard
                 driver.WaitFor<GeneralInfo>();
                 ToPumpCurves(driver);
 
-                Assert.Contains("FormResolveCurveConflict", driver.Messages);
+                Assert.Equal("FormResolveCurveConflict", driver.Messages.Single());
                 Assert.Equal(renamed, driver.Get<ComboBox>("comboBoxPumpCurve1").Text);
                 Save(driver);
             }

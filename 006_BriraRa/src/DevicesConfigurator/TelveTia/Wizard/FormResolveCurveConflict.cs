@@ -210,8 +210,8 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
         private void FormResolveCurveConflict_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing from the title bar or system menu also asks for confirmation, and declining
-            // cancels the close.
-            if (e.CloseReason == CloseReason.UserClosing)
+            // cancels the close; Mono also reports UserClosing after OK, so an OK result is not asked about.
+            if (e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.OK)
             {
                 if (!ConfirmCancel())
                 {
