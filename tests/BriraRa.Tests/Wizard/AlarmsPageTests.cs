@@ -192,10 +192,7 @@ namespace BriraRa.Tests.Wizard
                         return Yes(form);
                     WizardDriver.Find<CheckBox>(form, "checkBoxCritical").CheckState = CheckState.Checked;
                     WizardDriver.Find<CheckBox>(form, "checkBoxSendToMileTec").CheckState = CheckState.Unchecked;
-                    var link = WizardDriver.Find<LinkLabel>(form, "linkLabelUnselectAllRelays");
-                    link.Focus();
-                    Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
-                    link.PreProcessMessage(ref key);
+                    WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelUnselectAllRelays"));
                     return "OK";
                 };
                 driver.Get<Button>("buttonModify").PerformClick();

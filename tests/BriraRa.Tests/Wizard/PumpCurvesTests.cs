@@ -96,13 +96,6 @@ namespace BriraRa.Tests.Wizard
             return Directory.GetFiles(folder).Single();
         }
 
-        private static void Click(LinkLabel link)
-        {
-            link.Focus();
-            Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
-            link.PreProcessMessage(ref key);
-        }
-
         private static void Click(Form form, string button)
         {
             WizardDriver.Find<Button>(form, button).PerformClick();
@@ -152,7 +145,7 @@ namespace BriraRa.Tests.Wizard
                 manage(form);
                 return "Close";
             };
-            Click(driver.Get<LinkLabel>("linkLabelManagePumpCurves"));
+            WizardDriver.Follow(driver.Get<LinkLabel>("linkLabelManagePumpCurves"));
             driver.PumpUntil(() => driver.Get<ComboBox>("comboBoxPumpCurve1").Items.Count > 0);
             driver.Answer = answer;
         }
@@ -175,7 +168,7 @@ namespace BriraRa.Tests.Wizard
                     {
                         WizardDriver.Find<TextBox>(form, "textBoxPumpName").Text = curve;
                         WizardDriver.Find<NumericUpDown>(form, "numericUpDownImpellerSize").Value = 0.3m;
-                        Click(WizardDriver.Find<LinkLabel>(form, "linkLabelAdvancedSetup"));
+                        WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelAdvancedSetup"));
                     }
                     if (form is FormAdvancedPumpCurveSetup)
                     {
@@ -188,7 +181,7 @@ namespace BriraRa.Tests.Wizard
                     {
                         UltraChart chart = Chart(driver, form);
                         AddPoints(chart, 0, 40, 50, 32, 100, 10);
-                        Click(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
+                        WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
                         AddPoints(chart, 0, 60, 60, 50, 120, 20);
                         estimated = Series(chart, 1).Points.Count;
                     }
@@ -197,7 +190,7 @@ namespace BriraRa.Tests.Wizard
                 driver.Identify(ProductId.VolucalcVS, 159123);
                 driver.NextUpTo<PumpCurveSelection>(null, TwoPumps);
 
-                Click(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
+                WizardDriver.Follow(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
 
                 Assert.NotEqual(0, estimated);
                 Assert.Equal(curve, driver.Get<ComboBox>("comboBoxPumpCurve1").Text);
@@ -253,7 +246,7 @@ namespace BriraRa.Tests.Wizard
 
                 Manage(driver, null, list =>
                 {
-                    Click(WizardDriver.Find<LinkLabel>(list, "linkLabelFolder"));
+                    WizardDriver.Follow(WizardDriver.Find<LinkLabel>(list, "linkLabelFolder"));
                     driver.PumpUntil(() => !WizardDriver.Find<ProgressBar>(list, "progressBarLoadFiles").Visible);
                     shown.AddRange(WizardDriver.Find<UltraGrid>(list, "ultraGridCurves").Rows.Cast<UltraGridRow>().Select(r => r.Cells[0].Value.ToString()));
                 });
@@ -351,7 +344,7 @@ namespace BriraRa.Tests.Wizard
                     if (form is FormPumpCurveControls)
                     {
                         Chart(driver, form);
-                        Click(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
+                        WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
                         speeds = WizardDriver.Find<ComboBox>(form, "comboBoxPumpSpeed").Items.Count;
                         return "Cancel";
                     }
@@ -360,7 +353,7 @@ namespace BriraRa.Tests.Wizard
                 driver.Identify(ProductId.VolucalcVS, 159123);
                 driver.NextUpTo<PumpCurveSelection>(null, TwoPumps);
 
-                Click(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
+                WizardDriver.Follow(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
 
                 Assert.Contains("Speed 1000 is already defined.", driver.Messages);
                 Assert.Equal(1, speeds);
