@@ -153,7 +153,7 @@ namespace Infragistics.Win.UltraWinGrid
 			DataChanged = false;
 		}
 
-		/// <summary>The text shown: the value list's text for the value, else the value formatted.</summary>
+		/// <summary>The text shown: the value list's text for the value, else the value formatted; while CellChange is raised, the text typed.</summary>
 		public string Text { get { return Row.Grid.GetCellText(this); } }
 
 		public bool Activate() { Row.Grid.ActiveCell = this; return true; }

@@ -147,6 +147,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private IValueList valueList;
 		private Type dataType;
 		private CheckState headerCheckedState;
+		private bool hidden;
 
 		public UltraGridColumn(string key) { Key = key; Header = new ColumnHeader(this); TabStop = true; }
 		public UltraGridColumn(string key, int id) : this(key) { }
@@ -161,7 +162,11 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridBand Band { get; internal set; }
 		public int Index { get { return Band == null ? -1 : Band.Columns.IndexOf(this); } }
 		public ColumnHeader Header { get; private set; }
-		public bool Hidden { get; set; }
+		public bool Hidden
+		{
+			get { return hidden; }
+			set { hidden = value; if (Band != null && Band.Layout != null && Band.Layout.Grid != null) Band.Layout.Grid.RefreshView(); }
+		}
 		public bool IsBound { get; internal set; }
 		public Type DataType { get { return dataType ?? typeof(string); } set { dataType = value; } }
 		public Activation CellActivation { get; set; }

@@ -28,7 +28,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private int initCount, updateCount;
 		private bool syncing, initializingRow, layoutInitialized;
 		private ListBox dropDown;
-		private UltraGridCell droppedCell;
+		private UltraGridCell droppedCell, changingCell;
+		private string changingText;
 
 		public UltraGrid()
 		{
@@ -287,12 +288,12 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Builds one row per source item, raising InitializeRow for each.</summary>
 		internal void ReloadRows()
 		{
-			var old = Rows.List.ToList();
+			var old = Rows.List.ToDictionary(r => r.ListIndex);
 			Rows.List.Clear();
 			for (int i = 0; i < SourceCount; i++)
 			{
-				var row = i < old.Count ? old[i] : new UltraGridRow(this, i, false);
-				row.ListIndex = i;
+				UltraGridRow row;
+				if (!old.TryGetValue(i, out row)) row = new UltraGridRow(this, i, false);
 				Rows.List.Add(row);
 			}
 			var a = AllowAddNewResolved;
@@ -300,7 +301,7 @@ namespace Infragistics.Win.UltraWinGrid
 			Selected.Rows.Keep(r => Rows.List.Contains(r) || r == templateAddRow);
 			if (activeRow != null && !Rows.List.Contains(activeRow) && activeRow != templateAddRow) { activeCell = null; activeRow = null; }
 			SortRowsCore();
-			for (int i = 0; i < Rows.List.Count; i++) FireInitializeRow(Rows.List[i], i < old.Count);
+			foreach (var row in Rows.List.ToList()) FireInitializeRow(row, old.ContainsKey(row.ListIndex));
 			if (templateAddRow != null) FireInitializeRow(templateAddRow, false);
 			RefreshView();
 		}
@@ -457,6 +458,7 @@ namespace Infragistics.Win.UltraWinGrid
 		#region Text of cells
 		internal string GetCellText(UltraGridCell cell)
 		{
+			if (cell == changingCell) return changingText;
 			var value = cell.Value;
 			var valueList = cell.ValueListResolved;
 			if (valueList != null)
@@ -466,7 +468,7 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			if (value == null || value is DBNull) return cell.Column.NullText ?? string.Empty;
 			if (value is Image) return string.Empty;
-			if (cell.StyleResolved == ColumnStyle.FormattedText) return System.Text.RegularExpressions.Regex.Replace(value.ToString(), "<[^>]*>", string.Empty);
+			if (cell.StyleResolved == ColumnStyle.FormattedText) return System.Text.RegularExpressions.Regex.Replace(value.ToString(), "</?a( [^>]*)?>", string.Empty);
 			var formattable = value as IFormattable;
 			if (formattable != null)
 				return formattable.ToString(string.IsNullOrEmpty(cell.Column.Format) ? null : cell.Column.Format, cell.Column.FormatInfo ?? CultureInfo.CurrentCulture);
@@ -502,7 +504,7 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Shows the visible columns and rows as text.</summary>
+		/// <summary>Shows the visible columns and rows: text, an image value drawn, a check-box bool cell as a check box.</summary>
 		internal void RefreshView()
 		{
 			if (initCount > 0 || updateCount > 0 || IsDisposed) return;
@@ -528,6 +530,12 @@ namespace Infragistics.Win.UltraWinGrid
 				{
 					int i = view.Rows.Add(columns.Select(c => (object)row.Cells[c].Text).ToArray());
 					view.Rows[i].Tag = row;
+					for (int j = 0; j < columns.Count; j++)
+					{
+						var cell = row.Cells[columns[j]];
+						if (cell.Value is Image) view.Rows[i].Cells[j] = new DataGridViewImageCell { Value = cell.Value };
+						else if (cell.Value is bool && cell.StyleResolved == ColumnStyle.CheckBox) view.Rows[i].Cells[j] = new DataGridViewCheckBoxCell { Value = cell.Value, ReadOnly = true };
+					}
 					if (row.IsAddRow) view.Rows[i].DefaultCellStyle.BackColor = SystemColors.ControlLight;
 				}
 				ShowSelection();
@@ -613,8 +621,16 @@ namespace Infragistics.Win.UltraWinGrid
 			if (syncing) return;
 			var cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
-			var text = Convert.ToString(view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
-			if (CellChange != null) CellChange(this, new CellEventArgs(cell));
+			ChangeCell(cell, Convert.ToString(view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+		}
+
+		/// <summary>Raises CellChange with the text typed, then stores it in the cell.</summary>
+		private void ChangeCell(UltraGridCell cell, string text)
+		{
+			changingCell = cell;
+			changingText = text;
+			try { if (CellChange != null) CellChange(this, new CellEventArgs(cell)); }
+			finally { changingCell = null; }
 			BeginInvokeSafe(() => { if (UpdateCell(cell, ParseCellText(cell, text))) CommitRow(cell.Row); else RefreshView(); });
 		}
 
@@ -644,6 +660,7 @@ namespace Infragistics.Win.UltraWinGrid
 			var cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
 			if (ClickCell != null) ClickCell(this, new CellEventArgs(cell));
+			if (view[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell && cell.CanEnterEditMode) ChangeCell(cell, (!(bool)cell.Value).ToString());
 			DropDown(cell);
 			var editor = cell.Column.Editor as Infragistics.Win.FormattedLinkLabel.FormattedLinkEditor;
 			var match = System.Text.RegularExpressions.Regex.Match(Convert.ToString(cell.Value), "href=\"([^\"]*)\"");

@@ -197,6 +197,7 @@ namespace BriraRa.Tests.Wizard
                 };
                 driver.Get<Button>("buttonModify").PerformClick();
                 Assert.Equal("FormEditAlarmsOptions", driver.Messages.Last());
+                Assert.Equal(new[] { "Battery low", "Battery range" }, driver.Get<UltraGrid>("gridAlarms").Selected.Rows.Cast<UltraGridRow>().Select(r => r.Cells["DisplayName"].Text).OrderBy(n => n));
                 saved = Save(driver);
             }
 
@@ -240,6 +241,26 @@ namespace BriraRa.Tests.Wizard
             var alarms = WizardDriver.Load(saved).AlarmsConfiguration.All.ToList();
             Assert.Contains(alarms, a => a.AlarmType == AlarmType.EthernetCommunicationSuccess);
             Assert.All(alarms, a => Assert.True(a.IsActive));
+        }
+
+        [Fact]
+        public void TheListDrawsFlagsAsImagesAndAnAlarmIsSwitchedOffByItsActiveCheckBox()
+        {
+            string saved;
+            using (var driver = OpenOnAlarmsPage())
+            {
+                var grid = driver.Get<UltraGrid>("gridAlarms");
+                var view = WizardDriver.All<DataGridView>(grid).Single();
+                var row = view.Rows.Cast<DataGridViewRow>().Single(r => ((UltraGridRow)r.Tag).Cells["DisplayName"].Text == "Battery low");
+                Assert.IsType<System.Drawing.Bitmap>(row.Cells["Alert"].Value);
+                Assert.IsType<DataGridViewCheckBoxCell>(row.Cells["Active"]);
+                WizardDriver.Click(grid, (UltraGridRow)row.Tag, "Active");
+                Application.DoEvents();
+                saved = Save(driver);
+            }
+
+            Assert.False(Alarm(WizardDriver.Load(saved), "Battery low").IsActive);
+            Assert.True(Alarm(WizardDriver.Load(saved), "Battery range").IsActive);
         }
 
         [Fact]

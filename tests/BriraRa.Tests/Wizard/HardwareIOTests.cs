@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator.CustomSensors;
 using BriraRa.DevicesConfigurator;
@@ -51,6 +53,11 @@ namespace BriraRa.Tests.Wizard
             using (var driver = new WizardDriver())
             {
                 UltraGrid grid = OpenPage(driver, folder);
+                var view = WizardDriver.All<DataGridView>(grid).Single();
+                var battery = grid.Rows.Single(r => r.Cells["Function"].Text == "<external 12VDC battery>");
+                typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["Function"].Index, battery.VisibleIndex) });
+                Assert.Equal("<external 12VDC battery>", battery.Cells["Function"].Text);
                 WizardDriver.Pick(grid, grid.Rows[5], "Function", "<pump pressure output>");
                 WizardDriver.Pick(grid, grid.Rows[5], "Sensor", "Red Lion 0-300psi Pressure");
                 WizardDriver.Pick(grid, grid.Rows[6], "Function", "<rain>");

@@ -290,6 +290,8 @@ namespace BriraRa.Tests.Wizard
                 driver.Identify(ProductId.VolucalcHybrid, 155123);
                 driver.NextUpTo<OperatingModeLevels>(WizardDriver.NewFolder(), page => FillWell(driver));
                 driver.Follow("linkLabelCustomize");
+                var view = WizardDriver.All<DataGridView>(driver.Get<Grid>("gridLevels")).Single();
+                Assert.Equal(new[] { "State", "PumpCount" }, new[] { "State", "PumpCount", "Description" }.Where(view.Columns.Contains));
                 driver.Get<Button>("buttonAdd").PerformClick();
 
                 Assert.Equal(new[] { "FormOperationLevelEditor", "A measure must be entered for this state.", "FormOperationLevelEditor" }, driver.Messages);
