@@ -528,14 +528,15 @@ namespace Infragistics.Win.UltraWinGrid
 				view.MultiSelect = DisplayLayout.Override.SelectTypeRow != SelectType.Single;
 				foreach (var row in rows)
 				{
-					int i = view.Rows.Add(columns.Select(c => (object)row.Cells[c].Text).ToArray());
-					view.Rows[i].Tag = row;
-					for (int j = 0; j < columns.Count; j++)
+					var viewRow = new DataGridViewRow { Tag = row };
+					foreach (var cell in columns.Select(c => row.Cells[c]))
 					{
-						var cell = row.Cells[columns[j]];
-						if (cell.Value is Image) view.Rows[i].Cells[j] = new DataGridViewImageCell { Value = cell.Value };
-						else if (cell.Value is bool && cell.StyleResolved == ColumnStyle.CheckBox) view.Rows[i].Cells[j] = new DataGridViewCheckBoxCell { Value = cell.Value, ReadOnly = true };
+						if (cell.Value is Image) viewRow.Cells.Add(new DataGridViewImageCell { Value = cell.Value });
+						else if (cell.Value is bool && cell.StyleResolved == ColumnStyle.CheckBox) viewRow.Cells.Add(new DataGridViewCheckBoxCell { Value = cell.Value });
+						else viewRow.Cells.Add(new DataGridViewTextBoxCell { Value = cell.Text });
 					}
+					int i = view.Rows.Add(viewRow);
+					foreach (DataGridViewCell viewCell in viewRow.Cells) if (viewCell is DataGridViewCheckBoxCell) viewCell.ReadOnly = true;
 					if (row.IsAddRow) view.Rows[i].DefaultCellStyle.BackColor = SystemColors.ControlLight;
 				}
 				ShowSelection();
