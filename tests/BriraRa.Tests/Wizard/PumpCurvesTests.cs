@@ -160,6 +160,7 @@ namespace BriraRa.Tests.Wizard
         {
             string fileName;
             int estimated = 0;
+            string[] speeds = null;
             using (var driver = new WizardDriver())
             {
                 driver.Answer = form =>
@@ -184,6 +185,7 @@ namespace BriraRa.Tests.Wizard
                         WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelAddSpeed"));
                         AddPoints(chart, 0, 60, 60, 50, 120, 20);
                         estimated = Series(chart, 1).Points.Count;
+                        speeds = WizardDriver.Find<ComboBox>(form, "comboBoxPumpSpeed").Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     }
                     return "OK";
                 };
@@ -193,6 +195,7 @@ namespace BriraRa.Tests.Wizard
                 WizardDriver.Follow(driver.Get<LinkLabel>("linkLabelCreatePumpCurve1"));
 
                 Assert.NotEqual(0, estimated);
+                Assert.Equal(new[] { "Speed 1000 rpm", "Speed 1500 rpm" }, speeds);
                 Assert.Equal(curve, driver.Get<ComboBox>("comboBoxPumpCurve1").Text);
                 Assert.Equal(new[] { 1000.0, 1500.0 }, LoadCurve(curve).Curves.Select(c => c.Speed));
                 fileName = Save(driver);

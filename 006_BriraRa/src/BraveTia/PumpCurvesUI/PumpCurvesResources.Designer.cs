@@ -84,7 +84,7 @@ namespace BriraRa.BraveTia.PumpCurvesUI {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Do you really want to remove this speed?.
+        ///   Looks up a localized string similar to Do you really want to remove speed {0} rpm?.
         /// </summary>
         internal static string ConfirmDeleteSpeed {
             get {
@@ -93,7 +93,7 @@ namespace BriraRa.BraveTia.PumpCurvesUI {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Delete various curve files?.
+        ///   Looks up a localized string similar to Delete {0} curve files?.
         /// </summary>
         internal static string ConfirmMultipleDeletes {
             get {
@@ -148,7 +148,7 @@ namespace BriraRa.BraveTia.PumpCurvesUI {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Operation Data.
+        ///   Looks up a localized string similar to {0} curves, {1} points.
         /// </summary>
         internal static string StringCurvesDescription {
             get {
@@ -186,7 +186,7 @@ namespace BriraRa.BraveTia.PumpCurvesUI {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Speed.
+        ///   Looks up a localized string similar to Speed {0} rpm.
         /// </summary>
         internal static string StringSpeed {
             get {
