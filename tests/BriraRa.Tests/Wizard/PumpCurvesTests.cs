@@ -86,11 +86,9 @@ namespace BriraRa.Tests.Wizard
                 combo.SelectedItem = combo.Items.Cast<object>().Single(i => i.ToString() == name);
         }
 
-        /// <summary>Leaves the page (it stores its choices on leaving), goes on to the end and saves.</summary>
+        /// <summary>Goes on to the end, with nothing else touched, and saves.</summary>
         private string Save(WizardDriver driver)
         {
-            driver.Get<LinkLabel>("linkLabelManagePumpCurves").Focus();
-            WizardDriver.Find<Button>(driver.Wizard, "nextButton").Focus();
             driver.NextUpTo<CompletePage>(folder);
             driver.Wizard.PressButton(WizardButtons.Finish);
             return Directory.GetFiles(folder).Single();

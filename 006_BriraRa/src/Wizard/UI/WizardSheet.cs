@@ -202,7 +202,10 @@ namespace Wizard.UI
             if (target == null || !target.Enabled || page == null)
                 return;
 
-            // As with a click, the focus goes to the button first, so that the page sees its Leave.
+            // As with a click, the focus goes to the button first, so that the page sees its Leave:
+            // through the page where none of its controls holds the focus (after a dialog it opened).
+            if (!page.ContainsFocus && target.CanFocus)
+                page.Focus();
             if (page.ContainsFocus && target.CanFocus)
                 target.Focus();
 
