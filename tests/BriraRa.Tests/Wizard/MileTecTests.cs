@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using BriraRa.BraveTia;
 using BriraRa.BraveTia.Configurator;
 using BriraRa.Controls.Grid;
 using BriraRa.Controls.Options;
@@ -20,7 +21,7 @@ namespace BriraRa.Tests.Wizard
 {
     /// <summary>
     /// The MileTec server stand-in, started as the README says on a free port of 127.0.0.1, with three users
-    /// (bob may not upload) and two configurations of anna's; the client's settings point at it.
+    /// (bob may not upload) and three configurations of anna's (the last protected by a password); the client's settings point at it.
     /// </summary>
     public sealed class MileTecServerFixture : IDisposable
     {
@@ -33,6 +34,7 @@ namespace BriraRa.Tests.Wizard
             string files = Directory.CreateDirectory(Path.Combine(Folder, "anna")).FullName;
             WizardDriver.Create(ProductId.EE400, 150123, "North", files);
             WizardDriver.Create(ProductId.EE400, 150124, "South", files);
+            WizardDriver.Create(ProductId.PressureMaid, 154125, "West", files, WizardDriver.Password("12341"));
 
             var port = new TcpListener(IPAddress.Loopback, 0);
             port.Start();
@@ -98,13 +100,39 @@ namespace BriraRa.Tests.Wizard
             using (var driver = LogIn("anna", "secret", "Select the configuration to edit."))
             {
                 var grid = driver.Get<Grid>("gridListFileConfiguration");
-                Assert.Equal(new object[] { 150123, 150124 }, grid.Rows.Cast<UltraGridRow>().Select(row => row.Cells["SerialNumber"].Value));
+                Assert.Equal(new object[] { 150123, 150124, 154125 }, grid.Rows.Cast<UltraGridRow>().Select(row => row.Cells["SerialNumber"].Value));
 
                 grid.Rows[1].Selected = true;
                 driver.Next();
 
                 driver.WaitFor<GeneralInfo>();
                 Assert.Equal("South", driver.Get<TextBox>("textBoxDeviceName").Text);
+            }
+        }
+
+        [Fact]
+        public void AProtectedFileStaysInTheListWithAWrongPasswordAndOpensWithItsPassword()
+        {
+            using (var driver = LogIn("anna", "secret", "Select the configuration to edit."))
+            {
+                string password = "11111";
+                driver.Answer = form =>
+                {
+                    if (form is FormCheckPassword)
+                        WizardDriver.Find<TextBox>(form, "textBoxPassword").Text = password;
+                    return "OK";
+                };
+                driver.Get<Grid>("gridListFileConfiguration").Rows[2].Selected = true;
+                driver.Next();
+
+                driver.PumpUntil(() => driver.Messages.Count == 2);
+                Assert.Equal(new[] { "FormCheckPassword", "The password is not valid." }, driver.Messages);
+                Assert.IsType<MileTecConfiguration>(driver.Page);
+
+                password = "12341";
+                driver.Next();
+                driver.WaitFor<GeneralInfo>();
+                Assert.Equal("West", driver.Get<TextBox>("textBoxDeviceName").Text);
             }
         }
 

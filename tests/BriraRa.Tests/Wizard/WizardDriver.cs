@@ -194,6 +194,18 @@ namespace BriraRa.Tests.Wizard
             }
         }
 
+        /// <summary>Fills the LCD page so that the configuration is protected by the password.</summary>
+        public static Action<WizardPage> Password(string password)
+        {
+            return page =>
+            {
+                if (!(page is LCDSetup)) return;
+                Find<CheckBox>(page, "checkBoxPassword").Checked = true;
+                Find<TextBox>(page, "textBoxPassword").Text = password;
+                Find<TextBox>(page, "textBoxConfirmPassword").Text = password;
+            };
+        }
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -78,13 +78,7 @@ namespace BriraRa.Tests.Wizard
         [Fact]
         public void APasswordProtectedFileOpensOnlyWithItsPassword()
         {
-            string fileName = WizardDriver.Create(ProductId.PressureMaid, 154123, "North", WizardDriver.NewFolder(), page =>
-            {
-                if (!(page is LCDSetup)) return;
-                WizardDriver.Find<CheckBox>(page, "checkBoxPassword").Checked = true;
-                WizardDriver.Find<TextBox>(page, "textBoxPassword").Text = "12341";
-                WizardDriver.Find<TextBox>(page, "textBoxConfirmPassword").Text = "12341";
-            });
+            string fileName = WizardDriver.Create(ProductId.PressureMaid, 154123, "North", WizardDriver.NewFolder(), WizardDriver.Password("12341"));
 
             string password = "11111";
             Func<Form, string> answer = form =>

@@ -368,15 +368,16 @@ namespace BriraRa.BraveTia.Configurator
                 {
                     try
                     {
-                       this.openConfigurationFile(downloadedFile);
+                        if (this.openConfigurationFile(downloadedFile))
+                        {
+                            this.model.ShowDownloadConfiguration = false;
+                            this.model.IsFromMileTec = true;
 
-                        this.model.ShowDownloadConfiguration = false;
-                        this.model.IsFromMileTec = true;
+                            this.labelStatus.Text = string.Empty;
 
-                        this.labelStatus.Text = string.Empty;
-
-                        // start navigation to next page after enable back the UI
-                        navigateToNextPageOnFinish = true;
+                            // start navigation to next page after enable back the UI
+                            navigateToNextPageOnFinish = true;
+                        }
                     }
                     catch
                     {
