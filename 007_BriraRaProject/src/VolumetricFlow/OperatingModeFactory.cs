@@ -404,8 +404,8 @@ namespace BriraRa.Project.VolumetricFlow
 					//Remove extra pumps from masks
 					entry.RunningPumpsMask &= mask;
 
-					//Remove entry if pumps count mismatch
-					if (RunningPumpsHelper.CountPumps(entry.RunningPumpsMask) > entry.RunningPumpsCount)
+					//Remove entry if its mask holds fewer pumps than are running
+					if (RunningPumpsHelper.CountPumps(entry.RunningPumpsMask) < entry.RunningPumpsCount)
 					{
 						delete = true;
 					}
