@@ -2,6 +2,7 @@ namespace BriraRa.Project.Configuration
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Runtime.InteropServices;
 
@@ -140,11 +141,11 @@ namespace BriraRa.Project.Configuration
         }
 
         /// <summary>
-        /// Blocks store a missing value as NaN.
+        /// Blocks store a missing value as NaN. A value is widened through its shortest text, so that it reads as typed (0.1, not 0.100000001490116).
         /// </summary>
         public static double? ToDoubleOrNull(float value)
         {
-            return float.IsNaN(value) ? (double?)null : value;
+            return float.IsNaN(value) ? (double?)null : double.Parse(value.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         public static float ToFloatOrNaN(double? value)

@@ -79,11 +79,7 @@ namespace BriraRa.Project.VolumetricFlow {
         [LocalDisplayName]
         public double? Measure {
             get {
-                if (float.IsNaN(data.measure)) {
-                    return null;
-                } else {
-                    return data.measure;
-                }
+                return SerializationHelper.ToDoubleOrNull(data.measure);
             }
 
             set {
