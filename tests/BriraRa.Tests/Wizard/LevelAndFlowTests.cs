@@ -46,13 +46,13 @@ namespace BriraRa.Tests.Wizard
         }
 
         /// <summary>Opens the file in the wizard and goes to its flow page.</summary>
-        private static void OnFlowPageOf(string fileName, Action<WizardPage> check)
+        private static void OnFlowPageOf(string fileName, Action<WizardDriver> check)
         {
             using (var driver = new WizardDriver(fileName, form => "Yes"))
             {
                 driver.WaitFor<GeneralInfo>();
                 driver.NextUpTo<LevelInputFlowComputation>(WizardDriver.NewFolder());
-                check(driver.Page);
+                check(driver);
             }
         }
 
@@ -111,11 +111,11 @@ namespace BriraRa.Tests.Wizard
             OpenChannelFlowSettings saved = WizardDriver.Load(fileName).dSettings.openChannelFlowSettings;
             Assert.Equal(FlowFormulaId.ManningPipe, saved.flowFormulaID);
             Assert.Equal(new[] { 0.8f, 0.02f }, new[] { saved.flowParameters.parameter1, saved.flowParameters.parameter4 });
-            OnFlowPageOf(fileName, page =>
+            OnFlowPageOf(fileName, driver =>
             {
-                Assert.Equal("Manning pipe", WizardDriver.Find<ComboBox>(page, "comboBoxFlowFormula").Text);
-                Assert.Equal(0.8m, Math.Round(WizardDriver.Find<NumericUpDown>(page, "numericUpDownPipeDiameter").Value, 2));
-                Assert.Equal(2m, Math.Round(WizardDriver.Find<NumericUpDown>(page, "numericUpDownPipeSlope").Value, 2));
+                Assert.Equal("Manning pipe", driver.Get<ComboBox>("comboBoxFlowFormula").Text);
+                Assert.Equal(0.8m, Math.Round(driver.Get<NumericUpDown>("numericUpDownPipeDiameter").Value, 2));
+                Assert.Equal(2m, Math.Round(driver.Get<NumericUpDown>("numericUpDownPipeSlope").Value, 2));
             });
         }
 
@@ -128,11 +128,11 @@ namespace BriraRa.Tests.Wizard
             OpenChannelFlowSettings saved = WizardDriver.Load(fileName).dSettings.openChannelFlowSettings;
             Assert.Equal(FlowFormulaId.VNotchWeir, saved.flowFormulaID);
             Assert.Equal(60f, saved.flowParameters.parameter1);
-            OnFlowPageOf(fileName, page => Assert.Equal(60m, WizardDriver.Find<NumericUpDown>(page, "numericUpDownParameter1").Value));
+            OnFlowPageOf(fileName, driver => Assert.Equal(60m, driver.Get<NumericUpDown>("numericUpDownParameter1").Value));
         }
 
         [Fact]
-        public void ALookupTableOfSeveralRowsIsSavedAndLoadedBack()
+        public void ALookupTableOfSeveralRowsIsSavedAndLoadedBackAndRefusesALevelItHolds()
         {
             string fileName = WizardDriver.Create(ProductId.OverflowMeter, Serial, "Canal", WizardDriver.NewFolder(), On<LevelInputFlowComputation>(page =>
             {
@@ -146,11 +146,16 @@ namespace BriraRa.Tests.Wizard
             Assert.Equal(FlowFormulaId.LookUpTable, saved.dSettings.openChannelFlowSettings.flowFormulaID);
             Assert.Equal(new double?[] { 0.1, 2, 0.2, 6, 0.4, 20 },
                 saved.FlowLookUpData.LoadRows(3).SelectMany(r => new[] { r.Level, r.Flow }).Select(v => (double?)Math.Round(v.Value, 3)));
-            OnFlowPageOf(fileName, page =>
+            OnFlowPageOf(fileName, driver =>
             {
-                var view = WizardDriver.All<DataGridView>(page).Single();
+                var view = WizardDriver.All<DataGridView>(driver.Page).Single();
                 Assert.Equal("Level (m)", view.Columns[0].HeaderText);
-                Assert.Equal(new[] { "0.1", "0.2", "0.4" }, view.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => Math.Round(double.Parse((string)r.Cells[0].Value), 3).ToString()));
+                Assert.Equal(new[] { "0.1", "0.2", "0.4" }, view.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => (string)r.Cells[0].Value));
+                AddRow(driver.Page, 0.1, 5);
+                driver.Answer = form => "OK";
+                driver.Next();
+                Assert.Equal("Each level must be different.", driver.Messages.Last());
+                Assert.IsType<LevelInputFlowComputation>(driver.Page);
             });
         }
 

@@ -30,6 +30,12 @@ namespace BriraRa.Tests.Wizard
         /// <summary>Makes a new configuration through the wizard, filling each page on the way; returns the file loaded back.</summary>
         private static DeviceConfiguration Save(ProductId product, Action<WizardDriver> fill, params CommandGroups[] commands)
         {
+            return WizardDriver.Load(SaveFile(product, fill, commands));
+        }
+
+        /// <summary>Makes a new configuration through the wizard, filling each page on the way; returns its file.</summary>
+        private static string SaveFile(ProductId product, Action<WizardDriver> fill, params CommandGroups[] commands)
+        {
             string folder = WizardDriver.NewFolder();
             using (var driver = new WizardDriver(null, form => Reply(form, true), commands.Length > 0 ? new CommandsContext(commands) : null))
             {
@@ -37,7 +43,7 @@ namespace BriraRa.Tests.Wizard
                 driver.NextUpTo<CompletePage>(folder, page => fill(driver));
                 driver.Wizard.PressButton(WizardButtons.Finish);
             }
-            return WizardDriver.Load(Directory.GetFiles(folder).Single());
+            return Directory.GetFiles(folder).Single();
         }
 
         /// <summary>What the volumetric pages need to go on: a 3 m x 2 m well and the level of each state of the operating mode.</summary>
@@ -198,7 +204,7 @@ namespace BriraRa.Tests.Wizard
         }
 
         [Fact]
-        public void TwoVolumeFormulasAddedAndOneChangedAreSaved()
+        public void TwoVolumeFormulasAddedAndOneChangedAndAStateOf2500LitresAreSaved()
         {
             List<string> messages = null;
             DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
@@ -218,12 +224,17 @@ namespace BriraRa.Tests.Wizard
                 {
                     Choose(driver.Get<ComboBox>("comboBoxMeasurementMode"), "Volume from the bottom");
                     FillWell(driver, 500);
+                    var grid = driver.Get<Grid>("gridLevels");
+                    driver.Follow("linkLabelCustomize");
+                    Click(grid, Row(grid, "State", "L3"));
+                    Edit(driver, "buttonModify", form => { Type(WizardDriver.Find<NumericUpDown>(form, "numericUpDownMeasure"), 2500); return "OK"; });
                 }
                 if (driver.Page is AlarmsPage)
                     messages = driver.Messages.ToList();
             });
 
-            Assert.Equal(new[] { "FormVolumeFormula", "FormVolumeFormula", "FormVolumeFormula" }, messages);
+            Assert.Equal(new[] { "FormVolumeFormula", "FormVolumeFormula", "FormVolumeFormula", "FormOperationLevelEditor" }, messages);
+            Assert.Equal(2500, saved.UnitManager.VolumeUnitConverter.ConvertTo(saved.VolucalcConfiguration.OperationMode.Entries.Single(e => e.State == LevelStates.S3).Measure.Value), 3);
             var formulas = saved.VolucalcConfiguration.VolumeFormulas.Entries.OrderBy(f => f.FromLevel).ToList();
             Assert.Equal(new double?[] { 0, 2 }, formulas.Select(f => f.FromLevel));
             Assert.Equal(new double?[] { 0, 1000, 0 }, new[] { formulas[0].B, formulas[0].C, formulas[0].D });
@@ -231,10 +242,10 @@ namespace BriraRa.Tests.Wizard
         }
 
         [Fact]
-        public void OperatingModeStatesAddedChangedAndDeletedThroughTheEditorAreSaved()
+        public void OperatingModeStatesAddedChangedAndDeletedThroughTheEditorAreSavedAndReopened()
         {
             List<string> messages = null;
-            DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
+            string fileName = SaveFile(ProductId.VolucalcHybrid, driver =>
             {
                 FillWell(driver);
                 if (driver.Page is AlarmsPage)
@@ -248,17 +259,28 @@ namespace BriraRa.Tests.Wizard
                 Click(grid, Row(grid, "State", "L5"));
                 driver.Get<Button>("buttonDelete").PerformClick();
                 Click(grid, Row(grid, "State", "L2"));
-                Edit(driver, "buttonModify", form => { Type(WizardDriver.Find<NumericUpDown>(form, "numericUpDownMeasure"), 0.8); return "OK"; });
+                Edit(driver, "buttonModify", form => { Type(WizardDriver.Find<NumericUpDown>(form, "numericUpDownMeasure"), 1.25); return "OK"; });
             });
 
-            LiftStationOperatingMode mode = saved.VolucalcConfiguration.OperationMode;
+            LiftStationOperatingMode mode = WizardDriver.Load(fileName).VolucalcConfiguration.OperationMode;
             Assert.Equal(LiftStationOperatingModeId.Custom, mode.Id);
             Assert.Equal(new[] { "FormOperationLevelEditor", "FormOperationLevelEditor", "Do you want to delete state S5?", "FormOperationLevelEditor" }, messages);
             Assert.Equal(LevelStates.All, mode.Entries.Single(e => e.State == LevelStates.S1).ComingFrom);
-            Assert.Equal(new[] { "S1:0.5", "S2:0.8", "S3:1.5", "S4:1.2" }, mode.Entries.Select(e => e.State + ":" + Math.Round(e.Measure.Value, 3)).OrderBy(x => x));
+            Assert.Equal(new[] { "S1:0.5", "S2:1.25", "S3:1.5", "S4:1.2" }, mode.Entries.Select(e => e.State + ":" + e.Measure).OrderBy(x => x));
             OperatingModeEntry added = mode.Entries.Single(e => e.State == LevelStates.S4);
             Assert.Equal(1, added.RunningPumpsCount);
             Assert.Equal(LevelStates.S3, added.ComingFrom);
+            using (var driver = new WizardDriver(fileName))
+            {
+                driver.WaitFor<GeneralInfo>();
+                driver.NextUpTo<OperatingModeLevels>(WizardDriver.NewFolder());
+                var grid = driver.Get<Grid>("gridLevels");
+                Assert.Equal(new[] { "L1:0.5", "L2:1.25", "L3:1.5", "L4:1.2" }, grid.Rows.Select(r => r.Cells["State"].Text + ":" + r.Cells["Measure"].Text).OrderBy(x => x));
+                Click(grid, Row(grid, "State", "L2"));
+                string shown = null;
+                Edit(driver, "buttonModify", form => { shown = WizardDriver.Find<NumericUpDown>(form, "numericUpDownMeasure").Text; return "Cancel"; });
+                Assert.Equal("1.250", shown);
+            }
         }
 
         [Fact]
