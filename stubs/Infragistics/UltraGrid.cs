@@ -531,8 +531,9 @@ namespace Infragistics.Win.UltraWinGrid
 					var viewRow = new DataGridViewRow { Tag = row };
 					foreach (var cell in columns.Select(c => row.Cells[c]))
 					{
-						if (cell.Value is Image) viewRow.Cells.Add(new DataGridViewImageCell { Value = cell.Value });
-						else if (cell.Value is bool && cell.StyleResolved == ColumnStyle.CheckBox) viewRow.Cells.Add(new DataGridViewCheckBoxCell { Value = cell.Value });
+						var value = cell.Value;
+						if (value is Image) viewRow.Cells.Add(new DataGridViewImageCell { Value = value });
+						else if (value is bool && cell.StyleResolved == ColumnStyle.CheckBox) viewRow.Cells.Add(new DataGridViewCheckBoxCell { Value = value });
 						else viewRow.Cells.Add(new DataGridViewTextBoxCell { Value = cell.Text });
 					}
 					int i = view.Rows.Add(viewRow);
