@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator.Alarms;
 using BriraRa.Common.Commands;
@@ -74,7 +73,7 @@ namespace BriraRa.Tests.Wizard
         {
             var view = WizardDriver.All<DataGridView>(grid).Single();
             int index = view.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == row).Index;
-            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new DataGridViewCellEventArgs(1, index) });
+            WizardDriver.Raise(view, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, index));
         }
 
         /// <summary>Goes on to the end of the wizard, saving in a new folder; returns the file.</summary>
@@ -233,8 +232,7 @@ namespace BriraRa.Tests.Wizard
             {
                 var view = WizardDriver.All<DataGridView>(driver.Get<UltraGrid>("gridAlarms")).Single();
                 int column = view.Columns["Active"].Index;
-                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(view, new object[] { new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                WizardDriver.Raise(view, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 saved = Save(driver);
             }
 

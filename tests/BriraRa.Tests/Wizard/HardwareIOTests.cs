@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator.CustomSensors;
 using BriraRa.DevicesConfigurator;
@@ -55,8 +54,7 @@ namespace BriraRa.Tests.Wizard
                 UltraGrid grid = OpenPage(driver, folder);
                 var view = WizardDriver.All<DataGridView>(grid).Single();
                 var battery = grid.Rows.Single(r => r.Cells["Function"].Text == "<external 12VDC battery>");
-                typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["Function"].Index, battery.VisibleIndex) });
+                WizardDriver.Raise(view, "OnCellMouseEnter", new DataGridViewCellEventArgs(view.Columns["Function"].Index, battery.VisibleIndex));
                 Assert.Equal("<external 12VDC battery>", battery.Cells["Function"].Text);
                 WizardDriver.Pick(grid, grid.Rows[5], "Function", "<pump pressure output>");
                 WizardDriver.Pick(grid, grid.Rows[5], "Sensor", "Red Lion 0-300psi Pressure");

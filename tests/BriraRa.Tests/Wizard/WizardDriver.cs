@@ -132,8 +132,13 @@ namespace BriraRa.Tests.Wizard
         public static void Click(UltraGrid grid, UltraGridRow row, string columnKey)
         {
             var view = All<DataGridView>(grid).Single();
-            var e = new DataGridViewCellEventArgs(view.Columns[columnKey].Index, row.VisibleIndex);
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+            Raise(view, "OnCellClick", new DataGridViewCellEventArgs(view.Columns[columnKey].Index, row.VisibleIndex));
+        }
+
+        /// <summary>Raises an event of a grid's view as the mouse does, through the view's protected On... method.</summary>
+        public static void Raise(DataGridView view, string method, EventArgs e)
+        {
+            typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
         }
 
         /// <summary>Chooses an item in the drop-down list of a grid's list cell.</summary>
