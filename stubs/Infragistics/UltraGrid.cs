@@ -30,6 +30,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private ListBox dropDown;
 		private UltraGridCell droppedCell, changingCell;
 		private string changingText;
+		private readonly ToolTip headerToolTip = new ToolTip();
+		private int toolTipColumn = -1;
 
 		public UltraGrid()
 		{
@@ -54,6 +56,8 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellDoubleClick += View_CellDoubleClick;
 			view.CellClick += View_CellClick;
 			view.CellMouseEnter += View_CellMouseEnter;
+			view.MouseMove += View_MouseMove;
+			view.MouseLeave += (s, e) => ShowHeaderToolTip(-1);
 			view.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
 			view.CellPainting += View_CellPainting;
 			view.KeyDown += (s, e) => OnKeyDown(e);
@@ -676,6 +680,24 @@ namespace Infragistics.Win.UltraWinGrid
 				MouseEnterElement(this, new UIElementEventArgs(new CellUIElement(cell, view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false)) { Control = this }));
 		}
 
+		/// <summary>A header under the mouse names itself by its tooltip.</summary>
+		private void View_MouseMove(object sender, MouseEventArgs e)
+		{
+			var hit = view.HitTest(e.X, e.Y);
+			ShowHeaderToolTip(hit.Type == DataGridViewHitTestType.ColumnHeader ? hit.ColumnIndex : -1);
+		}
+
+		private void ShowHeaderToolTip(int columnIndex)
+		{
+			if (columnIndex == toolTipColumn) return;
+			toolTipColumn = columnIndex;
+			headerToolTip.Hide(view);
+			string text = columnIndex < 0 ? null : ((UltraGridColumn)view.Columns[columnIndex].Tag).Header.ToolTipText;
+			if (string.IsNullOrEmpty(text)) return;
+			var r = view.GetCellDisplayRectangle(columnIndex, -1, false);
+			headerToolTip.Show(text, view, r.Left, r.Bottom);
+		}
+
 		/// <summary>A header check box is shown as [x], [ ] or [-] before the caption; a click on the header toggles it.</summary>
 		private static bool HasHeaderCheckBox(UltraGridColumn c)
 		{
@@ -696,6 +718,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
+			if (e.RowIndex < 0 && e.ColumnIndex >= 0) PaintHeaderImage(e);
 			if (DrawFilter == null) return;
 			var cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
@@ -703,6 +726,18 @@ namespace Infragistics.Win.UltraWinGrid
 			if ((DrawFilter.GetPhasesToFilter(ref p) & DrawPhase.AfterDrawElement) == 0) return;
 			e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
 			DrawFilter.DrawElement(DrawPhase.AfterDrawElement, ref p);
+			e.Handled = true;
+		}
+
+		/// <summary>Draws a header's image, centered, on its caption.</summary>
+		private void PaintHeaderImage(DataGridViewCellPaintingEventArgs e)
+		{
+			var appearance = ((UltraGridColumn)view.Columns[e.ColumnIndex].Tag).Header.Appearance;
+			if (appearance == null || appearance.Image == null) return;
+			var image = appearance.Image;
+			var b = e.CellBounds;
+			e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+			e.Graphics.DrawImage(image, b.Left + (b.Width - image.Width) / 2, b.Top + (b.Height - image.Height) / 2, image.Width, image.Height);
 			e.Handled = true;
 		}
 		#endregion
@@ -722,6 +757,8 @@ namespace Infragistics.Win.UltraWinGrid
 				dropDown = new ListBox { IntegralHeight = false, Visible = false };
 				dropDown.SelectedIndexChanged += DropDown_SelectedIndexChanged;
 				dropDown.Leave += (s, a) => dropDown.Hide();
+				dropDown.PreviewKeyDown += (s, a) => a.IsInputKey |= a.KeyCode == Keys.Escape;
+				dropDown.KeyDown += DropDown_KeyDown;
 				Controls.Add(dropDown);
 			}
 			droppedCell = null;
@@ -748,6 +785,16 @@ namespace Infragistics.Win.UltraWinGrid
 			valueList.SelectedItemIndex = dropDown.SelectedIndex;
 			if (CellListSelect != null) CellListSelect(this, new CellEventArgs(cell));
 			UpdateCell(cell, valueList.GetValue(valueList.SelectedItemIndex));
+		}
+
+		/// <summary>Escape closes the list and leaves the cell as it was.</summary>
+		private void DropDown_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode != Keys.Escape) return;
+			droppedCell = null;
+			dropDown.Hide();
+			view.Focus();
+			e.Handled = true;
 		}
 		#endregion
 

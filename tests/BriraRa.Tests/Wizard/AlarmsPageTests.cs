@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator.Alarms;
 using BriraRa.Common.Commands;
@@ -259,6 +262,39 @@ namespace BriraRa.Tests.Wizard
 
             Assert.False(Alarm(WizardDriver.Load(saved), "Battery low").IsActive);
             Assert.True(Alarm(WizardDriver.Load(saved), "Battery range").IsActive);
+        }
+
+        [Fact]
+        public void AFlagHeaderShowsItsImageAndNamesItselfUnderTheMouse()
+        {
+            using (var driver = OpenOnAlarmsPage())
+            {
+                var grid = driver.Get<UltraGrid>("gridAlarms");
+                var view = WizardDriver.All<DataGridView>(grid).Single();
+                var header = view.GetCellDisplayRectangle(view.Columns["Critical"].Index, -1, false);
+                using (var image = new Bitmap(AlarmsResources.HighPriority_16x16_72))
+                using (var shown = new Bitmap(view.Width, view.Height))
+                {
+                    view.DrawToBitmap(shown, new Rectangle(Point.Empty, view.Size));
+                    var marks = Pixels(image, new Rectangle(Point.Empty, image.Size)).Where(c => c.A == 255).ToList();
+                    Assert.Contains(Pixels(shown, header), marks.Contains);
+                }
+
+                var toolTip = typeof(UltraGrid).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Select(f => f.GetValue(grid)).OfType<ToolTip>().Single();
+                var texts = new List<string>();
+                toolTip.OwnerDraw = true;
+                toolTip.Draw += (sender, e) => texts.Add(e.ToolTipText);
+                WizardDriver.Raise(view, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, header.X + 2, header.Y + 2, 0));
+                Application.DoEvents();
+                Assert.Equal(new[] { "Critical alarm" }, texts.Distinct());
+            }
+        }
+
+        private static IEnumerable<Color> Pixels(Bitmap bitmap, Rectangle area)
+        {
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    yield return bitmap.GetPixel(x, y);
         }
 
         [Fact]

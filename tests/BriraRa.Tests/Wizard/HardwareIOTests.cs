@@ -71,6 +71,25 @@ namespace BriraRa.Tests.Wizard
         }
 
         [Fact]
+        public void EscapeInAnOpenFunctionListClosesTheListAndLeavesTheFunctionAndThePage()
+        {
+            using (var driver = new WizardDriver())
+            {
+                UltraGrid grid = OpenPage(driver, WizardDriver.NewFolder());
+                var source = grid.Rows.Single(r => r.Cells["Function"].Text == "<AC source>");
+                WizardDriver.Click(grid, source, "Function");
+                var list = WizardDriver.All<ListBox>(grid).Single(l => l.Visible);
+                WizardDriver.Press(list, Keys.Escape);
+                Assert.False(list.Visible);
+                Assert.Equal("<AC source>", source.Cells["Function"].Text);
+                Assert.True(driver.Wizard.Visible);
+                Assert.IsType<HardwareIO>(driver.Page);
+                driver.Next();
+                Assert.IsNotType<HardwareIO>(driver.Page);
+            }
+        }
+
+        [Fact]
         public void CustomRangesSetBySensorRangeAndByTwoPointsAreStoredOnTheirInputs()
         {
             string folder = WizardDriver.NewFolder();

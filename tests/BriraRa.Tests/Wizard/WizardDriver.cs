@@ -141,6 +141,15 @@ namespace BriraRa.Tests.Wizard
             typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
         }
 
+        /// <summary>Presses a key in a control as the message loop hands it on: first to the form's dialog keys, then to the control.</summary>
+        public static void Press(Control control, Keys key)
+        {
+            Message down = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (control.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { down });
+            Application.DoEvents();
+        }
+
         /// <summary>Chooses an item in the drop-down list of a grid's list cell.</summary>
         public static void Pick(UltraGrid grid, UltraGridRow row, string columnKey, string item)
         {
