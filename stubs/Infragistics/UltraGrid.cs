@@ -865,7 +865,11 @@ namespace Infragistics.Win.UltraWinGrid
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing) SetDataBinding(null, null);
+			if (disposing)
+			{
+				SetDataBinding(null, null);
+				headerToolTip.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 	}
