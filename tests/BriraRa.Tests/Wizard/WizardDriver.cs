@@ -123,9 +123,7 @@ namespace BriraRa.Tests.Wizard
         public static void Follow(LinkLabel link)
         {
             link.Focus();
-            Message key = Message.Create(link.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero);
-            link.PreProcessMessage(ref key);
-            Application.DoEvents();
+            Press(link, Keys.Space);
         }
 
         /// <summary>Clicks a cell of a grid (a link in it is followed, a list cell drops its list down).</summary>
