@@ -108,7 +108,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				bool passedSeriesValidation = false;
 				foreach(ISeries item in sc)
 				{
-					passedSeriesValidation |= item is Infragistics.UltraChart.Resources.Appearance.NumericSeries;
+					passedSeriesValidation |= item is NumericTimeSeries;
 				}
 
 				if (!passedSeriesValidation)
@@ -368,6 +368,8 @@ namespace Infragistics.UltraChart.Core.Layers
 								EmptyValues = true;
 								if ( currentPoint != null )
 									currentPoint.Value = 0;
+								if ( timePoint != null )
+									timePoint.NumericValue = 0;
 								break;
 							case Shared.Styles.NullHandling.InterpolateSimple:							
 							case Shared.Styles.NullHandling.InterpolateCustom:
