@@ -51,7 +51,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual bool ShouldSerializePE()
 		{
-			return false == this.PE.Match( DEFAULT_PE );
+			return null != this.PE && false == this.PE.Match( DEFAULT_PE );
 		}
 
 		/// <summary>
