@@ -16,7 +16,7 @@ namespace BriraRa.Common.Serialization
 
             try 
             {
-                using (FileStream input = new FileStream(fileName, FileMode.Open))
+                using (FileStream input = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(T));
                     return (serializer.Deserialize(input)) as T;
