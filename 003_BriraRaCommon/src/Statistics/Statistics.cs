@@ -166,7 +166,7 @@ namespace BriraRa.Common.Statistics
         {
             get
             {
-                if (n < 1)
+                if (n < 1 || sumWeight == 0.0)
                     return NullValue;
 
                 return M2 / sumWeight;
