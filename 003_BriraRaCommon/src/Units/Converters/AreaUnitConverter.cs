@@ -44,6 +44,7 @@ namespace BriraRa.Common.Units.Converters {
         public void SetCustomFactor(double factor_, string unitName = null, string unitSymbol = null) {
             userUnit = AreaUnit.Custom;
             factor = factor_;
+            invFactor = 1.0 / factor_;
 
             customUnitName = unitName;
             customUnitSymbol = unitSymbol;
@@ -57,6 +58,11 @@ namespace BriraRa.Common.Units.Converters {
             get => userUnit;
             set {
                 userUnit = value;
+
+                if (value != AreaUnit.Custom) {
+                    customUnitName = null;
+                    customUnitSymbol = null;
+                }
 
                 // Custom and any unlisted value leave factor as it was, and only invFactor is
                 // recomputed from it.
