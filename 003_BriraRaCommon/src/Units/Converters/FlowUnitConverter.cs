@@ -45,6 +45,7 @@ namespace BriraRa.Common.Units.Converters {
         public void SetCustomFactor(double factor_, string unitName = null, string unitSymbol = null) {
             userUnit = FlowUnit.Custom;
             factor = factor_;
+            invFactor = 1.0 / factor;
 
             customUnitName = unitName;
             customUnitSymbol = unitSymbol;
