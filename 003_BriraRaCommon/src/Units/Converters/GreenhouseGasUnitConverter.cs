@@ -60,6 +60,11 @@ namespace BriraRa.Common.Units.Converters {
             set {
                 userUnit = value;
 
+                if (value != GreenhouseGasUnit.Custom) {
+                    customUnitName = null;
+                    customUnitSymbol = null;
+                }
+
                 switch (value) {
                     case GreenhouseGasUnit.None:
                         factor = 1.0;
