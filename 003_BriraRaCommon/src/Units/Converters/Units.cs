@@ -144,6 +144,7 @@ namespace BriraRa.Common.Units.Converters
 
             set {
                 userUnit = value;
+                if (value != LengthUnit.Custom) customUnitName = customUnitSymbol = null;
 
                 switch (value) {
                     case LengthUnit.None: factor = 1; break;
@@ -251,6 +252,7 @@ namespace BriraRa.Common.Units.Converters
 
             set {
                 userUnit = value;
+                if (value != PressureUnit.Custom) customUnitName = customUnitSymbol = null;
 
                 switch (value) {
                     case PressureUnit.None: factor = 1.0; break;
@@ -349,6 +351,7 @@ namespace BriraRa.Common.Units.Converters
 
             set {
                 userUnit = value;
+                if (value != RainUnit.Custom) customUnitName = customUnitSymbol = null;
 
                 switch (value) {
                     case RainUnit.None: factor = 1; break;
@@ -674,6 +677,7 @@ namespace BriraRa.Common.Units.Converters
 
             set {
                 userUnit = value;
+                if (value != VolumeEfficiencyUnit.Custom) customUnitName = customUnitSymbol = null;
 
                 switch (value) {
                     case VolumeEfficiencyUnit.None: factor = 1; break;
@@ -774,6 +778,7 @@ namespace BriraRa.Common.Units.Converters
 
             set {
                 userUnit = value;
+                if (value != VolumeUnit.Custom) customUnitName = customUnitSymbol = null;
 
                 switch (value) {
                     case VolumeUnit.None: factor = 1; break;
