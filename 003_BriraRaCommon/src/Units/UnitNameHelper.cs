@@ -173,6 +173,15 @@ namespace BriraRa.Common.Units
 
                 case VolumeEfficiencyUnit.USGallonsPerWattHour:
                     return UnitsResources.StringUnitVolumeEfficiencyUSGallonsPerWattHour;
+
+                case VolumeEfficiencyUnit.ImperialGallonsPerKiloWattHour:
+                    return UnitsResources.StringUnitVolumeEfficiencyImperialGallonsPerKiloWattHour;
+
+                case VolumeEfficiencyUnit.LitersPerKiloWattHour:
+                    return UnitsResources.StringUnitVolumeEfficiencyLitersPerKiloWattHour;
+
+                case VolumeEfficiencyUnit.USGallonsPerKiloWattHour:
+                    return UnitsResources.StringUnitVolumeEfficiencyUSGallonsPerKiloWattHour;
             }
             return null;
         }
