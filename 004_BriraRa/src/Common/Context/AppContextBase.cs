@@ -35,18 +35,20 @@ namespace BriraRa.Common.Context
 
 		public bool DisplaysToolsOptions(Form parentForm, string target)
 		{
-			var dialog = CreateToolsOptionsForm();
-			dialog.SelectedTab = target ?? DefaultOptionsPage;
-			var startingPage = dialog.SelectedTab;
-			var hasChanged = dialog.ShowDialog(parentForm) == DialogResult.OK;
-			if( hasChanged )
+			using( var dialog = CreateToolsOptionsForm() )
 			{
-				if( target == null || dialog.SelectedTab != startingPage )
+				dialog.SelectedTab = target ?? DefaultOptionsPage;
+				var startingPage = dialog.SelectedTab;
+				var hasChanged = dialog.ShowDialog(parentForm) == DialogResult.OK;
+				if( hasChanged )
 				{
-					DefaultOptionsPage = dialog.SelectedTab;
+					if( target == null || dialog.SelectedTab != startingPage )
+					{
+						DefaultOptionsPage = dialog.SelectedTab;
+					}
 				}
+				return hasChanged;
 			}
-			return hasChanged;
 		}
 
 		public void ExitApplicationIfAllFormsClosed()
@@ -194,7 +196,10 @@ namespace BriraRa.Common.Context
 		{
 			var oldSplash = splash;
 			splash = null;
-			oldSplash.Close();
+			if( oldSplash != null )
+			{
+				oldSplash.Close();
+			}
 			PostCloseSplash(appForm);
 			ExitApplicationIfAllFormsClosed();
 		}
