@@ -12,7 +12,7 @@ using BriraRa.Common.Units.Converters;
 
 namespace BriraRa.Common.Units.Panels
 {
-    [System.ComponentModel.DefaultEvent("GreenhouseGasUnitChanged")]
+    [System.ComponentModel.DefaultEvent("GreenhouseUnitChanged")]
     public class GreenhouseGasUnitPanel : UserControl
     {
         private GreenhouseGasUnit greenhouseGasUnit;
