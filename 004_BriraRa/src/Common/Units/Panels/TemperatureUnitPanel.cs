@@ -191,6 +191,7 @@ namespace BriraRa.Common.Units.Panels
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.ultraGroupBoxTemperature);
             this.Name = "TemperatureUnitPanel";
+            this.Load += new System.EventHandler(this.TemperatureUnitPanel_Load);
             ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBoxTemperature)).EndInit();
             this.ultraGroupBoxTemperature.ResumeLayout(false);
             this.ultraGroupBoxTemperature.PerformLayout();
