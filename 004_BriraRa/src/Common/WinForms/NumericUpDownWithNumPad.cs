@@ -12,6 +12,7 @@ namespace BriraRa.Common.WinForms
         #region Win32 methods
 
         private const int WM_KEYDOWN = 0x0100;
+        private const int WM_CHAR = 0x0102;
         private const string numPadDecimalSeparator = ".";
 
         #endregion
@@ -59,6 +60,7 @@ namespace BriraRa.Common.WinForms
         private TextBox internalTextBox;
         private string decimalSeparator;
         private bool valueChanged;
+        private bool numPadPointPasted;
         #endregion
 
         #region Constructors
@@ -117,7 +119,16 @@ namespace BriraRa.Common.WinForms
                 {
                     // paste the correct decimal separator instead of the pressed point
                     internalTextBox.Paste(decimalSeparator);
+                    numPadPointPasted = true;
+                    return true;
                 }
+            }
+
+            // drop the character of the key pressed: its separator is already pasted
+            if (numPadPointPasted && m.Msg == WM_CHAR)
+            {
+                numPadPointPasted = false;
+                return true;
             }
 
             // let the base class manage it
