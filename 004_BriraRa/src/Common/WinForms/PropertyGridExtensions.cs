@@ -17,7 +17,11 @@ namespace BriraRa.Common.WinForms
         /// <param name="groupName">The group name</param>
         public static void ExpandGroupName(this PropertyGrid propertyGrid, string groupName)
         {
-            foreach (GridItem gridItem in propertyGrid.SelectedGridItem.GridItems)
+            GridItem rootItem = propertyGrid.SelectedGridItem;
+            while (rootItem.Parent != null)
+                rootItem = rootItem.Parent;
+
+            foreach (GridItem gridItem in rootItem.GridItems)
             {
                 if (gridItem != null && gridItem.GridItemType == GridItemType.Category && gridItem.Label == groupName)
                 {
