@@ -43,7 +43,7 @@ namespace BriraRa.Common.WinForms
 			{
 				result = cur.BackColor;
 				cur = cur.Parent;
-			} while (cur != null);
+			} while (cur != null && result.A == 0);
 
 			return result;
 		}
