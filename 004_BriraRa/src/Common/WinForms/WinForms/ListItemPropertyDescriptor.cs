@@ -87,7 +87,7 @@ namespace BriraRa.Common.WinForms.WinForms
 		{
 			get
 			{
-				return value.GetType();
+				return value != null ? value.GetType() : typeof(object);
 			}
 		}
 
