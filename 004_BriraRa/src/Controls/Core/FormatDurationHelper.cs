@@ -55,7 +55,7 @@ namespace BriraRa.Controls.Core {
                 } else {
                     seconds = rest / TimeSpan.TicksPerSecond;
                 }
-                target.Append(seconds.ToString(format.ToString()));
+                target.Append(seconds.ToString(format.ToString(), cultureInfo));
             }
             return target.ToString();
         }
