@@ -41,6 +41,18 @@ namespace BriraRa.Controls.Grid
             this.appearanceBooleanACFailure = new AppearanceComponent();
             this.appearanceUnfocusedSelection = new AppearanceComponent();
             this.appearanceBooleanMotor4 = new AppearanceComponent();
+            this.components = new System.ComponentModel.Container();
+            this.components.Add(this.appearanceBooleanMotor1);
+            this.components.Add(this.appearanceBooleanMotor2);
+            this.components.Add(this.appearanceBooleanMotor3);
+            this.components.Add(this.appearanceBooleanMotorN);
+            this.components.Add(this.appearanceBooleanProblem);
+            this.components.Add(this.appearanceInactiveCaption);
+            this.components.Add(this.appearanceBooleanMotorStopped);
+            this.components.Add(this.appearanceBooleanACPresent);
+            this.components.Add(this.appearanceBooleanACFailure);
+            this.components.Add(this.appearanceUnfocusedSelection);
+            this.components.Add(this.appearanceBooleanMotor4);
             // 
             // appearanceBooleanMotor1
             // 
