@@ -113,9 +113,10 @@ namespace BriraRa.Controls.Grid {
                     // Draw the visualization.
                     if(width > 0) {
                         rect.Width = width;
-                        LinearGradientBrush brushGradient = new LinearGradientBrush(
-                            rect, color1, color2, LinearGradientMode.Horizontal);
-                        drawParams.Graphics.FillRectangle(brushGradient, rect);
+                        using(LinearGradientBrush brushGradient = new LinearGradientBrush(
+                            rect, color1, color2, LinearGradientMode.Horizontal)) {
+                            drawParams.Graphics.FillRectangle(brushGradient, rect);
+                        }
                     }
                 }
             }
