@@ -163,13 +163,14 @@ namespace BriraRa.Controls.Grid {
                 if(offset + width > widthMax) {
                     width = widthMax - offset;
                 }
-                if((color1 != Color.Transparent) || (color2 != Color.Transparent)) {
+                if((width > 0) && ((color1 != Color.Transparent) || (color2 != Color.Transparent))) {
                     // Draw the visualization.
                     rect.X += offset;
                     rect.Width = width;
-                    LinearGradientBrush brushGradient = new LinearGradientBrush(
-                        rect, color1, color2, LinearGradientMode.Horizontal);
-                    drawParams.Graphics.FillRectangle(brushGradient, rect);
+                    using(LinearGradientBrush brushGradient = new LinearGradientBrush(
+                        rect, color1, color2, LinearGradientMode.Horizontal)) {
+                        drawParams.Graphics.FillRectangle(brushGradient, rect);
+                    }
                 }
             }
         }
