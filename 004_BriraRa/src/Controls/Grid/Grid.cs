@@ -170,7 +170,7 @@ namespace BriraRa.Controls.Grid {
                         UltraGridCell activeCell = ActiveCell;
                         if(activeCell != null) {
                             if(activeCell.IsInEditMode) {
-                                if(activeCell.Column.DataType == typeof(double)) {
+                                if(activeCell.Column.DataType == typeof(double) || activeCell.Column.DataType == typeof(decimal) || activeCell.Column.DataType == typeof(float)) {
                                     activeCell.SelText = decimalSeparator;
                                     e.Handled = true;
                                 }
