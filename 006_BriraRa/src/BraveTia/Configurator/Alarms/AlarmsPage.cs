@@ -1139,6 +1139,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
          else
          {
             e.Row.Appearance.Reset();
+            e.Row.Hidden = false;
          }
       }
 
@@ -1386,6 +1387,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
       {
          ConfiguratorSettings.Default.PropertyChanged -= ConfiguratorSettings_PropertyChanged;
          ApplicationContext.CommandsChanged -= ApplicationContext_CommandsChanged;
+         configuration.UnitManager.OnUnitChanged -= UnitManager_OnUnitChanged;
       }
       #endregion
 
