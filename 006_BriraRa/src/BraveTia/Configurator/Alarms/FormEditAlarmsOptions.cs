@@ -138,7 +138,7 @@ namespace BriraRa.BraveTia.Configurator.Alarms
                             }
                         }
 
-                        if (displayWarning == false)
+                        if (hasUpdate)
                         {
                             if (info.EventTypeRequired)
                             {
