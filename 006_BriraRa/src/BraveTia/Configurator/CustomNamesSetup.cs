@@ -113,17 +113,17 @@ namespace BriraRa.BraveTia.Configurator
           var val = configuration.CustomizationConfiguration.Config.NamesConfig;
 
           // Without stored data, the name and unit cells stay empty. Each field is decoded byte
-          // for byte, so zero padding comes back as NUL characters.
+          // for byte and its trailing zero padding is dropped.
           if (configuration.CustomizationConfiguration.HasData)
           {
             for (byte cont = 0; cont < 11; cont++)
             {
-                this.ultraDataSourceNames.Rows[cont][keyColumnCustomName] = System.Text.Encoding.ASCII.GetString(val[cont].customName);
+                this.ultraDataSourceNames.Rows[cont][keyColumnCustomName] = System.Text.Encoding.ASCII.GetString(val[cont].customName).TrimEnd('\0');
             }
 
             for (byte cont = 0; cont < 11; cont++)
             {
-                this.ultraDataSourceNames.Rows[cont][keyColumnCustomUnit] = System.Text.Encoding.ASCII.GetString(val[cont].customUnit);
+                this.ultraDataSourceNames.Rows[cont][keyColumnCustomUnit] = System.Text.Encoding.ASCII.GetString(val[cont].customUnit).TrimEnd('\0');
             }
           }
         }
