@@ -238,6 +238,7 @@ namespace BriraRa.BraveTia.Configurator.CustomSensors
                 {
                     this.currentPanel.ValidateAndCommit(false);
                     this.panelCalibration.Controls.Remove(this.currentPanel);
+                    this.currentPanel.Dispose();
                     this.currentPanel = null;
                 }
 
