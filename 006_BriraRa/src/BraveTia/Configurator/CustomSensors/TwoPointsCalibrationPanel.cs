@@ -79,7 +79,7 @@ namespace BriraRa.BraveTia.Configurator.CustomSensors
 
 			if (validate)
 			{
-				validated = ValidateSensorCoverage();
+				validated = validated && ValidateSensorCoverage();
 				validated = validated && ValidateDistinctValues(numericUpDownMeasure1, numericUpDownMeasure2);
 			}
 
