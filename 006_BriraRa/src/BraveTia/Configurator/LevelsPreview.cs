@@ -303,7 +303,7 @@ namespace BriraRa.BraveTia.Configurator {
 
       // Configure Y-SensorAlt axis as absolute values in meters
       double factor = (rangeMinInMeters <= rangeMaxInMeters) ? 1 : -1;
-      SetAxisRange(AxisYSensorAlt, rangeMinInMeters * factor, rangeMaxInMeters * factor, interval, false);
+      SetAxisRange(AxisYSensorAlt, rangeMinInMeters * factor, rangeMaxInMeters * factor, intervalInMeters, false);
       if (SupportSensorRange) {
         // Configure Y-SensorRaw to synchronize ends with Y-Sensor and have intermediate values
         double rangeMinInRaw = ConvertSensorToRaw(sensorRangeMin);
