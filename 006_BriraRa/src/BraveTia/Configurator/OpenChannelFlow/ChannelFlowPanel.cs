@@ -366,7 +366,9 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 	        }
 	        while (panelOverflowParameters.Controls.Count > controlsToRemove)
             {
+		        Control oldControl = panelOverflowParameters.Controls[0];
 		        panelOverflowParameters.Controls.RemoveAt(0);
+		        oldControl.Dispose();
             }
         }
 
