@@ -143,7 +143,7 @@ namespace BriraRa.BraveTia.Configurator.OpenChannelFlow
 			}
 			else
 			{
-				numericUpDownParameter1.Value = (decimal)initialLengthInMeters;
+				numericUpDownParameter1.Value = (decimal)context.UnitManager.LengthUnitConverter.ConvertTo(initialLengthInMeters);
 			}
 		}
 
