@@ -60,7 +60,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
         private void resetToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            propertyGridOptions.SelectedGridItem.PropertyDescriptor.ResetValue(propertyGridOptions.SelectedObject);
+            propertyGridOptions.SelectedGridItem.PropertyDescriptor?.ResetValue(propertyGridOptions.SelectedObject);
             propertyGridOptions.Refresh();
         }
 
