@@ -50,7 +50,6 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow {
                     foreach (var entry in orderedEntries) {
                         // validate the entry itself... 
                         if (!ValidateFormulaEntry(entry, previousEntry, ref lastValidComputedValue, out entryToSelect)) {
-                            entryToSelect = entry;
                             valid = false;
                             break;
                         }
