@@ -132,6 +132,8 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 				SetUpDownValue(numericUpDownB, convertedEntryForUi.B);
 				SetUpDownValue(numericUpDownC, convertedEntryForUi.C);
 				SetUpDownValue(numericUpDownD, convertedEntryForUi.D);
+				checkBoxUnknownVolume.Checked = !convertedEntryForUi.A.HasValue && !convertedEntryForUi.B.HasValue &&
+					!convertedEntryForUi.C.HasValue && !convertedEntryForUi.D.HasValue;
 			}
 			if ( isFirstInList )
 			{
