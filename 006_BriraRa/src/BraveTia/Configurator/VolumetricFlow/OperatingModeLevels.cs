@@ -1070,7 +1070,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
                         if (count >= 2)
                             message = string.Format(
                                 VolumetricFlowResources.WarningAutoCalibarationRangeTooSmall,
-                                this.measureColumnUnitConverter.ConvertTo(minAutoCalibrationRange),
+                                this.measureColumnUnitConverter.ConvertTo(validationRange),
                                 this.measureColumnUnitConverter.UnitSymbol);
                         else
                             message = VolumetricFlowResources.MustEnterMeasuresForCalibration;
@@ -1149,7 +1149,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
             var statesWithInvalidPumpsMasks = validator.FindStatesWithInvalidPumpsMask();
             var statesUsingTooManyPumps = validator.FindStatesUsingTooManyPumps();
 
-            if (unreachableStates != 0 || distinctStates != 0 || statesWithInvalidPumpsMasks != 0 || statesUsingTooManyPumps != 0 || loopBackStates != 0 || distinctGroups.Count > 1 || conflicts.Count >= 1)
+            if (unreachableStates != 0 || deadEndStates != 0 || distinctStates != 0 || statesWithInvalidPumpsMasks != 0 || statesUsingTooManyPumps != 0 || loopBackStates != 0 || distinctGroups.Count > 1 || conflicts.Count >= 1)
             {
                 var msg = new StringBuilder();
                 if (unreachableStates != 0)
