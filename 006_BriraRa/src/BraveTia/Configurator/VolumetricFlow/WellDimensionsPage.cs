@@ -122,7 +122,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
         {
             checkBoxWellDepth.Checked = wellDepth.HasValue;
             if (wellDepth.HasValue)
-                this.numericUpDownWellDepth.Value = (decimal)lengthConverter.ConvertTo(wellDepth.Value);
+                this.numericUpDownWellDepth.SetValueRestrictedToRange(lengthConverter.ConvertTo(wellDepth.Value));
             else
                 this.numericUpDownWellDepth.Value = 0.0m;
 
