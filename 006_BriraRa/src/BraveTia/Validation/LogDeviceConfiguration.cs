@@ -181,7 +181,7 @@ namespace BriraRa.BraveTia.Validation
         {
             AppendIOMessageAtIndex("Sub-function updated", index, true);
 
-            builder.Append(": old = {");
+            builder.Append("old = {");
             builder.AppendFormat("{0}, {1}", oldSubFunction, oldDummy2);
             builder.Append("}, new = {");
             builder.AppendFormat("{0}, {1}", newSubFunction, newDummy2);
