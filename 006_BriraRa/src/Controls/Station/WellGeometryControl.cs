@@ -171,6 +171,12 @@ namespace BriraRa.Controls.Station
 			// Because the combo is sorted, index 0 is the entry whose localized name sorts first,
 			// not the first enum value.
 			this.comboBoxGeometry.SelectedIndex = 0;
+
+			// Data assigned before Load found the combo empty, so select its geometry now.
+			if (this.currentData != null)
+			{
+				SetComboSelection(this.currentData.Geometry);
+			}
 		}
 
 		/// <summary>
