@@ -28,8 +28,10 @@ namespace BriraRa.Controls.Station
         if (value != null)
         {
           currentData = value;
+          loadingData = true;
           InitializeLevelCount();
           InitializeInflowPosition();
+          loadingData = false;
           UpdateInflowEnabling();
           UpdateLevelCountEnabling();
           Enabled = value.AllowsInflowPositionAndLevelCountOverride;
@@ -263,7 +265,7 @@ namespace BriraRa.Controls.Station
     /// </summary>
     private void cboInflowPosition_ValueChanged(object sender, EventArgs e)
     {
-      if (optInflowPositionOther.Checked)
+      if (optInflowPositionOther.Checked && !loadingData)
       {
         int value = (int)cboInflowPosition.Value;
         CurrentData.InflowAboveLevel = value;
@@ -276,6 +278,7 @@ namespace BriraRa.Controls.Station
     /// Starts true, so the first CurrentData assignment fills an unset inflow level with above.
     /// </summary>
     private bool simplifiedMode = true;
+    private bool loadingData;
     private WellDimensionsData currentData;
   }
 }
