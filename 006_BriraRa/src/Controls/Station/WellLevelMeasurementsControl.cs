@@ -104,10 +104,10 @@ namespace BriraRa.Controls.Station
             bool strictlyIncreasingFromTop = true;
             bool strictlyIncreasingFromBottom = true;
             bool allPositive = true;
-            // Pump levels plus one extra for FromTop and FromBottom, e.g. 3 pumps give 4 averages
-            // to check, or 3 for BetweenLevels.
+            // Pump levels plus one extra for FromTop and FromBottom when there are pumps, e.g. 3
+            // pumps give 4 averages to check, or 3 for BetweenLevels.
             int levelCount = CurrentData.PumpCount;
-            if (CurrentData.MeasurementMode != LevelMeasurementMode.BetweenLevels)
+            if (levelCount > 0 && CurrentData.MeasurementMode != LevelMeasurementMode.BetweenLevels)
                 levelCount++;
 
             for(int i = 0; i < levelCount; i++)
