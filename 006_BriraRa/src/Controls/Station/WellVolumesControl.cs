@@ -102,6 +102,8 @@ namespace BriraRa.Controls.Station
         {
             LevelVolumeNameHelper helper = new LevelVolumeNameHelper(this.CurrentData.MeasurementMode);
 
+            this.dataSourceVolumes.Rows.Clear();
+
             for (Int32 pump = 0; pump < CurrentData.PumpCount; pump++)
             {
                 String volumeName = helper.GetVolumeNameFromIndex(pump);
