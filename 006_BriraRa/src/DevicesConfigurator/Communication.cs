@@ -461,7 +461,8 @@ namespace BriraRa.DevicesConfigurator {
         }
 
         private void textBoxServerName_TextChanged(System.Object sender, System.EventArgs e) {
-            modificationDone = true;
+            if (preventUpdate == 0)
+                modificationDone = true;
         }
 
         private void Communication_WizardNext(Object sender, Wizard.UI.WizardPageEventArgs e) {
