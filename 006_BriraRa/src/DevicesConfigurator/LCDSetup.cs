@@ -92,10 +92,18 @@ namespace BriraRa.DevicesConfigurator
         void IncreaseLcdDelayIfNecessary()
         {
             uint backLightDelay = GetBackLightDelay();
-            for (int latestDelayIndex = comboBoxLCDDelay.Items.Count - 1;
-                 comboBoxLCDDelay.SelectedIndex < latestDelayIndex &&
-                         GetLcdDelay() < backLightDelay;
-                 comboBoxLCDDelay.SelectedIndex++);
+            preventUpdate++;
+            try
+            {
+                for (int latestDelayIndex = comboBoxLCDDelay.Items.Count - 1;
+                     comboBoxLCDDelay.SelectedIndex < latestDelayIndex &&
+                             GetLcdDelay() < backLightDelay;
+                     comboBoxLCDDelay.SelectedIndex++);
+            }
+            finally
+            {
+                preventUpdate--;
+            }
         }
 
         void LoadPasswordFromSettings()
