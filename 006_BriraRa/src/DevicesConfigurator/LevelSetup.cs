@@ -488,7 +488,7 @@ namespace BriraRa.DevicesConfigurator
         private void UpdateFlowDepth(bool force)
         {
             decimal multiplier = this.reversed ? -1 : 1;
-            decimal calcFlowDepth = this.lastVirtualLevel + multiplier * this.lastDistance;
+            decimal calcFlowDepth = multiplier * (this.lastDistance - this.lastVirtualLevel);
             this.SetValue(this.numericUpDownFlowDepth, calcFlowDepth, force, out this.lastFlowDepth);
         }
 
