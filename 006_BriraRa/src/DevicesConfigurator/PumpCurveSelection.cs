@@ -1100,6 +1100,14 @@ namespace BriraRa.DevicesConfigurator
         
         private void backgroundWorkerLoadCurves_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(
+                    this.ParentForm,
+                    e.Error.Message,
+                    Application.ProductName,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
             if (!initialLoadDone)
             {
                 if (!MergePumpCurves())
