@@ -155,6 +155,7 @@ namespace BriraRa.DevicesConfigurator
         {
             currentCurves.Clear();
             currentSetup = null;
+            isDefaultSetup = true;
         }
 
         public void SaveCurrentCurve()
