@@ -279,8 +279,10 @@ namespace BriraRa.DevicesConfigurator.TelveTia.Wizard
                 if (canReadVarialeSpeedCurrent)
                 {
                     groupBoxMeasurementOptions.Enabled = true;
-                    bool updatingMode = (lastUserCurrentMode != null);
-                    if (lastUserCurrentMode != null)
+                    bool updatingMode = (lastUserCurrentMode != null)
+                        && !((lastUserCurrentMode == PumpMeasureMode.PerPump) && !enablePerPump)
+                        && !((lastUserCurrentMode == PumpMeasureMode.Global) && !enableGlobal);
+                    if (updatingMode)
                     {
                         if (UpdateControlsForCurrentMode(lastUserCurrentMode.Value))
                         {
