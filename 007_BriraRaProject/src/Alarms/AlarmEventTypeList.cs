@@ -496,7 +496,8 @@ namespace BriraRa.Project.Alarms
             eventType = ValraVexExtendedEvent.From(ValraVexEvent.VoltBatteryExternal);
             if (availableEvents.Remove(eventType) & hasExternalBatteries)
             {
-                var enable = (product.SelectedPowerSource & externalPowersSources) != PowerSources.None;
+                var enable = product.SelectedPowerSource.HasValue &&
+                             (product.SelectedPowerSource.Value & externalPowersSources) != PowerSources.None;
                 var type = new NumericAlarmEventType(eventType,
                                                      eventNameHelper,
                                                      MeasureType.Voltage,
