@@ -72,6 +72,7 @@ namespace BriraRa.Project.Configuration
                 if (value.Length > maxNameSize)
                     return false;
 
+                Array.Resize(ref value, maxNameSize);
                 config.NamesConfig[position].customName = value;
             }
             else
@@ -79,6 +80,7 @@ namespace BriraRa.Project.Configuration
                 if (value.Length > maxUnitSize)
                     return false;
 
+                Array.Resize(ref value, maxUnitSize);
                 config.NamesConfig[position].customUnit = value;
             }
             return true;
