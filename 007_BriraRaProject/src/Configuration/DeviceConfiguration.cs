@@ -1307,7 +1307,7 @@ namespace BriraRa.Project.Configuration
             {
                 string parsedDate = match.Groups["datetime"].Value;
                 DateTime dateTime;
-                if (!String.IsNullOrEmpty(parsedDate) && DateTime.TryParseExact(parsedDate, @"yyyy-MM-dd HHmmss\z", null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out dateTime))
+                if (!String.IsNullOrEmpty(parsedDate) && DateTime.TryParseExact(parsedDate, new[] { @"yyyy-MM-dd HHmmss\z", "yyyy-MM-dd HHmmss" }, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out dateTime))
                 {
                     serial = parsedSerial;
                     configTime = dateTime;
