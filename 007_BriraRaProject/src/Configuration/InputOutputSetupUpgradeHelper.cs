@@ -304,7 +304,7 @@ namespace BriraRa.Project.Configuration
 				byte newSubFunction;
 				if (ioSetup.dummy2 == 5)
 				{
-					newSubFunction = ioSetup.subFunction = (productId == ProductId.OverflowMeter) ? (byte)15 : (byte)13;
+					newSubFunction = (productId == ProductId.OverflowMeter) ? (byte)15 : (byte)13;
 				}
 				else
 				{
