@@ -95,6 +95,19 @@ namespace BriraRa.Project.Configuration
 		}
 
 		/// <summary>
+		/// Initializes a new instance of the <see cref="InvalidConfigurationFileException" /> class with serialized data.
+		/// </summary>
+		/// <param name="info">The <see cref="T:System.Runtime.Serialization.SerializationInfo"/> that holds the serialized object data.</param>
+		/// <param name="context">The <see cref="T:System.Runtime.Serialization.StreamingContext"/> that contains contextual information.</param>
+		protected InvalidConfigurationFileException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+			this.BlockId = (BLOCK_ID?)info.GetValue("BlockId", typeof(object));
+			this.Code = (ErrorCode)info.GetValue("Code", typeof(ErrorCode));
+			this.Value = info.GetValue("Value", typeof(object));
+		}
+
+		/// <summary>
 		/// Gets or sets the block identifier.
 		/// </summary>
 		/// <value>
