@@ -37,7 +37,7 @@ namespace BriraRa.Project.Configuration
 		// sets the default power source based on the supportedPowerSources and the generalFlags
 		public void InitializePowerSource(PowerSources supportedPowerSources, GeneralFlags flags)
 		{
-			PowerSources defaultPowerSource = PowerSources.None;
+			this.defaultPowerSource = PowerSources.None;
 
 			if (supportedPowerSources != PowerSources.None)
 			{
