@@ -158,7 +158,7 @@ namespace BriraRa.Project.Configuration
             var offsetValidator = new OffsetValidator(globalHeader, validationCallback);
 
             int position = globalHeader.pumpSectionOffset;
-            offsetValidator.AreEquals(x => x.pumpSectionOffset, position, Marshal.SizeOf(globalHeader));
+            offsetValidator.AreEquals(x => x.pumpSectionOffset, Marshal.SizeOf(globalHeader), position);
 
             int nextSectionStart = globalHeader.curveSectionOffset;
             offsetValidator.IsGreater(x => x.curveSectionOffset, nextSectionStart, position);
