@@ -362,6 +362,8 @@ namespace BriraRa.Project.Context
                 } // if
 
                 // save the information
+                if (haveData.Value)
+                    anyData = true;
                 devicesHaveData.Add(device.DataloggerDeviceId, haveData.Value);
             } // if
         } // CheckDeviceHasData()
@@ -571,6 +573,10 @@ namespace BriraRa.Project.Context
                 anyLayout = true;
             if (station.Layouts.Count > 1)
                 multipleLayouts = true;
+
+            // check each layout for pump counts and custom settings
+            foreach (LiftStation.StationLayoutSetup layout in station.Layouts)
+                CheckLayout(layout);
         } // ValidateLocation()
 
         #endregion
