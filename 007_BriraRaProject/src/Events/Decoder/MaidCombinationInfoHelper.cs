@@ -185,7 +185,7 @@ namespace BriraRa.Project.Events.Decoder
 				switch (measureType.Value)
 				{
 					case MeasureType.VolumeEfficiency:
-						efficiencyFactor /= 1000.0;  // 0.0->100.0% instead of 0.0->1.0 (%)
+						efficiencyFactor /= 100.0;  // 0.0->100.0% instead of 0.0->1.0 (%)
 						break;
 				}
 			}
