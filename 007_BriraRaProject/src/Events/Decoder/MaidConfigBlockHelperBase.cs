@@ -168,6 +168,9 @@ namespace BriraRa.Project.Events.Decoder
                 return;
             }
 
+            if (blockChange == true)
+                this.FlushCurrentMemoryStream();
+
             if (modifiedDataOffset < headerBlocSize)
                 this.needToUpdateLastBlockLength = true;
 
