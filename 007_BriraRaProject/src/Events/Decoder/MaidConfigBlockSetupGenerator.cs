@@ -730,7 +730,7 @@ namespace BriraRa.Project.Events.Decoder
                         }
                         var entry = operationMode.Entries[entryIndex];
 
-                        if (entry.State == LevelStatesHelper.IdToMask(entryIndex))
+                        if (entry.State == LevelStatesHelper.IdToMask(entryIndex + 1))
                         {
                             var height = entry.Measure;
                             if (!height.HasValue)
