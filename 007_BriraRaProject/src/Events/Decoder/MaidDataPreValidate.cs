@@ -556,7 +556,7 @@ public class MaidDataPreValidate : ApplyCallback, AnalogCallback, DiagnosticCall
         if (dataType == EventsData.EventsDataType.ValraVex) {
             this.allowsMervalraVexEvents = false;
             if (this.maidAssumedProblemsSet == false) {
-                this.problems = Problems.MissingHeaderConfigurationData | Problems.MissingHeaderTime;
+                this.problems |= Problems.MissingHeaderConfigurationData | Problems.MissingHeaderTime;
                 this.maidAssumedProblemsSet = true;
             }
         } else {
