@@ -176,7 +176,7 @@ namespace BriraRa.Project.Events.Decoder
 				case DebugCode.UpgradeError:
 					v2 = ((MaidCommunicationStatusHelper.GeneralAnswer)value).ToString();
 					break;
-				case DebugCode.UploadFileError:
+				case DebugCode.UpdateFileError:
 					v2 = ((UpdateFileError)value).ToString();
 					break;
 				default:
