@@ -336,7 +336,7 @@ namespace BriraRa.Project.Events.Decoder
 				generator.ProcessConfiguration (configEventHelper);
 			}
 			info.combinationInfoHelper.SetEfficiencyCorrectionFactor (
-				info.ProcessingInfo.EfficiencyCorrectionFactor, info.ProcessingOptions.FixCombinationInfoEfficiency);
+				info.ProcessingInfo != null ? info.ProcessingInfo.EfficiencyCorrectionFactor : double.NaN, (info.ProcessingOptions ?? ProjectProcessingOptions.Default).FixCombinationInfoEfficiency);
 		}
 
 		internal static void ProcessConfigurationData (ValraVexEventInfo info)
@@ -490,7 +490,7 @@ namespace BriraRa.Project.Events.Decoder
 			info.lastHeaderFileId = info.CurrentPage.FileId;
 			info.SetHelperAndAdvance (headerEventHelper);
 			info.isHeaderPage = true;
-			if (info.ProcessingOptions.FixHeaderEventsTime)
+			if ((info.ProcessingOptions ?? ProjectProcessingOptions.Default).FixHeaderEventsTime)
 			{
 				// Backup the header time
 				if (headerEventHelper.InitialTime.HasValue)
