@@ -81,6 +81,7 @@ namespace BriraRa.Project.Events
         {
             Action<CurrentEventInfo> currentEvent;
             IProjectProcessingCallback projectCallback;
+            var previousSetProcessingInfo = this.setProcessingInfo;
             if (applyCallback != null)
             {
                 this.AddCallbackToSetProcessingInfo(applyCallback);
@@ -98,9 +99,15 @@ namespace BriraRa.Project.Events
                     this.processingInfo.ProcessEvent(currentEventInfo);
                 };
                 projectCallback = null;
-                this.setProcessingInfo = null;
             }
-            this.Run(currentEvent, projectCallback, reportProgress);
+            try
+            {
+                this.Run(currentEvent, projectCallback, reportProgress);
+            }
+            finally
+            {
+                this.setProcessingInfo = previousSetProcessingInfo;
+            }
         }
         public void Run(Action<CurrentEventInfo> currentEventAction, IProjectProcessingCallback processingCallback, Func<double, bool> reportProgress)
         {
