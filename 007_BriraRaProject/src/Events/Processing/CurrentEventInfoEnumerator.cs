@@ -114,6 +114,10 @@ namespace BriraRa.Project.Events.Processing
         {
             lastFileId = null;
             currentPage = null;
+            nextPage = null;
+            cancelled = false;
+            pendingConfiguration = false;
+            setupGenerator = null;
             lastDataInstallationInfo = null;
             lastEventsDataType = EventsDataType.None;
             eventInfo = CurrentEventInfo.Empty;
