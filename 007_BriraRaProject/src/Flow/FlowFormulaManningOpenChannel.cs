@@ -29,7 +29,7 @@ namespace BriraRa.Project.Flow
 				&& this.ManningCoefficient.HasValue
 				&& flowDepth > 0)
 			{
-				cosAlfa = Math.Cos(this.ChannelSideAngle.Value * Math.PI / 180);
+				cosAlfa = 1 / Math.Tan(this.ChannelSideAngle.Value * Math.PI / 180);
 				var SLopeVal = Math.Sqrt(this.ChannelSlope.Value);
 				var SLopeFactorOverManningCoeff = SLopeVal / this.ManningCoefficient.Value;
 				perimeterBot = cosAlfa;
