@@ -94,8 +94,8 @@ namespace BriraRa.Project.Flow
 
         public void ResetParameters(bool resetUnits = true)
         {
-            A = C = 1;
-            B = D = 0;
+            A = C = D = 1;
+            B = 0;
             if (resetUnits)
             {
                 HeightUnit = LengthUnitConverter.SIUnit;
