@@ -115,7 +115,7 @@ namespace BriraRa.Project.Flow
                 new StandardFlumeData( 36f, 5.462f,    0.08f, 1.0f, 1.991f),
                 new StandardFlumeData( 42f, 6.12f,     0.078f, 1.0f, 1.9628f),
                 new StandardFlumeData( 60f, 7.138f,    0.126f, 1.0f, 1.9833f),
-                new StandardFlumeData( 72f, 67.839f,   0.155f, 1.0f, 1.9871f),
+                new StandardFlumeData( 72f, 7.839f,   0.155f, 1.0f, 1.9871f),
             };
 
             this.SetPredefinedFlumes(element, standardFlumes,
@@ -141,7 +141,7 @@ namespace BriraRa.Project.Flow
                 new StandardFlumeData(  84f, 32f,  0f, 1.0f, 1.607f),
                 new StandardFlumeData( 120f, 39.38f, 0f, 1.0f, 1.600f),
                 new StandardFlumeData( 144f, 46.75f, 0f, 1.0f, 1.600f),
-                new StandardFlumeData( 228f, 57.81f, 0f, 1.0f, 1.600f),
+                new StandardFlumeData( 180f, 57.81f, 0f, 1.0f, 1.600f),
                 new StandardFlumeData( 240f, 76.25f,  0f, 1.0f, 1.600f),
                 new StandardFlumeData( 300f, 94.69f,  0f, 1.0f, 1.600f),
                 new StandardFlumeData( 360f, 113.13f,  0f, 1.0f, 1.600f),
