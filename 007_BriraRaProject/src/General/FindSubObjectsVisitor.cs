@@ -111,7 +111,8 @@ namespace BriraRa.Project.General
 
 		public void Visit(SensorsProjectSetup element)
 		{
-			sensors.Add(element.SensorsId, element.Sensors);
+			if (!sensors.ContainsKey(element.SensorsId))
+				sensors.Add(element.SensorsId, element.Sensors);
 		}
 
 		private void AddLocationWithDepedencies(LocationProjectSetupBase element)
@@ -126,7 +127,7 @@ namespace BriraRa.Project.General
 
 		private void AddWithDepedencies(SimpleProjectSetupBase baseProject, bool addStation)
 		{
-			if (baseProject.Installation != null)
+			if (baseProject.Installation != null && !installations.ContainsKey(baseProject.Installation.DataloggerInstallationId))
 			{
 				installations.Add(baseProject.Installation.DataloggerInstallationId, baseProject.Installation);
 			}
