@@ -331,7 +331,10 @@ namespace BriraRa.Project.General
                 this.modifiedLocations = new Dictionary<int, LocationSetupChanges>();
                 this.modifiedSensors = new Dictionary<int, SensorsSetupChanges>();
 
-                this.originalSetup.Accept(subObjectsFinder);
+                if (this.originalSetup != null)
+                {
+                    this.originalSetup.Accept(subObjectsFinder);
+                }
 
                 this.initializationDone = true;
             }
