@@ -798,7 +798,8 @@ namespace BriraRa.Project.Hardware
         {
             base.HandlePowerSourceChange(newPowerSource);
             // Update power source
-            if (newPowerSource == PowerSources.ACAdaptor || newPowerSource == PowerSources.ACWithBatteryBackup)
+            if (newPowerSource == PowerSources.ACAdaptor || newPowerSource == PowerSources.ACWithBatteryBackup
+                || newPowerSource == PowerSources.ACWithLithiumBatteryBackup)
             {
                 CurrentFunctionCode = DefaultFunction;
             }
