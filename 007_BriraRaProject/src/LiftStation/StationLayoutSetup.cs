@@ -90,7 +90,7 @@ namespace BriraRa.Project.LiftStation
 		{
 			// Doesn't need to be extensive, just a few properties to help avoid collisions
 			return numberPumps.GetHashCode()
-				^ volume.GetHashCode()
+				^ volume.Length.GetHashCode()
 				^ configuration.GetHashCode()
 				^ well.GetHashCode()
 				^ combinationFlows.GetHashCode();
@@ -183,15 +183,14 @@ namespace BriraRa.Project.LiftStation
 					// levels are surface to pump 1, pump 1 to pump 2, ... etc.
 					Double? sum = 0;
 					// Starts at 0 and subtracts each distance in turn, so distances 2 and 3 give
-					// 0, -2, -5; this walks the whole levels array, yielding levels.Length + 1
-					// values rather than ActualLevelCount.
+					// 0, -2, -5; only ActualLevelCount values are produced.
 					yield return sum;
-					foreach (var level in levels)
+					for (Int32 levelIdx = 0; levelIdx < ActualLevelCount - 1; ++levelIdx)
 					{
 						// Once a null average turns sum null, HasValue stays false, so every later
 						// position is null too.
 						if (sum.HasValue)
-							sum -= level.ComputeAverageLevel();
+							sum -= levels[levelIdx].ComputeAverageLevel();
 						yield return sum;
 					}
 				}
@@ -272,7 +271,7 @@ namespace BriraRa.Project.LiftStation
 				}
 				else
 				{
-					Double direction = (Well.MeasurementMode == LevelMeasurementMode.TotalFromBottom) ? 1 : -1;
+					Double direction = (Well.MeasurementMode == LevelMeasurementMode.TotalFromBottom) ? -1 : 1;
 					// Pairs consecutive readings as ActualLevelsDistances does and multiplies each
 					// difference by the scaled area.
 					Double? priorLevel = Level[0].ComputeAverageLevel();
