@@ -40,7 +40,7 @@ namespace BriraRa.Project.LiftStation
 
 		public override int GetHashCode()
 		{
-			return this.layouts.GetHashCode()
+			return this.layouts.Count.GetHashCode()
 				^ location.GetHashCode();
 		}
 
