@@ -182,7 +182,7 @@ namespace BriraRa.Project.Products
 		{
 			get
 			{
-				foreach(var io in actualDeviceIOs)
+				foreach(var io in ActualDeviceIOs)
 				{
 					if((io.CurrentFunction.CurrentSensor != null) && (io.CurrentFunction.CurrentSensor.CurrentIOType == HardwareIOType.Output_4_20mA))
 					{
@@ -197,7 +197,7 @@ namespace BriraRa.Project.Products
 		{
 			get
 			{
-				foreach(var io in actualDeviceIOs)
+				foreach(var io in ActualDeviceIOs)
 				{
 					switch(io.CurrentFunctionCode)
 					{
@@ -218,7 +218,7 @@ namespace BriraRa.Project.Products
 
 		public bool IsFunctionAvailable(FunctionCode searchCode)
 		{
-			foreach(var io in actualDeviceIOs)
+			foreach(var io in ActualDeviceIOs)
 			{
 				if(io.CurrentFunctionCode == searchCode)
 				{
@@ -392,7 +392,7 @@ namespace BriraRa.Project.Products
 		}
 		protected virtual void HandleElectricityAndPumpInfoChange(ElectricityAndPumpInfo newInfo, bool loadingFile)
 		{
-			foreach(var io in actualDeviceIOs)
+			foreach(var io in ActualDeviceIOs)
 			{
 				io.HandleElectricityAndPumpInfoChange(newInfo, loadingFile);
 			}
