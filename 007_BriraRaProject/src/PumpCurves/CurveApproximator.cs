@@ -348,7 +348,7 @@ namespace BriraRa.Project.PumpCurves
                         double flow = left + i * iterationLimit;
                         double absCurveHead = ComputeHead(polynomial, flow, referenceFlow);
                         // Compute the factor of how far in between the two linear segment endpoints the cubic curve flow value falls.
-                        double fortune = (rightAbsHead - absCurveHead) / totalHeadDistance;
+                        double fortune = (absCurveHead - leftAbsHead) / totalHeadDistance;
                         // See if the cubic curve head, and the corresponding point on the linear segment exceed the max flow error tolerance from each other - if yes, a split should happen.
                         if (Math.Abs(left * (1.0 - fortune) + right * fortune - flow) >= maxFlowError)
                         {
