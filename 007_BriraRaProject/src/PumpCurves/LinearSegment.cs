@@ -44,8 +44,8 @@ namespace BriraRa.Project.PumpCurves
                 this.maxFlow = from.Flow;
             }
 
-            this.deltaHead = to.Head - from.Head;
-            this.deltaFlow = to.Flow - from.Flow;
+            this.deltaHead = this.endPoint.Head - this.startPoint.Head;
+            this.deltaFlow = this.endPoint.Flow - this.startPoint.Flow;
 
             // Sort points by head
             if (from.Head <= to.Head)
