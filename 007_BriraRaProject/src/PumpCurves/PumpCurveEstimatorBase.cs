@@ -48,12 +48,15 @@ namespace BriraRa.Project.PumpCurves
         /// <returns>An IEnumerable with the requested pump curve points.</returns>
         public virtual IEnumerable<PumpCurvePoint> GetLinePointsFromHead(double fromHead, double toHead, double suggestedIncrement)
         {
-            bool done = false;
+            bool done = double.IsNaN(toHead);
             double head = fromHead;
             while (!done)
             {
-                yield return new PumpCurvePoint { Flow = GetFlow(head), Head = head };
                 done = (head >= toHead);
+                if (head <= toHead)
+                {
+                    yield return new PumpCurvePoint { Flow = GetFlow(head), Head = head };
+                }
                 head += suggestedIncrement;
             }
         }
