@@ -23,12 +23,12 @@ namespace BriraRa.Project.PumpCurves
 
 		public override double GetFlow(double head)
 		{
-			return curveApproximator.GetFlow(head);
+			return curveApproximator != null ? curveApproximator.GetFlow(head) : double.NaN;
 		}
 
 		public override double GetHead(double flow)
 		{
-			return curveApproximator.GetHead(flow);
+			return curveApproximator != null ? curveApproximator.GetHead(flow) : double.NaN;
 		}
 
 		public override void GetFlowHeadRanges(out double maxFlow, out double maxHead)
