@@ -36,6 +36,11 @@ namespace BriraRa.Project.PumpCurves
 
         public override Double GetFlow(Double head)
         {
+            if (this.yCoords == null)
+            {
+                return Double.NaN;
+            }
+
             var numOfCoords = this.yCoords.Length;
 
             if (numOfCoords == 1)
@@ -103,6 +108,11 @@ namespace BriraRa.Project.PumpCurves
 
         public override Double GetHead(Double flow)
         {
+            if (this.xCoords == null)
+            {
+                return Double.NaN;
+            }
+
             var numOfCoords = this.xCoords.Length;
 
             if (flow <= this.xCoords[0])
@@ -196,6 +206,11 @@ namespace BriraRa.Project.PumpCurves
             foreach (var p in this.GetLinePointsFromFlow(0.0, maxFlow, maxFlow / 1000.0, false)
                                   .OrderByDescending(x => x.Flow))
             {
+                if (p.Head < Math.Min(fromHead, toHead) || p.Head > Math.Max(fromHead, toHead))
+                {
+                    continue;
+                }
+
                 var incrementHead = p.Head - prevHead;
                 if (incrementHead > 0.0)
                 {
