@@ -390,7 +390,7 @@ namespace BriraRa.Project.Sensors
         /// <summary>
         /// The hardware input voltage used to measure the voltage fo this line.
         /// </summary>
-        [DefaultValue(1)]
+        [DefaultValue(3)]
         [Description("Voltage Hardware Input")]
         public int VoltageHardwareInput
         {
