@@ -74,9 +74,8 @@ namespace BriraRa.Project.Sensors
         public override int GetHashCode()
         {
             // Combines the configuration id with the hash of name, both of which Equals compares,
-            // so equal instances hash alike. GetHashCode is called on name directly, so name must
-            // be set before hashing.
-            return this.dataloggerConfigurationId.GetHashCode() ^ this.name.GetHashCode();
+            // so equal instances hash alike. A null name contributes zero to the hash.
+            return this.dataloggerConfigurationId.GetHashCode() ^ (this.name == null ? 0 : this.name.GetHashCode());
         }
 
         #endregion
