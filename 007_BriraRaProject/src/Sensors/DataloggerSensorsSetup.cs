@@ -265,9 +265,9 @@ namespace BriraRa.Project.Sensors
                                         && otherMotorSetup.SensorCount == motorSetup.SensorCount)
                                     {
                                         powerSetup.VoltageType = PowerVoltageType.HardwareInput;
-                                        // Stores the motor number iMotor, not that motor's Input
-                                        // property as the voltage case below does.
-                                        powerSetup.VoltageHardwareInput = iMotor;
+                                        // Stores that motor's Input property, as the voltage case
+                                        // below does.
+                                        powerSetup.VoltageHardwareInput = otherMotorSetup.Input;
                                         done = true;
                                         break;
                                     }
