@@ -127,7 +127,7 @@ namespace BriraRa.Project.VolumetricFlow
                 double? sourceMeasure = GetMeasureFromBottomFor(sourceEntry.State);
                 double? targetMeasure = GetMeasureFromBottomFor(targetEntry.State);
                 int heightComparisonSign = CompareHeights(sourceMeasure, targetMeasure);
-                if (heightComparisonSign != expectedHeigthComparisonSign)
+                if (sourceMeasure.HasValue && heightComparisonSign != expectedHeigthComparisonSign)
                 {
                     return new ValidationResult(sourceEntry, targetEntry, expectedHeigthComparisonSign);
                 }
