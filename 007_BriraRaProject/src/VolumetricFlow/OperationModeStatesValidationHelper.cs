@@ -104,11 +104,12 @@ namespace BriraRa.Project.VolumetricFlow
 							if (firstGroupMatch != null)
 							{
 								// If there were another group already matched, combine them together too
-								// Do not modify index variable, it won't change the combination result
+								// Step the index variable back so the group shifted into this position is tested too
 								distinctStatesGroups[firstGroupMatch.Value] |= distinctStatesGroups[i];
 
 								// And remove the one just matched
 								distinctStatesGroups.RemoveAt(i);
+								i--;
 							}
 							else
 							{
