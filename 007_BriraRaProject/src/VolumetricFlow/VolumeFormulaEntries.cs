@@ -54,9 +54,9 @@ namespace BriraRa.Project.VolumetricFlow
 
         public double? ComputeVolumeAtHeight(double height)
         {
-            VolumeFormulaEntry entry = Entries.FirstOrDefault(x =>
+            VolumeFormulaEntry entry = Entries.LastOrDefault(x =>
                  {
-                     if (x.FromLevel >= height)
+                     if (x.FromLevel <= height)
                      {
                          return x.FromLevel.HasValue;
                      }
