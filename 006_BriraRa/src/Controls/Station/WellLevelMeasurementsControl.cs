@@ -361,6 +361,8 @@ namespace BriraRa.Controls.Station
             {
                 LoadColumnsCaptions();
                 FillMeasurementMethodCombo();
+                if (CurrentData != null)
+                    SelectedLevelMeasurementMode = CurrentData.MeasurementMode;
             }
         }
 
