@@ -547,6 +547,10 @@ namespace BriraRa.PumpCurveEditor
 
         private void backgroundWorkerLoadFiles_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
             // The preferred selection is applied only after the first complete load and then
             // cleared so later reloads keep the user's selection.
             if (this.preferredSelection != null)
