@@ -293,7 +293,7 @@ namespace BriraRa.Project.Events.Decoder
             newInstallation.UsesFixedVoltages = true;
             newInstallation.IgnoreAcPower = true;
             var powerSource = this.configuration.SelectedProduct.SelectedPowerSource;
-            newInstallation.UsesPowerAdapter = ((powerSource == PowerSources.ACAdaptor) || (powerSource == PowerSources.ACWithBatteryBackup));
+            newInstallation.UsesPowerAdapter = ((powerSource == PowerSources.ACAdaptor) || (powerSource == PowerSources.ACWithBatteryBackup) || (powerSource == PowerSources.ACWithLithiumBatteryBackup));
 
             return newInstallation;
         }
