@@ -50,5 +50,14 @@ namespace BriraRa.Tests.Common
             Assert.Equal(8.0, converter.ConvertTo(2.0), 6);
             Assert.Equal(2.0, converter.ConvertFrom(8.0), 6);
         }
+
+        [Fact]
+        public void APerKiloWattHourUnitHasItsFullName()
+        {
+            var converter = new VolumeEfficiencyUnitConverter { UserUnit = VolumeEfficiencyUnit.LitersPerKiloWattHour };
+
+            Assert.Equal("Liters per KiloWatt-Hour", converter.UnitName);
+            Assert.Equal("l/kWh", converter.UnitSymbol);
+        }
     }
 }

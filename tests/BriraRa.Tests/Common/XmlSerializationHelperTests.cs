@@ -26,6 +26,18 @@ namespace BriraRa.Tests.Common
         }
 
         [Fact]
+        public void AFileOpenForReadingElsewhereStillLoads()
+        {
+            string fileName = Path.GetTempFileName();
+            XmlSerializationHelper<Sample>.Save(fileName, new Sample { Name = "Station 4", Value = 12.5 });
+
+            using (new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal("Station 4", XmlSerializationHelper<Sample>.Load(fileName).Name);
+            }
+        }
+
+        [Fact]
         public void ADamagedFileGivesTheDefaultOrThrows()
         {
             string fileName = Path.GetTempFileName();

@@ -141,6 +141,38 @@ namespace BriraRa.Tests.Events
             Assert.True(SetupCompareHelper.Create(project, new SensorsProjectSetup(changed.Installations[0].Sensors)).IsProjectTypeChanged);
         }
 
+        [Fact]
+        public void APageIsDecodedWithoutProcessingInformation()
+        {
+            var info = new ValraVexEventInfo(null);
+            info.CurrentPage = Page(1, Header("Pump station 7", Start), BackOnTrack(Start), Ev(2, ValraVexEvent.Configuration, 1, 0, 0));
+            var decoded = new List<string>();
+            while (info.MoveNext())
+            {
+                decoded.Add(info.Helper.GetType().Name);
+            }
+
+            Assert.Equal(new[] { "MaidHeaderEventHelper", "MaidBackOnTrackHelper", "MaidConfigurationHelper" }, decoded.Take(3));
+        }
+
+        [Fact]
+        public void ACombinationEfficiencyInPercentIsDecodedAsAFraction()
+        {
+            var info = new ValraVexEventInfo(null);
+            info.CurrentPage = Page(1, BackOnTrack(Start),
+                Ev(1, ValraVexEvent.CombinationInfo, new byte[] { 5, 1, (byte)MaidCombinationInfoHelper.CombinationEvent.Efficiency }.Concat(Float24(85f)).ToArray()));
+            float? efficiency = null;
+            while (info.MoveNext())
+            {
+                if (info.Helper is MaidCombinationInfoHelper helper)
+                {
+                    efficiency = helper.GetValue();
+                }
+            }
+
+            Assert.Equal(0.85f, efficiency.Value, 3);
+        }
+
         private static LocationProjectSetup LocationProject()
         {
             var station = new StationSetup { Location = { StationId = 7, Name = "North" } };

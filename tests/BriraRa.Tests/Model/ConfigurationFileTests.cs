@@ -100,6 +100,16 @@ namespace BriraRa.Tests.Model
         }
 
         [Fact]
+        public void ACWithLithiumBatteryBackupKeepsTheACPowerInput()
+        {
+            var configuration = new DeviceConfiguration();
+            configuration.SetSelectedProduct(ProductId.PressureMaid, true);
+            configuration.SelectedProduct.SelectedPowerSource = PowerSources.ACWithLithiumBatteryBackup;
+
+            Assert.Equal(FunctionCode.PowerSourceAC, configuration.SelectedProduct.ActualDeviceIOs.OfType<VdcPower>().Single().CurrentFunctionCode);
+        }
+
+        [Fact]
         public void AFileFromANewerVersionIsRefused()
         {
             string fileName = SavedFileName();

@@ -28,5 +28,30 @@ namespace BriraRa.Tests.Model
             Assert.Equal(LevelStates.S3 | LevelStates.S4, conflict.TargetStates);
             Assert.Equal(1, conflict.RunningPumpCount);
         }
+
+        [Fact]
+        public void TheVolumesBetweenLevelsMeasuredFromTheBottomArePositive()
+        {
+            var levels = new[] { new Levels(1, false), new Levels(2, true), new Levels(3, true) };
+            levels[0].Measurement[0] = 10.0;
+            levels[1].Measurement[0] = 7.0;
+            levels[2].Measurement[0] = 4.0;
+            var well = new WellDimensionsData { PumpCount = 2, Geometry = WellGeometryType.Cylinder, DimensionMeasurementA = 2.0, MeasurementMode = LevelMeasurementMode.TotalFromBottom, Levels = levels };
+
+            // Cylinder of diameter 2 (area pi, scaled by 1000) between levels 3 apart
+            Assert.Equal(2, well.ActualVolumes.Count());
+            Assert.All(well.ActualVolumes, v => Assert.Equal(3000 * System.Math.PI, v.Value, 6));
+        }
+
+        [Fact]
+        public void AVolumeFormulaTableUsesTheEntryTheHeightLiesIn()
+        {
+            var formulas = new VolumeFormulaEntries();
+            formulas.AddEntry(new VolumeFormulaEntry { FromLevel = 0, C = 1000 });
+            formulas.AddEntry(new VolumeFormulaEntry { FromLevel = 2, C = 500, D = 1000 });
+
+            Assert.Equal(1500, formulas.ComputeVolumeAtHeight(1.5).Value, 6);
+            Assert.Equal(2500, formulas.ComputeVolumeAtHeight(3).Value, 6);
+        }
     }
 }

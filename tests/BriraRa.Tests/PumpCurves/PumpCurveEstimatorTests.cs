@@ -54,9 +54,8 @@ namespace BriraRa.Tests.PumpCurves
             // The points drawn from head, as the editor draws and PumpCurvesSetup saves them, lie on that curve.
             double maxFlow, maxHead;
             estimator.GetFlowHeadRanges(out maxFlow, out maxHead);
-            // (their last step may pass the top head: the cubic then gives flow 0)
-            var points = estimator.GetLinePointsFromHead(0.0, maxHead, maxHead / 250).Where(p => !double.IsNaN(p.Flow) && p.Head <= maxHead).ToList();
-            Assert.True(points.Count > 20);
+            var points = estimator.GetLinePointsFromHead(0.0, maxHead, maxHead / 250).Where(p => !double.IsNaN(p.Flow)).ToList();
+            Assert.True(points.Count > flowHeads.Length / 2);
             Assert.All(points, p => Assert.Equal(p.Head, estimator.GetHead(p.Flow), 1e-2));
         }
 
@@ -107,6 +106,9 @@ namespace BriraRa.Tests.PumpCurves
             var none = PumpCurveOf(PumpCurveMethod.CubicSpline).GetEstimator(1000);
             Assert.Equal(double.NaN, none.GetFlow(10));
             Assert.Empty(none.GetLinePointsFromFlow(0, 50, 1));
+            var twoPoints = PumpCurveOf(PumpCurveMethod.QuadraticSpline, Curve(1000, new[] { 5, 29.8, 20, 26.8 })).GetEstimator(1000);
+            Assert.Equal(double.NaN, twoPoints.GetHead(10));
+            Assert.Empty(twoPoints.GetLinePointsFromHead(0, double.NaN, double.NaN));
         }
     }
 }

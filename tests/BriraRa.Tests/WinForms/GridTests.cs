@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.Windows.Forms;
 using BriraRa.Controls.Grid;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
@@ -75,6 +77,23 @@ namespace BriraRa.Tests.WinForms
                 Assert.Equal(3, grid.DisplayLayout.ValueLists.Count);
                 Assert.Same(columns["Motor"].ValueList, columns["Power"].ValueList);
                 Assert.Equal("Off", row.Cells["Power"].Text);
+            }
+        }
+
+        [Fact]
+        public void ACenteredGraphWithItsCenterAtTheMaximumDrawsAValueAtTheMaximum()
+        {
+            using (var grid = new Grid())
+            using (var bitmap = new Bitmap(60, 20))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                var source = new UltraDataSource();
+                source.Band.Columns.Add("Level", typeof(double));
+                source.Rows.Add(new object[] { 10.0 });
+                grid.DataSource = source;
+                var drawParams = new UIElementDrawParams(new UIElement(null, new Rectangle(0, 0, 60, 20)), graphics);
+
+                new DrawGraphColumnWithCenter(0, 10, 10).DrawGraph(drawParams, grid.Rows[0].Cells["Level"]);
             }
         }
     }

@@ -182,6 +182,33 @@ namespace BriraRa.Tests.Wizard
         }
 
         [Fact]
+        public void WithPredefinedAlarmsHiddenAnAlarmMovedUpByADeleteStaysShown()
+        {
+            DeviceConfiguration configuration = WizardDriver.Load(fileName);
+            AlarmItem first = Alarm(configuration, "Battery low");
+            configuration.AlarmsConfiguration.SetAlarms(new[] { first }.Concat(configuration.AlarmsConfiguration.All.Where(a => a != first)).ToList());
+            string reordered = Path.Combine(WizardDriver.NewFolder(), Path.GetFileName(fileName));
+            configuration.SaveSettings(reordered);
+            ConfiguratorSettings.Default.PredefinedAlarms = false;
+            try
+            {
+                using (var driver = new WizardDriver(reordered, Yes))
+                {
+                    driver.WaitFor<GeneralInfo>();
+                    driver.NextUpTo<AlarmsPage>(null);
+                    Select(driver, "Battery low");
+                    driver.Get<Button>("buttonDelete").PerformClick();
+
+                    Assert.False(driver.Get<UltraGrid>("gridAlarms").Rows.Single(r => r.Cells["DisplayName"].Text == "Battery range").Hidden);
+                }
+            }
+            finally
+            {
+                ConfiguratorSettings.Default.PredefinedAlarms = true;
+            }
+        }
+
+        [Fact]
         public void TheOptionsOfTwoAlarmsAreChangedAtOnce()
         {
             string saved;

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator.OpenChannelFlow;
+using BriraRa.Common.Units;
+using BriraRa.Common.Units.Converters;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Flow;
@@ -194,6 +196,25 @@ namespace BriraRa.Tests.Wizard
 
                 Assert.Equal("Each level must be different.", driver.Messages.Single());
                 Assert.IsType<LevelInputFlowComputation>(driver.Page);
+            }
+        }
+
+        [Fact]
+        public void AWeirLeftAtItsDefaultWidthSavesOneMetreInAnyLengthUnit()
+        {
+            UnitsSettings.Default.UnitLength = LengthUnit.Feet;
+            try
+            {
+                string fileName = WizardDriver.Create(ProductId.OverflowMeter, Serial, "Canal", WizardDriver.NewFolder(), On<LevelInputFlowComputation>(page =>
+                    Choose(page, "Cipolletti weir")));
+
+                OpenChannelFlowSettings saved = WizardDriver.Load(fileName).dSettings.openChannelFlowSettings;
+                Assert.Equal(FlowFormulaId.CipollettiWeir, saved.flowFormulaID);
+                Assert.Equal(1.0, saved.flowParameters.parameter1, 3);
+            }
+            finally
+            {
+                UnitsSettings.Default.Reset();
             }
         }
     }

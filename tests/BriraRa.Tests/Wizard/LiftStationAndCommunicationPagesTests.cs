@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BriraRa.BraveTia.Configurator;
 using BriraRa.Common.Commands;
 using BriraRa.DevicesConfigurator;
+using BriraRa.DevicesConfigurator.TelveTia.Wizard;
 using BriraRa.Project.Configuration;
 using BriraRa.Project.Products;
 using Infragistics.Win.UltraWinGrid;
@@ -111,6 +112,30 @@ namespace BriraRa.Tests.Wizard
                 Assert.Equal(3, driver.Get<NumericUpDown>("numericUpDownPumps").Value);
                 Assert.True(driver.Get<RadioButton>("radioButtonExternalFlow").Checked);
                 Assert.Equal("€", driver.Get<ComboBox>("comboBoxMonetarySymbol").Text);
+            }
+        }
+
+        [Fact]
+        public void APerPumpCurrentReadingGivesWayToTheGlobalOneWhileThreeVariableSpeedPumpsAllowNoOther()
+        {
+            using (var driver = new WizardDriver())
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.NextUpTo<LiftStationMainPage>(null);
+                WizardPage page = driver.Page;
+                var pumps = WizardDriver.Find<PumpsPanel>(page, "pumpsPanel");
+                Set<NumericUpDown>(page, "numericUpDownPumps", n => n.Value = 2);
+                Choose(page, "comboBoxVariableSpeedType", "Variable speed");
+                Set<CheckBox>(page, "checkBoxReadVarialeSpeedCurrent", c => c.Checked = true);
+                Set<RadioButton>(page, "radioButtonCurrentPerPump", r => r.Checked = true);
+                Assert.Equal(PumpMeasureMode.PerPump, pumps.PumpCurrentMeasureMode);
+
+                Set<NumericUpDown>(page, "numericUpDownPumps", n => n.Value = 3);
+                Assert.Equal(PumpMeasureMode.Global, pumps.PumpCurrentMeasureMode);
+                Assert.True(driver.Get<RadioButton>("radioButtonCurrentGlobal").Checked);
+
+                Set<NumericUpDown>(page, "numericUpDownPumps", n => n.Value = 2);
+                Assert.Equal(PumpMeasureMode.PerPump, pumps.PumpCurrentMeasureMode);
             }
         }
 

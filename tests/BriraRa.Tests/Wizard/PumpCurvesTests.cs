@@ -325,6 +325,22 @@ namespace BriraRa.Tests.Wizard
         }
 
         [Fact]
+        public void ACurveFileThatCannotBeReadIsReportedByThePageAndByTheCurveList()
+        {
+            Directory.CreateDirectory(PumpCurvesManager.DefaultDirectory);
+            File.WriteAllText(CurveFile(curve), "not a curve");
+            using (var driver = new WizardDriver())
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+
+                Manage(driver, null, list => { });
+
+                // the page when shown, the list, and the page again when it reloads the curves after the list
+                Assert.Equal(3, driver.Messages.Count(m => m != "FormPumpCurveList"));
+            }
+        }
+
+        [Fact]
         public void ASpeedAlreadyOnTheCurveIsRefusedByFormAddPumpSpeed()
         {
             int speeds = 0, answers = 0;

@@ -8,6 +8,8 @@ using BriraRa.BraveTia.Configurator;
 using BriraRa.BraveTia.Configurator.Alarms;
 using BriraRa.BraveTia.Configurator.VolumetricFlow;
 using BriraRa.Common.Commands;
+using BriraRa.Common.Units;
+using BriraRa.Common.Units.Converters;
 using BriraRa.Controls.Grid;
 using BriraRa.DevicesConfigurator;
 using BriraRa.Project.Configuration;
@@ -341,6 +343,88 @@ namespace BriraRa.Tests.Wizard
 
             Assert.Equal(5000f, saved.TechnicianOptions.AbsoluteMaxInflow);
             Assert.Equal(100000f, saved.TechnicianOptions.AbsoluteMaxOutflow);
+        }
+
+        [Fact]
+        public void ADeepWellOpensInCentimetresWithItsDepthAtTheBoxMaximum()
+        {
+            string fileName = SaveFile(ProductId.VolucalcHybrid, driver =>
+            {
+                if (driver.Page is WellDimensionsPage)
+                {
+                    Choose(driver.Get<ComboBox>("comboBoxGeometry"), "Cylinder");
+                    Type(driver.Get<NumericUpDown>("numericUpDownA"), 2.5);
+                    driver.Get<CheckBox>("checkBoxWellDepth").Checked = true;
+                    Type(driver.Get<NumericUpDown>("numericUpDownWellDepth"), 12);
+                }
+                FillWell(driver);
+            });
+            UnitsSettings.Default.UnitLength = LengthUnit.Centimeters;
+            try
+            {
+                using (var driver = new WizardDriver(fileName, form => "Yes"))
+                {
+                    driver.WaitFor<GeneralInfo>();
+                    driver.NextUpTo<WellDimensionsPage>(WizardDriver.NewFolder());
+                    Assert.Equal(1000m, driver.Get<NumericUpDown>("numericUpDownWellDepth").Value);
+                }
+            }
+            finally
+            {
+                UnitsSettings.Default.Reset();
+            }
+        }
+
+        [Fact]
+        public void AFormulaOfUnknownVolumeStaysUnknownWhenModified()
+        {
+            DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
+            {
+                if (driver.Page is WellDimensionsPage)
+                    Choose(driver.Get<ComboBox>("comboBoxGeometry"), "Formulas");
+                if (driver.Page is WellVolumeFormulaPage)
+                {
+                    driver.Get<RadioButton>("radioButtonCumulative").Checked = true;
+                    Edit(driver, "buttonAdd", Formula(0, 0, 0, 1000, 0));
+                    Edit(driver, "buttonAdd", form =>
+                    {
+                        Type(WizardDriver.Find<NumericUpDown>(form, "numericUpDownFromLevel"), 2);
+                        WizardDriver.Find<CheckBox>(form, "checkBoxUnknownVolume").Checked = true;
+                        return "OK";
+                    });
+                    var grid = driver.Get<Grid>("gridGeometryFormulas");
+                    Click(grid, grid.Rows.Single(r => (double)r.Cells["FromLevel"].Value == 2));
+                    Edit(driver, "buttonModify", form => "OK");
+                }
+                if (driver.Page is OperatingModeLevels)
+                {
+                    Choose(driver.Get<ComboBox>("comboBoxMeasurementMode"), "Volume from the bottom");
+                    FillWell(driver, 500);
+                }
+            });
+
+            VolumeFormulaEntry unknown = saved.VolucalcConfiguration.VolumeFormulas.Entries.Single(f => f.FromLevel == 2);
+            Assert.Equal(new double?[] { null, null, null, null }, new[] { unknown.A, unknown.B, unknown.C, unknown.D });
+        }
+
+        [Fact]
+        public void ResetOnACategoryOfTheAdvancedTechnicianOptionsChangesNothing()
+        {
+            DeviceConfiguration saved = Save(ProductId.VolucalcHybrid, driver =>
+            {
+                FillWell(driver);
+                if (!(driver.Page is AdvancedTechnicianOptionsPage)) return;
+                var grid = driver.Get<PropertyGrid>("propertyGridOptions");
+                object options = grid.SelectedObject;
+                TypeDescriptor.GetProperties(options)["AbsoluteMaxInflow"].SetValue(options, 5000f);
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                grid.SelectedGridItem = root.GridItems.Cast<GridItem>().First(i => i.GridItemType == GridItemType.Category);
+                grid.ContextMenuStrip.Items["resetToolStripMenuItem"].PerformClick();
+            }, CommandGroups.Debug);
+
+            Assert.Equal(5000f, saved.TechnicianOptions.AbsoluteMaxInflow);
         }
     }
 }
