@@ -57,21 +57,21 @@ namespace BriraRa.Project.Events.Decoder
 				return;
 			}
 			uint value = base.GetUIntAt(0);
-			int num = ((int)value & 134217728) >> 27;
-			amplitudes.Phase1 = (ushort)((value >> 18 & 511u) << num);
-			amplitudes.Phase2 = (ushort)((value >> 9 & 511u) << num);
-			amplitudes.Phase3 = (ushort)((value & 511u) << num);
+			int shift = ((int)value & 134217728) >> 27;
+			amplitudes.Phase1 = (ushort)((value >> 18 & 511u) << shift);
+			amplitudes.Phase2 = (ushort)((value >> 9 & 511u) << shift);
+			amplitudes.Phase3 = (ushort)((value & 511u) << shift);
 			amplitudes.Motor = (int)(byte)(1u + ((value & 805306368u) >> 28));
 		}
 
 		public void DecodeAmplitude(out int motor, ushort[] amplitudes)
 		{
-			MotorReadingHelper.Amplitudes amplitudes2 = default(MotorReadingHelper.Amplitudes);
-			this.DecodeAmplitude(out amplitudes2);
-			motor = amplitudes2.Motor;
-			amplitudes[0] = amplitudes2.Phase1;
-			amplitudes[1] = amplitudes2.Phase2;
-			amplitudes[2] = amplitudes2.Phase3;
+			MotorReadingHelper.Amplitudes decoded = default(MotorReadingHelper.Amplitudes);
+			this.DecodeAmplitude(out decoded);
+			motor = decoded.Motor;
+			amplitudes[0] = decoded.Phase1;
+			amplitudes[1] = decoded.Phase2;
+			amplitudes[2] = decoded.Phase3;
 		}
 
 		public void GetRawValues(out int motor, out ushort v1, out ushort v2, out ushort v3)

@@ -9,8 +9,8 @@ namespace BriraRa.Project.Events.Decoder
 			{
 				return 0.0;
 			}
-			double num = (double)uShortAt / 524288.0;
-			return 1.0 / num;
+			double period = (double)uShortAt / 524288.0;
+			return 1.0 / period;
 		}
 
 		public override double GetValue()
@@ -27,12 +27,12 @@ namespace BriraRa.Project.Events.Decoder
 				v2 = "Invalid";
 				return;
 			}
-			double num = (double)uShortAt / 524288.0;
+			double period = (double)uShortAt / 524288.0;
 			if (uShortAt != 0)
 			{
-				v2 = string.Format("{0:N3}Hz", 1.0 / num);
+				v2 = string.Format("{0:N3}Hz", 1.0 / period);
 			}
-			v3 = string.Format("{0:N3}ms", num * 1000.0);
+			v3 = string.Format("{0:N3}ms", period * 1000.0);
 		}
 	}
 }

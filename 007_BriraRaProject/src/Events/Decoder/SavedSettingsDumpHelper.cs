@@ -203,8 +203,8 @@ namespace BriraRa.Project.Events.Decoder
 
 		private void DecodeAt8(ref SettingsEventData current, ref string v1, ref string v2)
 		{
-			byte b = current.data0;
-			switch (b)
+			byte ledMode = current.data0;
+			switch (ledMode)
 			{
 			case 1:
 				v1 = "Led mode: On";
@@ -222,13 +222,13 @@ namespace BriraRa.Project.Events.Decoder
 				v1 = "Led mode: AC";
 				break;
 			default:
-				v1 = string.Format("Led mode: {0}", b);
+				v1 = string.Format("Led mode: {0}", ledMode);
 				break;
 			}
-			byte b2 = current.data1;
+			byte analogMode = current.data1;
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append("Analog: ");
-			switch (b2)
+			switch (analogMode)
 			{
 			case 0:
 				stringBuilder.Append("None");
@@ -240,7 +240,7 @@ namespace BriraRa.Project.Events.Decoder
 				stringBuilder.Append("4-20mA");
 				break;
 			default:
-				stringBuilder.AppendFormat("Mode #{0}", b2);
+				stringBuilder.AppendFormat("Mode #{0}", analogMode);
 				break;
 			}
 			ushort largeValue = this.ToValue(current.data2, current.data3);
@@ -250,14 +250,14 @@ namespace BriraRa.Project.Events.Decoder
 
 		private void DecodeAt9(ref SettingsEventData current, ref string v1, ref string v2)
 		{
-			uint num = this.ToValue(current.data0, current.data1, current.data2, current.data3);
-			v1 = string.Format("Last serial: {0}", num);
+			uint lastSerial = this.ToValue(current.data0, current.data1, current.data2, current.data3);
+			v1 = string.Format("Last serial: {0}", lastSerial);
 		}
 
 		private void DecodeAt10(ref SettingsEventData current, ref string v1, ref string v2)
 		{
-			byte b = current.data0;
-			switch (b)
+			byte alarmType = current.data0;
+			switch (alarmType)
 			{
 			case 0:
 				v1 = "Alarm: None";
@@ -290,7 +290,7 @@ namespace BriraRa.Project.Events.Decoder
 				v1 = "Alarm: Low batt.";
 				break;
 			default:
-				v1 = string.Format("Alarm: #{0}", b);
+				v1 = string.Format("Alarm: #{0}", alarmType);
 				break;
 			}
 			ushort largeValue = this.ToValue(current.data1, current.data2);
@@ -302,8 +302,8 @@ namespace BriraRa.Project.Events.Decoder
 			SettingsEventData lastSettingsEvent = base.GetConfiguration().LastSettingsEvent;
 			if (lastSettingsEvent.offset == 10 && lastSettingsEvent.length == 4)
 			{
-				ushort num = this.ToValue(lastSettingsEvent.data3, current.data0);
-				v2 = string.Format("Alarm P2: {0}", num);
+				ushort alarmP2 = this.ToValue(lastSettingsEvent.data3, current.data0);
+				v2 = string.Format("Alarm P2: {0}", alarmP2);
 			}
 		}
 
@@ -312,8 +312,8 @@ namespace BriraRa.Project.Events.Decoder
 			SettingsEventData lastSettingsEvent = base.GetConfiguration().LastSettingsEvent;
 			if (lastSettingsEvent.offset == 11 && lastSettingsEvent.length == 4)
 			{
-				uint num = this.ToValue(lastSettingsEvent.data1, lastSettingsEvent.data2, lastSettingsEvent.data3, current.data0);
-				v1 = string.Format("Duration: {0}s", num);
+				uint duration = this.ToValue(lastSettingsEvent.data1, lastSettingsEvent.data2, lastSettingsEvent.data3, current.data0);
+				v1 = string.Format("Duration: {0}s", duration);
 			}
 		}
 
@@ -326,8 +326,8 @@ namespace BriraRa.Project.Events.Decoder
 			SettingsEventData lastSettingsEvent = base.GetConfiguration().LastSettingsEvent;
 			if (lastSettingsEvent.offset == 13 && lastSettingsEvent.length == 4)
 			{
-				uint num = this.ToValue(lastSettingsEvent.data3, current.data0, current.data1, current.data2);
-				v1 = string.Format("Time adj.: {0}s", num);
+				uint timeAdjustment = this.ToValue(lastSettingsEvent.data3, current.data0, current.data1, current.data2);
+				v1 = string.Format("Time adj.: {0}s", timeAdjustment);
 			}
 			byte data = current.data3;
 			v2 = string.Format("Adj. dir. code: {0}", data);
@@ -335,10 +335,10 @@ namespace BriraRa.Project.Events.Decoder
 
 		private void DecodeAt15(ref SettingsEventData current, ref string v1, ref string v2)
 		{
-			ushort num = this.ToValue(current.data0, current.data1);
-			v1 = string.Format("Last chip: {0}", num);
-			ushort num2 = this.ToValue(current.data2, current.data3);
-			v2 = string.Format("Last page: {0}", num2);
+			ushort lastChip = this.ToValue(current.data0, current.data1);
+			v1 = string.Format("Last chip: {0}", lastChip);
+			ushort lastPage = this.ToValue(current.data2, current.data3);
+			v2 = string.Format("Last page: {0}", lastPage);
 		}
 
 		private void DecodeAt16(ref SettingsEventData current, ref string v1, ref string v2)
@@ -352,24 +352,24 @@ namespace BriraRa.Project.Events.Decoder
 			SettingsEventData lastSettingsEvent = base.GetConfiguration().LastSettingsEvent;
 			if (lastSettingsEvent.offset == 16 && lastSettingsEvent.length == 4)
 			{
-				uint num = this.ToValue(lastSettingsEvent.data1, lastSettingsEvent.data2, lastSettingsEvent.data3, current.data0);
-				byte b = current.data1;
-				v1 = this.FormatDateTime("Save Time", (double)num + 0.01 * (double)b);
+				uint saveTime = this.ToValue(lastSettingsEvent.data1, lastSettingsEvent.data2, lastSettingsEvent.data3, current.data0);
+				byte hundredths = current.data1;
+				v1 = this.FormatDateTime("Save Time", (double)saveTime + 0.01 * (double)hundredths);
 			}
-			ushort num2 = this.ToValue(current.data2, current.data3);
-			v2 = string.Format("Modif. code: {0}", num2);
+			ushort modificationCode = this.ToValue(current.data2, current.data3);
+			v2 = string.Format("Modif. code: {0}", modificationCode);
 		}
 
 		private void DecodeAt18(ref SettingsEventData current, ref string v1, ref string v2)
 		{
-			uint num = this.ToValue(current.data0, current.data1, current.data2, current.data3);
-			v1 = string.Format("Boot ID: {0}", num);
+			uint bootId = this.ToValue(current.data0, current.data1, current.data2, current.data3);
+			v1 = string.Format("Boot ID: {0}", bootId);
 		}
 
 		private void DecodeAt19(ref SettingsEventData current, ref string v1, ref string v2)
 		{
-			uint num = this.ToValue(current.data0, current.data1, current.data2, current.data3);
-			v1 = string.Format("Min Page Serial: {0}", num);
+			uint minPageSerial = this.ToValue(current.data0, current.data1, current.data2, current.data3);
+			v1 = string.Format("Min Page Serial: {0}", minPageSerial);
 		}
 
 		private void DecodeAt20(ref SettingsEventData current, ref string v1, ref string v2)

@@ -15,12 +15,12 @@ namespace BriraRa.Project.Events.Decoder
 
 		public override void GetValues(ref string v1, ref string v2, ref string v3, ref string v4)
 		{
-			byte byteAt = base.GetByteAt(1);
-			byte[] array = new byte[3];
-			array[0] = base.GetByteAt(2);
-			array[1] = base.GetByteAt(3);
-			array[2] = base.GetByteAt(4);
-			switch (byteAt)
+			byte code = base.GetByteAt(1);
+			byte[] data = new byte[3];
+			data[0] = base.GetByteAt(2);
+			data[1] = base.GetByteAt(3);
+			data[2] = base.GetByteAt(4);
+			switch (code)
 			{
 			case 0:
 				v1 = "Invalid";
@@ -28,60 +28,60 @@ namespace BriraRa.Project.Events.Decoder
 			case 1:
 			{
 				v1 = "Compile Date";
-				DateTime dateTime = new DateTime(2000 + (int)array[2], (int)array[1], (int)array[0]);
+				DateTime dateTime = new DateTime(2000 + (int)data[2], (int)data[1], (int)data[0]);
 				v2 = dateTime.ToShortDateString();
 				return;
 			}
 			case 2:
 				v1 = "Compile Mode";
-				v2 = array[0].ToString();
-				v3 = array[1].ToString();
-				v4 = array[2].ToString();
+				v2 = data[0].ToString();
+				v3 = data[1].ToString();
+				v4 = data[2].ToString();
 				return;
 			case 3:
 				v1 = "Internal Version";
-				v2 = string.Format("SW: {0}.{1}.{2}", array[0], (int)array[1] >> 4, (int)array[1] & 15);
-				v3 = string.Format("Defined HW: {0}", array[2]);
+				v2 = string.Format("SW: {0}.{1}.{2}", data[0], (int)data[1] >> 4, (int)data[1] & 15);
+				v3 = string.Format("Defined HW: {0}", data[2]);
 				return;
 			case 4:
 				v1 = "External Version";
-				v2 = string.Format("SW: {0}.{1}.{2}", array[0], (int)array[1] >> 4, (int)array[1] & 15);
-				v3 = string.Format("Forced HW: {0}", array[2]);
+				v2 = string.Format("SW: {0}.{1}.{2}", data[0], (int)data[1] >> 4, (int)data[1] & 15);
+				v3 = string.Format("Forced HW: {0}", data[2]);
 				return;
 			case 5:
 			{
 				v1 = "Clock Speed";
-				uint num = (uint)((int)array[0] * 65536 + (int)array[1] * 256 + (int)array[2]);
-				v2 = string.Format("{0:N0}Hz", num);
+				uint clockSpeed = (uint)((int)data[0] * 65536 + (int)data[1] * 256 + (int)data[2]);
+				v2 = string.Format("{0:N0}Hz", clockSpeed);
 				return;
 			}
 			case 6:
 				v1 = "Debug Options";
-				v2 = array[0].ToString();
-				v3 = array[1].ToString();
-				v4 = array[2].ToString();
+				v2 = data[0].ToString();
+				v3 = data[1].ToString();
+				v4 = data[2].ToString();
 				return;
 			case 7:
 			{
 				v1 = "Serial Low";
-				ushort num2 = (ushort)((int)array[0] * 256 + (int)array[1]);
-				v2 = string.Format("Value: {0}", num2);
-				v3 = string.Format("Actual HW: {0}", array[2]);
+				ushort serialLow = (ushort)((int)data[0] * 256 + (int)data[1]);
+				v2 = string.Format("Value: {0}", serialLow);
+				v3 = string.Format("Actual HW: {0}", data[2]);
 				return;
 			}
 			case 8:
 			{
 				v1 = "Serial High";
-				ushort num3 = (ushort)((int)array[0] * 256 + (int)array[1]);
-				v2 = string.Format("Value: {0}", num3);
-				v3 = string.Format("Extra: {0}", array[2]);
+				ushort serialHigh = (ushort)((int)data[0] * 256 + (int)data[1]);
+				v2 = string.Format("Value: {0}", serialHigh);
+				v3 = string.Format("Extra: {0}", data[2]);
 				return;
 			}
 			default:
-				v1 = string.Format("Code #{0}", byteAt);
-				v2 = array[0].ToString();
-				v3 = array[1].ToString();
-				v4 = array[2].ToString();
+				v1 = string.Format("Code #{0}", code);
+				v2 = data[0].ToString();
+				v3 = data[1].ToString();
+				v4 = data[2].ToString();
 				return;
 			}
 		}
