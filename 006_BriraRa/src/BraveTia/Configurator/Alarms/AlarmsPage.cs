@@ -159,33 +159,33 @@ namespace BriraRa.BraveTia.Configurator.Alarms
 
       private static bool AreThresholdsInSensorRange(AlarmItem item, AlarmEventType eventInfo)
       {
-         bool flag = true;
+         bool inRange = true;
 
          if (eventInfo.ThresholdRangeMin != null)
          {
             if (item.Threshold1 != null && item.Threshold1.Value < eventInfo.ThresholdRangeMin.Value)
             {
-               flag = false;
+               inRange = false;
             }
             else if (item.Threshold2 != null && item.Threshold2.Value < eventInfo.ThresholdRangeMin.Value)
             {
-               flag = false;
+               inRange = false;
             }
          }
 
-         if (flag == true && eventInfo.ThresholdRangeMax != null)
+         if (inRange == true && eventInfo.ThresholdRangeMax != null)
          {
             if (item.Threshold1 != null && item.Threshold1.Value > eventInfo.ThresholdRangeMax.Value)
             {
-               flag = false;
+               inRange = false;
             }
             else if (item.Threshold2 != null && item.Threshold2.Value > eventInfo.ThresholdRangeMax.Value)
             {
-               flag = false;
+               inRange = false;
             }
          }
 
-         return flag;
+         return inRange;
       }
 
       private String BuildDelaysText(AlarmItem item)

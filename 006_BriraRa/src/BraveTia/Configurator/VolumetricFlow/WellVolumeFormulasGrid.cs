@@ -65,18 +65,18 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 			if (rows.Count > 0)
 			{
 				UltraGridRow ultragridrow = rows[0];
-				int num = ultragridrow.Index;
+				int index = ultragridrow.Index;
 				localData.Entries.RemoveAt(ultragridrow.ListIndex);
 				UpdateDataSourceAndGrid();
-				if (num == localData.Entries.Count)
+				if (index == localData.Entries.Count)
 				{
-					num--;
+					index--;
 				}
-				if (num >= 0)
+				if (index >= 0)
 				{
-					UltraGridRow ultragridrow2 = this.gridGeometryFormulas.Rows[num];
-					ultragridrow2.Selected = true;
-					this.gridGeometryFormulas.ActiveRow = ultragridrow2;
+					UltraGridRow rowToSelect = this.gridGeometryFormulas.Rows[index];
+					rowToSelect.Selected = true;
+					this.gridGeometryFormulas.ActiveRow = rowToSelect;
 				}
 			}
 		}
@@ -129,13 +129,13 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
 		public bool ValidateCanAddEntry()
 		{
-			bool flag = this.localData.Entries.Count < 250;
-			if (!flag)
+			bool canAdd = this.localData.Entries.Count < 250;
+			if (!canAdd)
 			{
 				MessageBox.Show(ParentForm, VolumetricFlowResources.WarningTooManyVolumeFormulas,
 					Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
-			return flag;
+			return canAdd;
 		}
 
 		private double? ConvertParam(double? param, double degree, bool toUser)
