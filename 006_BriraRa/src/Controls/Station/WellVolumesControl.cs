@@ -128,9 +128,9 @@ namespace BriraRa.Controls.Station
             // The cell holds the value in the user's unit; ConvertFrom turns it back into the
             // stored unit, and a cell that is not a double gives null.
             Double? valueAsGrid = row.Cells["Volume"].Value as Double?;
-            Double? valueAsString = this.unitComponent.Manager.VolumeUnitConverter.ConvertFrom(valueAsGrid);
+            Double? volume = this.unitComponent.Manager.VolumeUnitConverter.ConvertFrom(valueAsGrid);
 
-            return valueAsString;
+            return volume;
         }
         private void LoadColumnsCaptions()
         {
@@ -164,8 +164,8 @@ namespace BriraRa.Controls.Station
                 Int32 index = GetRowLevelId(row);
                 // Volumes needs at least as many entries as there are rows, because LevelID minus
                 // one indexes it.
-                Double? valueAsString = volumeUnitConverter.ConvertTo(volumes[index - 1]);
-                row["Volume"] = valueAsString;
+                Double? userVolume = volumeUnitConverter.ConvertTo(volumes[index - 1]);
+                row["Volume"] = userVolume;
             }
         }
         private void UpdateUnitLabels()
