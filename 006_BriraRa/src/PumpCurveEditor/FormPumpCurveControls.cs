@@ -13,7 +13,6 @@ using MLCU = BriraRa.Common.Units;
 using MLCUC = BriraRa.Common.Units.Converters;
 using MLCWF = BriraRa.Common.WinForms;
 using MLDC = BriraRa.DevicesConfigurator;
-using MLDCU = BriraRa.BraveTia.PumpCurvesUI;
 using MLDW = BriraRa.BraveTia;
 using MLDWC = BriraRa.BraveTia.Configurator;
 using MLPCU = BriraRa.BraveTia.PumpCurvesUI;
@@ -58,7 +57,7 @@ namespace BriraRa.PumpCurveEditor
 		private bool isShownAlone;
 		public DialogResult ShowAlone(Form parentForm)
 		{
-			if (MLDCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity != 100)
+			if (MLPCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity != 100)
 			{
 				SetExistingFormsVisibility(parentForm, false);
 			}
@@ -711,7 +710,7 @@ namespace BriraRa.PumpCurveEditor
 		private void UpdateViewerOpacity()
 		{
 			int newOpacity = (int)this.numericUpDownOpacity.Value;
-			MLDCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity = newOpacity;
+			MLPCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity = newOpacity;
 			if (this.formViewer != null)
 			{
 				this.formViewer.Opacity = (double)newOpacity / 100.0;
@@ -742,7 +741,7 @@ namespace BriraRa.PumpCurveEditor
 				this.buttonOK.Visible = false;
 				this.buttonCancel.Text = this.labelClose.Text;
 			}
-			this.numericUpDownOpacity.Value = MLDCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity;
+			this.numericUpDownOpacity.Value = MLPCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity;
 			this.Text = String.Format(this.Text, this.pumpCurveSetup.Name);
 			this.LoadImpellerSize();
 			this.unitManager.OnUnitChanged += unitManager_OnUnitChanged;
