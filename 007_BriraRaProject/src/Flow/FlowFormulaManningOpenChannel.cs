@@ -22,18 +22,18 @@ namespace BriraRa.Project.Flow
 
 		public override double? EstimateFlow(double flowDepth)
 		{
-			double cosAlfa, perimeterBot, topPerimeter, wettedPermieter, wettedArea;
+			double cotAlfa, perimeterBot, topPerimeter, wettedPermieter, wettedArea;
 			if (this.BottomWidth.HasValue
 				&& this.ChannelSideAngle.HasValue
 				&& this.ChannelSlope.HasValue
 				&& this.ManningCoefficient.HasValue
 				&& flowDepth > 0)
 			{
-				cosAlfa = 1 / Math.Tan(this.ChannelSideAngle.Value * Math.PI / 180);
+				cotAlfa = 1 / Math.Tan(this.ChannelSideAngle.Value * Math.PI / 180);
 				var SLopeVal = Math.Sqrt(this.ChannelSlope.Value);
 				var SLopeFactorOverManningCoeff = SLopeVal / this.ManningCoefficient.Value;
-				perimeterBot = cosAlfa;
-				topPerimeter = 2 * Math.Sqrt(1 + cosAlfa * cosAlfa);
+				perimeterBot = cotAlfa;
+				topPerimeter = 2 * Math.Sqrt(1 + cotAlfa * cotAlfa);
 				wettedPermieter = this.BottomWidth.Value + flowDepth * topPerimeter;
 				wettedArea = (this.BottomWidth.Value + flowDepth * perimeterBot) * flowDepth;
 				return FlowFormulaManningPipe.ComputeFlowFromWettedAreaAndPerimeter(SLopeFactorOverManningCoeff, wettedPermieter, wettedArea);
