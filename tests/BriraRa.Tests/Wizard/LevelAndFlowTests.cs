@@ -15,7 +15,7 @@ using Xunit;
 
 namespace BriraRa.Tests.Wizard
 {
-    /// <summary>Step 8: the level setup and open channel flow pages of a FlowMaid.</summary>
+    /// <summary>The level setup and open channel flow pages of a FlowMaid.</summary>
     public class LevelAndFlowTests
     {
         private const int Serial = 153123;
