@@ -51,7 +51,7 @@ namespace BriraRa.Project.Events.Decoder
 
     private byte GetReasonCodeRaw()
     {
-      return (byte)(GetByteAt(1) >> 4);
+      return (byte)(GetByteAt(1) >> reasonShiftRight);
     }
   }
 }

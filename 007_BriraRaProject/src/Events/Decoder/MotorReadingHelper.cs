@@ -45,7 +45,7 @@ namespace BriraRa.Project.Events.Decoder
 
 		public static ushort ConvertRatioToRaw(double ratio)
 		{
-			return (ushort)Math.Round(ratio * 1023.0);
+			return (ushort)Math.Round(ratio * MaxRawReading);
 		}
 
 		public void DecodeAmplitude(out MotorReadingHelper.Amplitudes amplitudes)

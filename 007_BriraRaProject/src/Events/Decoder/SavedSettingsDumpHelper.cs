@@ -244,7 +244,7 @@ namespace BriraRa.Project.Events.Decoder
 				break;
 			}
 			ushort largeValue = this.ToValue(current.data2, current.data3);
-			stringBuilder.AppendFormat(" \u00b1{0} (on {1:N0})", largeValue, (ushort)1023);
+			stringBuilder.AppendFormat(" \u00b1{0} (on {1:N0})", largeValue, AnalogReadingHelper.MaxRawReading);
 			v2 = stringBuilder.ToString();
 		}
 

@@ -148,7 +148,7 @@ namespace BriraRa.Project.Events.Decoder
 				}
 			}
 
-			if (code < 0xF8)
+			if (code < firstSpecialEventCode)
 			{
 				// Skip the time byte
 				if (!this.processingOldEvent)
@@ -187,7 +187,7 @@ namespace BriraRa.Project.Events.Decoder
 				{
 					// Can happen if the byte right at the end of this page is the start of a multi-byte event
 					// Could also happen if we're dealing with a partial event.
-					this.MakePartialEvent (code < 0xF8, this.currentEventDataSize);
+					this.MakePartialEvent (code < firstSpecialEventCode, this.currentEventDataSize);
 					return true;
 				}
 				// Let the Event class do a bit of work to extract more information

@@ -129,7 +129,7 @@ namespace BriraRa.BraveTia.Configurator.VolumetricFlow
 
 		public bool ValidateCanAddEntry()
 		{
-			bool canAdd = this.localData.Entries.Count < 250;
+			bool canAdd = this.localData.Entries.Count < maximumEntryCount;
 			if (!canAdd)
 			{
 				MessageBox.Show(ParentForm, VolumetricFlowResources.WarningTooManyVolumeFormulas,
