@@ -713,7 +713,7 @@ namespace BriraRa.PumpCurveEditor
 			MLPCU.PumpCurvesSettings.Default.PumpCurveViewerOpacity = newOpacity;
 			if (this.formViewer != null)
 			{
-				this.formViewer.Opacity = (double)newOpacity / 100.0;
+				this.formViewer.Opacity = newOpacity / 100.0;
 			}
 		}
 		private bool ValidateAndSaveCurves()

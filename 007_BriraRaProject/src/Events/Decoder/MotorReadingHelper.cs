@@ -52,7 +52,7 @@ namespace BriraRa.Project.Events.Decoder
 		{
 			if (this.motorForSimulated0 != 0)
 			{
-				amplitudes.Motor = (int)this.motorForSimulated0;
+				amplitudes.Motor = this.motorForSimulated0;
 				amplitudes.Phase3 = (ushort)(amplitudes.Phase1 = (amplitudes.Phase2 = 0));
 				return;
 			}
@@ -61,7 +61,7 @@ namespace BriraRa.Project.Events.Decoder
 			amplitudes.Phase1 = (ushort)((value >> 18 & 511u) << shift);
 			amplitudes.Phase2 = (ushort)((value >> 9 & 511u) << shift);
 			amplitudes.Phase3 = (ushort)((value & 511u) << shift);
-			amplitudes.Motor = (int)(byte)(1u + ((value & 805306368u) >> 28));
+			amplitudes.Motor = (byte)(1u + ((value & 805306368u) >> 28));
 		}
 
 		public void DecodeAmplitude(out int motor, ushort[] amplitudes)

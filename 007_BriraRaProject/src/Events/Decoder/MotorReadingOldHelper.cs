@@ -5,8 +5,8 @@ namespace BriraRa.Project.Events.Decoder
 		public void DecodeAmplitudes(out int motor, out int phase, out double amperage)
 		{
 			ushort uShortAt = base.GetUShortAt(0);
-			motor = (int)((uShortAt & 24576) >> 13);
-			int phaseCode = (int)((uShortAt & 6144) >> 11);
+			motor = (uShortAt & 24576) >> 13;
+			int phaseCode = (uShortAt & 6144) >> 11;
 			phase = ((phaseCode != 3) ? (phaseCode + 1) : 0);
 			ushort reading = (ushort)(uShortAt & 511);
 			ushort range = (ushort)(uShortAt & 1536);
@@ -20,17 +20,17 @@ namespace BriraRa.Project.Events.Decoder
 					}
 					else
 					{
-						amperage = 0.1 * (double)reading;
+						amperage = 0.1 * reading;
 					}
 				}
 				else
 				{
-					amperage = 1.0 * (double)reading;
+					amperage = 1.0 * reading;
 				}
 			}
 			else
 			{
-				amperage = 512.0 + (double)reading * 2.0;
+				amperage = 512.0 + reading * 2.0;
 			}
 		}
 

@@ -9,7 +9,7 @@ namespace BriraRa.Project.Events.Decoder
 			{
 				return 0.0;
 			}
-			double period = (double)uShortAt / 524288.0;
+			double period = uShortAt / 524288.0;
 			return 1.0 / period;
 		}
 
@@ -27,7 +27,7 @@ namespace BriraRa.Project.Events.Decoder
 				v2 = "Invalid";
 				return;
 			}
-			double period = (double)uShortAt / 524288.0;
+			double period = uShortAt / 524288.0;
 			if (uShortAt != 0)
 			{
 				v2 = string.Format("{0:N3}Hz", 1.0 / period);

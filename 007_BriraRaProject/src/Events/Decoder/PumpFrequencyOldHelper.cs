@@ -9,7 +9,7 @@ namespace BriraRa.Project.Events.Decoder
 			{
 				return 0.0;
 			}
-			return (double)byteAt;
+			return byteAt;
 		}
 
 		public override double GetValue()
@@ -21,12 +21,11 @@ namespace BriraRa.Project.Events.Decoder
 		{
 			byte byteAt = base.GetByteAt(1);
 			v2 = string.Format("{0}Hz", byteAt);
-			byte b = byteAt;
-			if (b != 0)
+			if (byteAt != 0)
 			{
-				if (b != 255)
+				if (byteAt != 255)
 				{
-					v3 = string.Format("{0}ms", 1000.0 / (double)byteAt);
+					v3 = string.Format("{0}ms", 1000.0 / byteAt);
 				}
 			}
 		}

@@ -354,7 +354,7 @@ namespace BriraRa.Project.Events.Decoder
 			{
 				uint saveTime = this.ToValue(lastSettingsEvent.data1, lastSettingsEvent.data2, lastSettingsEvent.data3, current.data0);
 				byte hundredths = current.data1;
-				v1 = this.FormatDateTime("Save Time", (double)saveTime + 0.01 * (double)hundredths);
+				v1 = this.FormatDateTime("Save Time", saveTime + 0.01 * hundredths);
 			}
 			ushort modificationCode = this.ToValue(current.data2, current.data3);
 			v2 = string.Format("Modif. code: {0}", modificationCode);
@@ -380,7 +380,7 @@ namespace BriraRa.Project.Events.Decoder
 
 		private string FormatDateTime(string desc, uint seconds)
 		{
-			DateTime dateTime = TimeConverter.FromSeconds((double)seconds).ToLocalTime();
+			DateTime dateTime = TimeConverter.FromSeconds(seconds).ToLocalTime();
 			return string.Format("{0}: {1:yyyy/MM/dd HH:mm:ss}", desc, dateTime);
 		}
 

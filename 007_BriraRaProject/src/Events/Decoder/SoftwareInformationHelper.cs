@@ -28,7 +28,7 @@ namespace BriraRa.Project.Events.Decoder
 			case 1:
 			{
 				v1 = "Compile Date";
-				DateTime dateTime = new DateTime(2000 + (int)data[2], (int)data[1], (int)data[0]);
+				DateTime dateTime = new DateTime(2000 + data[2], data[1], data[0]);
 				v2 = dateTime.ToShortDateString();
 				return;
 			}
@@ -40,18 +40,18 @@ namespace BriraRa.Project.Events.Decoder
 				return;
 			case 3:
 				v1 = "Internal Version";
-				v2 = string.Format("SW: {0}.{1}.{2}", data[0], (int)data[1] >> 4, (int)data[1] & 15);
+				v2 = string.Format("SW: {0}.{1}.{2}", data[0], data[1] >> 4, data[1] & 15);
 				v3 = string.Format("Defined HW: {0}", data[2]);
 				return;
 			case 4:
 				v1 = "External Version";
-				v2 = string.Format("SW: {0}.{1}.{2}", data[0], (int)data[1] >> 4, (int)data[1] & 15);
+				v2 = string.Format("SW: {0}.{1}.{2}", data[0], data[1] >> 4, data[1] & 15);
 				v3 = string.Format("Forced HW: {0}", data[2]);
 				return;
 			case 5:
 			{
 				v1 = "Clock Speed";
-				uint clockSpeed = (uint)((int)data[0] * 65536 + (int)data[1] * 256 + (int)data[2]);
+				uint clockSpeed = (uint)(data[0] * 65536 + data[1] * 256 + data[2]);
 				v2 = string.Format("{0:N0}Hz", clockSpeed);
 				return;
 			}
@@ -64,7 +64,7 @@ namespace BriraRa.Project.Events.Decoder
 			case 7:
 			{
 				v1 = "Serial Low";
-				ushort serialLow = (ushort)((int)data[0] * 256 + (int)data[1]);
+				ushort serialLow = (ushort)(data[0] * 256 + data[1]);
 				v2 = string.Format("Value: {0}", serialLow);
 				v3 = string.Format("Actual HW: {0}", data[2]);
 				return;
@@ -72,7 +72,7 @@ namespace BriraRa.Project.Events.Decoder
 			case 8:
 			{
 				v1 = "Serial High";
-				ushort serialHigh = (ushort)((int)data[0] * 256 + (int)data[1]);
+				ushort serialHigh = (ushort)(data[0] * 256 + data[1]);
 				v2 = string.Format("Value: {0}", serialHigh);
 				v3 = string.Format("Extra: {0}", data[2]);
 				return;
