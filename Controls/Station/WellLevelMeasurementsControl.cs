@@ -104,11 +104,9 @@ namespace BriraRa.Controls.Station
             bool strictlyIncreasingFromTop = true;
             bool strictlyIncreasingFromBottom = true;
             bool allPositive = true;
-            // Pump levels plus one extra for FromTop and FromBottom when there are pumps, e.g. 3
-            // pumps give 4 averages to check, or 3 for BetweenLevels.
-            int levelCount = CurrentData.PumpCount;
-            if (levelCount > 0 && CurrentData.MeasurementMode != LevelMeasurementMode.BetweenLevels)
-                levelCount++;
+            // One average to check per row, e.g. 3 pumps give 4 for FromTop and FromBottom, or 3
+            // for BetweenLevels.
+            int levelCount = ComputeRowCountForCurrentSetup();
 
             for(int i = 0; i < levelCount; i++)
             {
