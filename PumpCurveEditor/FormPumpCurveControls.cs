@@ -281,6 +281,8 @@ namespace BriraRa.PumpCurveEditor
 				this.selectedPumpCurveSeries = this.layerPumpCurve.Series[index] as XYSeries;
 				this.comboBoxPumpSpeed.SelectedIndex = index;
 			}
+			this.UpdateSelectedPointRangeAndValue((this.selectedUserSeries != null) ? this.selectedUserSeries.Points.Count : 0);
+			this.UpdateSeletedPointEnabling();
 			this.UpdateSelectedRegression();
 			this.timerUpdateChart.Enabled = true;
 		}
@@ -357,10 +359,10 @@ namespace BriraRa.PumpCurveEditor
 				// There must be points to display the series
 				if (pumpCurve.Points != null)
 				{
+					this.UpdateUserSeriesUnits(pumpCurve, userSeries);
 					// There must be a selected curve method to be able to compute the curve
 					if (selectedCurveMethod != null)
 					{
-						this.UpdateUserSeriesUnits(pumpCurve, userSeries);
 						MLPC.PumpCurveEstimatorBase estimator = selectedCurveMethod.PumpCurve.GetEstimator(pumpCurve.Speed);
 						this.DrawPumpCurve(pumpCurveSeries, estimator);
 						pumpCurveSeries.Visible = true;
@@ -844,6 +846,16 @@ namespace BriraRa.PumpCurveEditor
 					this.selectedUserSeries = null;
 					this.selectedPumpCurveSeries = null;
 				}
+				try
+				{
+					this.preventUpdate++;
+					this.UpdateSelectedPointRangeAndValue((this.selectedUserSeries != null) ? this.selectedUserSeries.Points.Count : 0);
+				}
+				finally
+				{
+					this.preventUpdate--;
+				}
+				this.UpdateSeletedPointEnabling();
 				this.UpdateSelectedRegression();
 			}
 		}

@@ -288,6 +288,44 @@ namespace BriraRa.Tests.Wizard
         }
 
         [Fact]
+        public void ASpeedWithFewerPointsChosenOrLeftByADeleteLimitsThePointSelectorToItsPoints()
+        {
+            var manager = new PumpCurvesManager(PumpCurvesManager.DefaultDirectory);
+            manager.CurrentSetup = new PumpCurveSetup { Name = curve, ImpellerSize = 0.3 };
+            manager.CurrentCurves = new List<PumpCurveSpeedPoints>
+            {
+                new PumpCurveSpeedPoints { Speed = 1000, Points = new List<PumpCurvePoint> { new PumpCurvePoint { Flow = 0, Head = 30 }, new PumpCurvePoint { Flow = 50, Head = 25 } } },
+                new PumpCurveSpeedPoints { Speed = 1500, Points = new[] { 0, 50, 100 }.Select(flow => new PumpCurvePoint { Flow = flow, Head = 45 - flow * flow / 500 }).ToList() },
+            };
+            manager.SaveCurrentCurve();
+            var maximums = new List<decimal>();
+            using (var driver = new WizardDriver(null, Yes))
+            {
+                driver.Identify(ProductId.VolucalcVS, 159123);
+                driver.Answer = form =>
+                {
+                    if (!(form is FormPumpCurveControls))
+                        return Yes(form);
+                    Chart(driver, form);
+                    var selector = WizardDriver.Find<NumericUpDown>(form, "numericUpDownSelectedPoint");
+                    var speeds = WizardDriver.Find<ComboBox>(form, "comboBoxPumpSpeed");
+                    maximums.Add(selector.Maximum);
+                    speeds.SelectedIndex = 0;
+                    maximums.Add(selector.Maximum);
+                    speeds.SelectedIndex = 1;
+                    WizardDriver.Follow(WizardDriver.Find<LinkLabel>(form, "linkLabelDeleteSpeed"));
+                    maximums.Add(selector.Maximum);
+                    return "OK";
+                };
+
+                Manage(driver, curve, list => Click(list, "buttonModify"));
+            }
+
+            // the last speed loaded, the first one chosen, then the first one again once the last is deleted
+            Assert.Equal(new decimal[] { 3, 2, 2 }, maximums);
+        }
+
+        [Fact]
         public void AFileChangedSinceTheConfigurationWasSavedIsResolvedUnderANewName()
         {
             SaveCurve(curve, 40);
