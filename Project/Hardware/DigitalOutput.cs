@@ -42,7 +42,7 @@ namespace BriraRa.Project.Hardware
         public override void HandleFlowAlgorithmChange(Configuration.FlowAlgorithm algorithm)
         {
             base.HandleFlowAlgorithmChange(algorithm);
-            this.supportInflow = algorithm == FlowAlgorithm.Volumetric;
+            this.supportInflow = algorithm == FlowAlgorithm.Volumetric || algorithm == FlowAlgorithm.VolumetricWithLevel;
             this.supportOutflow = algorithm != FlowAlgorithm.None && algorithm != FlowAlgorithm.External;
             var result = new HashSet<FunctionCode>();
             FillUnavailableVolumesFunctions(result);
