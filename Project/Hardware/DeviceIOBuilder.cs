@@ -228,22 +228,22 @@ namespace BriraRa.Project.Hardware
                         }
                         dict.Add(digitalOutput.OutputId, item);
                     }
-                    int index = 1;
-                    foreach (var pair in dict)
+                }
+                int index = 1;
+                foreach (var pair in dict)
+                {
+                    if (pair.Key > index)
                     {
-                        if (pair.Key > index)
+                        var labelInfoDefault = this.ioSettings[7 + index - 1].MainLabel;
+                        var labeInfoDeviceIO = pair.Value.DeviceIO.MainLabel;
+                        pair.Value.MainLabelOverride = new LabelInfo()
                         {
-                            var labelInfoDefault = this.ioSettings[7 + index - 1].MainLabel;
-                            var labeInfoDeviceIO = pair.Value.DeviceIO.MainLabel;
-                            pair.Value.MainLabelOverride = new LabelInfo()
-                            {
-                                Color = labeInfoDeviceIO.Color,
-                                TextColor = labeInfoDeviceIO.TextColor,
-                                Text = labelInfoDefault.Text,
-                            };
-                        }
-                        ++index;
+                            Color = labeInfoDeviceIO.Color,
+                            TextColor = labeInfoDeviceIO.TextColor,
+                            Text = labelInfoDefault.Text,
+                        };
                     }
+                    ++index;
                 }
             }
         }
