@@ -172,7 +172,7 @@ namespace BriraRa.Project.VolumetricFlow
 					converter.GenerateEntries(pumpCount);
 					modeToKeep = converter.operatingMode;
 				}
-				else if(!wasAdjusted)
+				else if(modeToKeep == null)
 				{
 					modeToKeep = originalMode.Clone();
 				}

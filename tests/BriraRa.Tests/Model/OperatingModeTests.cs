@@ -1,4 +1,5 @@
 using System.Linq;
+using BriraRa.Common.Units.Converters;
 using BriraRa.Project.LiftStation;
 using BriraRa.Project.VolumetricFlow;
 using Xunit;
@@ -27,6 +28,20 @@ namespace BriraRa.Tests.Model
             Assert.Equal(LevelStates.S1, conflict.SourceState);
             Assert.Equal(LevelStates.S3 | LevelStates.S4, conflict.TargetStates);
             Assert.Equal(1, conflict.RunningPumpCount);
+        }
+
+        [Fact]
+        public void ACustomModeWithLevelsKeepsThemAsVolumesWhenVolumesAreForced()
+        {
+            var well = new WellDimensionsData { PumpCount = 2, Geometry = WellGeometryType.Cylinder, DimensionMeasurementA = 2.0 };
+            LiftStationOperatingMode mode = OperatingModeFactory.CreateAndAdjust(2, well, 5.0, null, LiftStationOperatingModeId.DistinctStartsAndStops);
+            for (int i = 0; i < mode.Entries.Count; i++)
+                mode.Entries[i].Measure = 1.0 + i;
+
+            LiftStationOperatingMode custom = OperatingModeFactory.CreateAndAdjust(2, well, 5.0, mode, LiftStationOperatingModeId.Custom, null, MeasureType.Volume);
+
+            Assert.Equal(MeasureType.Volume, custom.DataMeasureType);
+            Assert.Equal(mode.Entries.Count, custom.Entries.Count);
         }
 
         [Fact]
