@@ -7,7 +7,7 @@ namespace BriraRa.Project.Selection
             return ((self & test) == test);
         }
 
-        public static void SetOption(this OpenFileSetOptions self, OpenFileSetOptions option, bool newValue)
+        public static void SetOption(this ref OpenFileSetOptions self, OpenFileSetOptions option, bool newValue)
         {
             if (newValue)
                 self = self | option;

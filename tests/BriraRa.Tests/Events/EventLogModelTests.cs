@@ -12,6 +12,7 @@ using BriraRa.Project.Installation;
 using BriraRa.Project.LiftStation;
 using BriraRa.Project.Location;
 using BriraRa.Project.Products;
+using BriraRa.Project.Selection;
 using BriraRa.Project.Sensors;
 using Xunit;
 using static System.FormattableString;
@@ -139,6 +140,17 @@ namespace BriraRa.Tests.Events
             Assert.False(compare.IsStationLayoutChanged);
             Assert.False(compare.IsProjectTypeChanged);
             Assert.True(SetupCompareHelper.Create(project, new SensorsProjectSetup(changed.Installations[0].Sensors)).IsProjectTypeChanged);
+        }
+
+        [Fact]
+        public void AnOptionSetOnFileSetOptionsIsKeptAndCanBeClearedAgain()
+        {
+            var options = OpenFileSetOptions.CompleteMonth;
+
+            options.SetOption(OpenFileSetOptions.DataAfter, true);
+            Assert.Equal(OpenFileSetOptions.CompleteMonth | OpenFileSetOptions.DataAfter, options);
+            options.SetOption(OpenFileSetOptions.CompleteMonth, false);
+            Assert.Equal(OpenFileSetOptions.DataAfter, options);
         }
 
         [Fact]
